@@ -6,7 +6,7 @@ using ObvaRo.RT;
 using static ObvaRo.RT.Functions;
 using static Global.Functions;
 using static EVIDPOPL.Functions;
-using static UTILDZN.Functions;
+using static UtilityFunctions.Functions;
 using OknaPriStarte;
 using PolePopl = EVIDPOPL.Functions.aef;
 using vs2012lib;
@@ -47,7 +47,7 @@ namespace DANZNEH.Exe {
             // An empty code list allows every code. Otherwise CCODE must appear in it, ignoring
             // case; At returns below 1 when it is not found.
             if (G_Aktualizuj_Evidpopl_z_EO_Kody.Len() > 0) {
-                if (G_Aktualizuj_Evidpopl_z_EO_Kody.Lower().At(CCODE.Lower()) < 1) {
+                if (CCODE.Lower().At(G_Aktualizuj_Evidpopl_z_EO_Kody.Lower()) < 1) {
                     Konzola.WriteLine("DANZNEH.AktualizujEvidpoplZEvidObyv()", "Kód sa nenašiel. Parameter: AktualizujEvidpoplzEOKody");
                     vs2012lib.Konzola.WriteEndLine("DANZNEH.AktualizujEvidpoplZEvidObyv()");
                     return ObvaRo.__Usual._NIL;
@@ -71,7 +71,8 @@ namespace DANZNEH.Exe {
             Konzola.WriteLine("DANZNEH.AktualizujEvidpoplZEvidObyv()", cSQLstring);
 
             oSel = new SQLSelect(cSQLstring, oSpojenie1);
-            if (oSel == null) { return false; }
+            oSel.Execute();
+            if (!ShowSelError_xide(false, false, oSel)) { return false; }
 
             if (!(oSel.EoF && oSel.BoF)) {
                 // The update runs only when this setting is on and the user confirms. Otherwise

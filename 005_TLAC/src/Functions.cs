@@ -43,7 +43,7 @@ namespace TLAC
                 oDotaz = new VO.SQLSelect(sel, Global.Functions.oSpojenie1);
                 oDotaz.Execute();
 
-                if (!(bool)UTILDZN.Functions.ShowSelError_xide(false, false, oDotaz))
+                if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, oDotaz))
                 {
                     oDotaz = null;
                     return "";
@@ -59,19 +59,19 @@ namespace TLAC
                         {
                             if (ObvaRo.RT.Functions.Empty(lDruh))
                             {
-                                UTILDZN.Functions.OZT("Prázdne druh=" + lDruh, "VS=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(lrodcis)));
+                                UtilityFunctions.Functions.OZT("Prázdne druh=" + lDruh, "VS=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(lrodcis)));
                             }
                             else if (ObvaRo.RT.Functions.__StringEquals(lDruh, "a"))
                             {
                                 lBytDana = (__Float)lBytDana + lnDanC;
                             }
-                            else if (lDruh != "a")
+                            else if (ObvaRo.RT.Functions.__StringEquals(lDruh, "b"))
                             {
                                 lBytDanb = (__Float)lBytDanb + lnDanC;
                             }
                             else
                             {
-                                UTILDZN.Functions.OZT("Neexistujúce druh=" + lDruh, sel);
+                                UtilityFunctions.Functions.OZT("Neexistujúce druh=" + lDruh, sel);
                             }
                         }
                         oDotaz.Skip();
@@ -123,7 +123,7 @@ namespace TLAC
                 oDotaz = new VO.SQLSelect(sel, Global.Functions.oSpojenie1);
                 oDotaz.Execute();
 
-                if (!(bool)UTILDZN.Functions.ShowSelError_xide(false, false, oDotaz))
+                if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, oDotaz))
                 {
                     oDotaz = null;
                     return "";
@@ -171,7 +171,7 @@ namespace TLAC
                             }
                             else
                             {
-                                UTILDZN.Functions.OZT("Neexistujúce druh=" + lDruh, sel);
+                                UtilityFunctions.Functions.OZT("Neexistujúce druh=" + lDruh, sel);
                             }
                         }
                         oDotaz.Skip();
@@ -231,7 +231,7 @@ namespace TLAC
                 oDotaz = new VO.SQLSelect(sel, Global.Functions.oSpojenie1);
                 oDotaz.Execute();
 
-                if (!(bool)UTILDZN.Functions.ShowSelError_xide(false, false, oDotaz))
+                if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, oDotaz))
                 {
                     oDotaz = null;
                     return "";
@@ -283,14 +283,14 @@ namespace TLAC
                             }
                             else
                             {
-                                UTILDZN.Functions.OZT("Neexistujúce druh=" + lDruh, sel);
+                                UtilityFunctions.Functions.OZT("Neexistujúce druh=" + lDruh, sel);
                             }
                         }
                         oDotaz.Skip();
                     }
                 }
                 oDotaz.Close();
-                lStaDanv = UTILDZN.Functions.SelectValueNumeric(Global.Functions.G_DBSTAVBY, "sum(p_dan) as p_dan", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(lrodcis)) + " and len(free1)>0");//V=ostatne stavby
+                lStaDanv = (__Float)lStaDanv + (__Float)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_DBSTAVBY, "sum(p_dan) as p_dan", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(lrodcis)) + " and len(free1)>0");//V=ostatne stavby
 
                 return __Usual._NIL;
             }
