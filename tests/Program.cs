@@ -26,7 +26,7 @@ namespace DANZNEH.Tests
                 "G_ROZDEL = 1", "G_Aktualizuj_Evidpopl_z_EO_Kody =", "G_Akt_Automat_Evidpopl_z_EO = .T.", "G_IbaCitanie = .F." }
                 .Concat(nastavenia));
             DANZNEH.Exe.XApp.SettingsFile = subor;
-            VO.TextBox.Answers = new System.Collections.Generic.Queue<int>();
+            VO.TextBox.Answers = new System.Collections.Generic.Queue<object>();
             Exception chyba = null;
             EventHandler idle = null;
             idle = (s, e) =>
@@ -52,6 +52,10 @@ namespace DANZNEH.Tests
             }
             item.PerformClick();
         }
+
+        /// <summary>A window's control by the name its class declares it under.</summary>
+        public static VO.Control Ovladac(object okno, string meno) =>
+            (VO.Control)okno.GetType().GetField(meno, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(okno);
 
         public static void Sql(string sql)
         {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using ObvaRo;
 using VO;
 using static Global.Functions;
+using static ObvaRo.Core.Functions;
 
 namespace OknaPriStarte
 {
@@ -10,7 +11,7 @@ namespace OknaPriStarte
     /// The shell window opened at start: its menu is the way into every job, and it holds the one
     /// transaction that the windows' statements run in (StmtExec, Commit, Rollback).
     /// </summary>
-    public class ShellOkno : ShellWindow
+    public partial class ShellOkno : ShellWindow
     {
         public readonly MenuStrip oMenu = new MenuStrip();
 
@@ -22,19 +23,33 @@ namespace OknaPriStarte
             var oPoplatnici = new ToolStripMenuItem("Poplatníci");
             oPoplatnici.DropDownItems.Add("Aktualizácia z evidencie obyvateľov", null, (s, e) => DANZNEH.Exe.Functions.AktualizujEvidpoplZEvidObyv());
             oMenu.Items.Add(oPoplatnici);
+            oMenu.Items.Add(PoplatkyMenu());
             MainMenuStrip = oMenu;
             Controls.Add(oMenu);
         }
 
         private SQLConnection Spojenie => (SQLConnection)oSpojenie1;
 
-        /// <summary>Runs a statement inside the open transaction, opening one when none is open.</summary>
-        public bool StmtExec(string cSQL)
+        /// <summary>Runs a statement inside the open transaction, opening one when none is open; shows its error when lZobraz.</summary>
+        public bool StmtExec(string cSQL, bool lZobraz = true) => Vykonaj(new SQLStatement(cSQL, Spojenie), lZobraz);
+
+        private bool Vykonaj(SQLStatement oStmt, bool lZobraz)
         {
             if (Spojenie.Transaction == null) Spojenie.Transaction = Spojenie.Connection.BeginTransaction();
-            var oStmt = new SQLStatement(cSQL, Spojenie);
             oStmt.Execute();
-            return UtilityFunctions.Functions.ShowSelError_xide(true, false, oStmt);
+            return UtilityFunctions.Functions.ShowSelError_xide(lZobraz, false, oStmt);
+        }
+
+        /// <summary>
+        /// The work journal: one row per change, in the open transaction: the record's tmst, the user's
+        /// code, the taxpayer, the action (N new, U change, V delete), the module, the table or agenda,
+        /// the new and the old amount (the eighth argument, NIL at every call, is not kept).
+        /// </summary>
+        public bool P_Zurnal(__Usual cTmst, __Usual cKod, __Usual nRodcis, __Usual cAkcia, __Usual cModul, __Usual cTabulka,
+            __Usual nNova = default, __Usual x = default, __Usual nStara = default)
+        {
+            return Vykonaj(new SQLStatement("insert into zurnal(tmst,kod,rodcis,akcia,modul,tabulka,nova,stara) values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7)",
+                Spojenie, AllTrim(cTmst), AllTrim(cKod), (double)nRodcis, AllTrim(cAkcia), AllTrim(cModul), AllTrim(cTabulka), (double)nNova, (double)nStara), true);
         }
 
         public void Commit()

@@ -463,7 +463,7 @@ public static bool G_zaokr_5centov;
 public static bool GFormular_UradnyList;
 public static bool GFormular999;
 public static bool Gkontrolahesla_a_user;
-public static object GOLEAutoObjectTrimel;
+public static object GOLEAutoObjectFenrevia;
 public static bool GPocetCezZoznam;
 public static __Array auData;
 public static bool GFarby;

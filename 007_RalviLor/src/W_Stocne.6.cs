@@ -14,7 +14,7 @@ public partial class W_Stocne : VO.DataWindow {
         string sql = "";
         VO.SQLSelect query;
         string command = "";
-        TestOznam progress;
+        InfOznam progress;
         string evidOm = "";
         string stocneOm = "";
         string tableName = "";
@@ -45,7 +45,7 @@ public partial class W_Stocne : VO.DataWindow {
             return new ObvaRo.__Usual(this);
         }
 
-        progress = new TestOznam(new ObvaRo.__Usual(Global.Functions.oShellOkno));
+        progress = new InfOznam(new ObvaRo.__Usual(Global.Functions.oShellOkno));
         report = "";
         if (bulk) {
             // The confirmation is asked before the privilege check, so an unprivileged user who
@@ -201,11 +201,4 @@ public partial class W_Stocne : VO.DataWindow {
         return default(ObvaRo.__Usual);
     }
 
-    /// <summary>
-    /// Doubles single quotes so a value can sit inside a quoted SQL literal, e.g. a'b becomes a''b.
-    /// Null is returned unchanged.
-    /// </summary>
-    private static string SqlText(string value) {
-        return value == null ? null : value.Replace("'", "''");
-    }
 }

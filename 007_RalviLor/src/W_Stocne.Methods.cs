@@ -7,14 +7,6 @@ using Util = UtilityFunctions.Functions;
 
 public partial class W_Stocne : VO.DataWindow
 {
-    /// <summary>
-    /// Doubles single quotes for use inside a quoted SQL literal; null gives an empty string.
-    /// Example: O'Neil becomes O''Neil.
-    /// </summary>
-    private static string SqlLiteral(string value)
-    {
-        return (value ?? "").Replace("'", "''");
-    }
 
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual _Index(params __Usual[] x)

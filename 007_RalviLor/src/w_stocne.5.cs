@@ -14,7 +14,7 @@ public partial class W_Stocne : VO.DataWindow
         int rodcis, count, processed, excelCount, excelId;
         string selectStmt, omEvid, omStocne, tableName, updateStmt, meterReading;
         VO.SQLSelect query;
-        TestOznam progress;
+        InfOznam progress;
         bool bulk;
 
         bulk = (bool)RT.IVarGet(Global.Functions.oEvidOkno, "CheckBox2");
@@ -39,7 +39,7 @@ public partial class W_Stocne : VO.DataWindow
             return this;
         }
 
-        progress = new TestOznam(Global.Functions.oShellOkno);
+        progress = new InfOznam(Global.Functions.oShellOkno);
 
         if (bulk)
         {
@@ -252,10 +252,4 @@ public partial class W_Stocne : VO.DataWindow
         return __Usual._NIL;
     }
 
-    private static string EscapeSql(string value)
-    {
-        // Doubling single quotes keeps values inside the SQL string literals. A null value is
-        // passed back unchanged.
-        return value == null ? value : value.Replace("'", "''");
-    }
 }

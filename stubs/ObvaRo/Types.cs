@@ -1,5 +1,6 @@
-// Replacement for the ObvaRo runtime's value types (__Usual, __Float, __Date, __Symbol, __Array),
-// which no registry serves: only the members the program calls, written from its callers.
+// Replacement for the ObvaRo runtime's value types (__Usual, __Float, __Date, __Symbol, __Array, __Psz,
+// IIndexer), its compiler-support attributes and helpers (ObvaRo.Internal) and the namespaces the
+// program's using lines name, which no registry serves: only what the program uses, written from its callers.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -7,11 +8,13 @@ using System.Globalization;
 namespace ObvaRo
 {
     /// <summary>A value of any runtime type; default is NIL.</summary>
-    public struct __Usual
+    public struct __Usual : IIndexer
     {
         private readonly object _v;
 
         public __Usual(object o) { _v = o is __Usual u ? u._v : o; }
+        /// <summary>A value passed by reference: here the value itself.</summary>
+        public __Usual(object o, bool byRef) : this(o) { }
 
         public static readonly __Usual _NIL = default(__Usual);
 
@@ -21,6 +24,13 @@ namespace ObvaRo
         public bool IsNumeric => _v is long || _v is double;
 
         public static object ToObject(__Usual u) => u._v;
+        /// <summary>The conversion from any object: ObvaRo.targets makes it the implicit operator in Stubs.dll.</summary>
+        public static __Usual op_Implicit(object o) => new __Usual(Normalize(o));
+        /// <summary>The same conversion called by name.</summary>
+        public static __Usual op_Implicit(object o, bool byRef = false) => new __Usual(Normalize(o));
+
+        /// <summary>An element of the array this value holds.</summary>
+        public __Usual this[int i] { get => ((__Array)_v)[i]; set => ((__Array)_v)[i] = value; }
 
         internal static object Normalize(object o)
         {
@@ -56,12 +66,12 @@ namespace ObvaRo
         public static implicit operator string(__Usual u) => u._v == null ? null : u._v is string s ? s : u.ToString();
         public static explicit operator bool(__Usual u) => u._v is bool b ? b : u._v != null && !(u._v is string) && Convert.ToDouble(Normalize(u._v), CultureInfo.InvariantCulture) != 0;
         public static explicit operator double(__Usual u) => ToDouble(u._v);
-        public static explicit operator int(__Usual u) => (int)Math.Round(ToDouble(u._v));
+        public static implicit operator int(__Usual u) => (int)Math.Round(ToDouble(u._v));
         public static explicit operator uint(__Usual u) => (uint)Math.Round(ToDouble(u._v));
         public static explicit operator long(__Usual u) => (long)Math.Round(ToDouble(u._v));
         public static explicit operator decimal(__Usual u) => (decimal)ToDouble(u._v);
         public static explicit operator __Float(__Usual u) => new __Float(ToDouble(u._v));
-        public static explicit operator __Date(__Usual u) => u._v is __Date d ? d : __Date.NullDate;
+        public static explicit operator __Date(__Usual u) => u._v is __Date d ? d : default(__Date);
         public static explicit operator __Symbol(__Usual u) => u._v is __Symbol s ? s : u._v == null ? null : new __Symbol(u.ToString());
         public static explicit operator __Array(__Usual u) => u._v as __Array;
 
@@ -88,6 +98,9 @@ namespace ObvaRo
 
         public static bool __InexactNotEquals(__Usual a, __Usual b) => !__InexactEquals(a, b);
 
+        public static bool operator !(__Usual a) => !(bool)a;
+        public static bool operator true(__Usual a) => (bool)a;
+        public static bool operator false(__Usual a) => !(bool)a;
         public static bool operator ==(__Usual a, __Usual b) => a.Equals(b);
         public static bool operator !=(__Usual a, __Usual b) => !a.Equals(b);
         public static bool operator <(__Usual a, __Usual b) => Compare(a, b) < 0;
@@ -153,6 +166,7 @@ namespace ObvaRo
     {
         public readonly double Value;
         public __Float(double d) { Value = d; }
+        public __Float(double d, int len, int dec) { Value = d; }
         public static implicit operator __Float(double d) => new __Float(d);
         public static implicit operator __Float(int i) => new __Float(i);
         public static implicit operator double(__Float f) => f.Value;
@@ -173,10 +187,16 @@ namespace ObvaRo
         private readonly DateTime? _d;
         public __Date(DateTime d) { _d = d.Date; }
         public __Date(int year, int month, int day) { _d = new DateTime(year, month, day); }
-        public static readonly __Date NullDate = default(__Date);
+        public static __Date NullDate() => default(__Date);
         public bool IsEmpty => _d == null;
         public DateTime Value => _d ?? DateTime.MinValue;
         public static __Date operator +(__Date d, int days) => d.IsEmpty ? d : new __Date(d.Value.AddDays(days));
+        public static __Date operator -(__Date d, int days) => d + -days;
+        public static int operator -(__Date a, __Date b) => (int)(a.Value - b.Value).TotalDays;
+        public static bool operator <(__Date a, __Date b) => a.Value < b.Value;
+        public static bool operator >(__Date a, __Date b) => a.Value > b.Value;
+        public static bool operator <=(__Date a, __Date b) => a.Value <= b.Value;
+        public static bool operator >=(__Date a, __Date b) => a.Value >= b.Value;
         public static bool operator ==(__Date a, __Date b) => a._d == b._d;
         public static bool operator !=(__Date a, __Date b) => a._d != b._d;
         public override bool Equals(object obj) => obj is __Date d && d._d == _d;
@@ -202,6 +222,8 @@ namespace ObvaRo
     {
         public __Array() { }
         public __Array(IEnumerable<__Usual> items) : base(items) { }
+        public int Length => Count;
+        public __Usual this[int i, int j] { get => ((__Array)this[i])[j]; set => ((__Array)this[i])[j] = value; }
 
         /// <summary>An array of the given dimensions, each element NIL or a sub-array.</summary>
         public static __Array __ArrayNew(int[] dims)
@@ -221,10 +243,54 @@ namespace ObvaRo
             return a;
         }
     }
+
+    /// <summary>Element access by position on a value that holds an array.</summary>
+    public interface IIndexer
+    {
+        __Usual this[int i] { get; set; }
+    }
+
+    /// <summary>A zero-terminated ANSI string in unmanaged memory.</summary>
+    public struct __Psz
+    {
+        public readonly IntPtr Address;
+        public __Psz(IntPtr p) { Address = p; }
+        public override string ToString() => System.Runtime.InteropServices.Marshal.PtrToStringAnsi(Address);
+    }
+
+    public enum ObvaRoDialect { VO }
+
+    /// <summary>The dialect's function class: a using line imports it; nothing of it is called.</summary>
+    public static class Functions { }
 }
 
 namespace ObvaRo.Internal
 {
+    /// <summary>The dialect a class was written in.</summary>
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class DialectAttribute : Attribute
+    {
+        public DialectAttribute(ObvaRoDialect dialect) { Dialect = dialect; }
+        public ObvaRoDialect Dialect { get; }
+    }
+
+    /// <summary>Strings handed to native calls: allocated here, freed together after the call.</summary>
+    public static class CompilerServices
+    {
+        public static IntPtr String2Psz(string s, List<IntPtr> pool)
+        {
+            IntPtr p = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(s);
+            pool.Add(p);
+            return p;
+        }
+
+        public static void String2PszRelease(List<IntPtr> pool)
+        {
+            pool.ForEach(System.Runtime.InteropServices.Marshal.FreeHGlobal);
+            pool.Clear();
+        }
+    }
+
     /// <summary>Names the parameters of a function that takes them as params __Usual[].</summary>
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
     public sealed class ClipperCallingConventionAttribute : Attribute
@@ -233,3 +299,13 @@ namespace ObvaRo.Internal
         public string[] Names { get; }
     }
 }
+
+// Namespaces the program's using lines name and whose members it does not call.
+namespace ObvaRo.RDD.Enums { internal enum _Prazdny { } }
+namespace ObvaRo.RDD.Support { internal enum _Prazdny { } }
+namespace Vulcan { internal enum _Prazdny { } }
+namespace Vulcan.VO { internal enum _Prazdny { } }
+namespace Vulcan.VOWin32 { internal enum _Prazdny { } }
+namespace VOSystemClasses { internal enum _Prazdny { } }
+namespace VOSQLClasses { internal enum _Prazdny { } }
+namespace VOGUIClasses { internal enum _Prazdny { } }

@@ -14,7 +14,7 @@ namespace VO
     public class Brush
     {
         public readonly Color Color;
-        public Brush(Color color) { Color = color; }
+        public Brush(object color) { Color = (Color)(color is ObvaRo.__Usual u ? ObvaRo.__Usual.ToObject(u) : color); }
     }
 
     /// <summary>The application: runs the message loop of its shell window.</summary>
@@ -61,7 +61,7 @@ namespace VO
         public const int BUTTONOKAY = 0, BUTTONYESNO = 4, BOXICONQUESTIONMARK = 32, BOXICONHAND = 16, BOXICONEXCLAMATION = 48;
         public const int BOXREPLYOKAY = 1, BOXREPLYYES = 6, BOXREPLYNO = 7;
 
-        public static Queue<int> Answers;
+        public static Queue<object> Answers;
         public static readonly List<string> Shown = new List<string>();
 
         protected readonly object Owner;
@@ -80,13 +80,40 @@ namespace VO
         public int Show()
         {
             Shown.Add(Caption + ": " + Text);
-            if (Answers != null) return Answers.Count > 0 ? Answers.Dequeue() : BOXREPLYOKAY;
+            if (Answers != null) return Answers.Count > 0 ? (int)Answers.Dequeue() : BOXREPLYOKAY;
             var buttons = (Type & BUTTONYESNO) == BUTTONYESNO ? MessageBoxButtons.YesNo : MessageBoxButtons.OK;
             var icon = (Type & 0x70) == BOXICONQUESTIONMARK ? MessageBoxIcon.Question
                      : (Type & 0x70) == BOXICONHAND ? MessageBoxIcon.Error
                      : (Type & 0x70) == BOXICONEXCLAMATION ? MessageBoxIcon.Warning : MessageBoxIcon.None;
             var r = MessageBox.Show(Owner as IWin32Window, Text, Caption, buttons, icon);
             return r == DialogResult.Yes ? BOXREPLYYES : r == DialogResult.No ? BOXREPLYNO : BOXREPLYOKAY;
+        }
+    }
+
+    /// <summary>Asks for one value (Value) under a caption and a label; Show() is OK or 0 on cancel. Tests answer with a string.</summary>
+    public class InputBox : TextBox
+    {
+        public string Value = "";
+
+        public InputBox(object owner, string caption, string text) : base(owner, caption, text) { }
+
+        public new int Show()
+        {
+            Shown.Add(Caption + ": " + Text);
+            if (Answers != null)
+            {
+                if (Answers.Count == 0) return 0;
+                Value = (string)Answers.Dequeue();
+                return BOXREPLYOKAY;
+            }
+            var f = new Form { Text = Caption, Width = 360, Height = 130, FormBorderStyle = FormBorderStyle.FixedDialog };
+            var box = new System.Windows.Forms.TextBox { Left = 10, Top = 30, Width = 320 };
+            var ok = new Button { Text = "OK", Left = 250, Top = 60, DialogResult = DialogResult.OK };
+            f.Controls.AddRange(new System.Windows.Forms.Control[] { new Label { Text = Text, Left = 10, Top = 8, Width = 320 }, box, ok });
+            f.AcceptButton = ok;
+            if (f.ShowDialog(Owner as IWin32Window) != DialogResult.OK) return 0;
+            Value = box.Text.Trim();
+            return BOXREPLYOKAY;
         }
     }
 

@@ -2,7 +2,7 @@ using ObvaRo;
 using VO;
 using global::Global;
 using global::Obrazovky1024;
-using global::Utilities;
+using global::UtilityFunctions;
 
 namespace Z06_OPBK
 {
@@ -31,7 +31,7 @@ namespace Z06_OPBK
 			// The wait window opened here is closed only at the end of the method, after every
 			// format has been read.
 			ObvaRo.RT.Functions.__InternalSend(waitWindow, "Info", new __Usual[] { "Nespracované podania ÚPVS", "Čakaj" });
-			Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "NaplnauData2Upvs_RB_TEAM", string.Concat("Call from ", Global.Functions.G_TLAC_MIESTO), "Tlačítko ÚPVS alebo refresh zoznamu prevzatých podaní");
+			UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "NaplnauData2Upvs_RB_TEAM", string.Concat("Call from ", Global.Functions.G_TLAC_MIESTO), "Tlačítko ÚPVS alebo refresh zoznamu prevzatých podaní");
 			__Array attachments = new __Array(new __Usual[0]);
 			uint attachmentCount;
 			int rodcis;
@@ -60,7 +60,7 @@ namespace Z06_OPBK
 						sql = (string)((__Usual)"select rodcis,pov_rodcis,ks,id_upvs,priezvisko,typ_ws,popis_ws  from " + tables[tableIndex - 1] + (__Usual)Global.Functions.G_ROK);
 						// Tables without a typ_ws column have no portal columns, so they are
 						// skipped rather than queried.
-						if (!(bool)Utilities.Functions.ExistujeVTabulke(tables[tableIndex - 1] + (__Usual)Global.Functions.G_ROK, "typ_ws"))
+						if (!(bool)UtilityFunctions.Functions.ExistujeVTabulke(tables[tableIndex - 1] + (__Usual)Global.Functions.G_ROK, "typ_ws"))
 						{
 							continue;
 						}
@@ -69,9 +69,9 @@ namespace Z06_OPBK
 						sql = string.Concat(sql, " where len(id_upvs)>0 and len(DatumNotifikacie)=0");
 						SQLSelect sQLSelect = new SQLSelect(sql, Global.Functions.oSpojenie1);
 						sQLSelect.Execute();
-						if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, sQLSelect))
+						if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, sQLSelect))
 						{
-							Utilities.Functions.OZT("Chyba ", sql);
+							UtilityFunctions.Functions.OZT("Chyba ", sql);
 						}
 						else if ((bool)sQLSelect.EoF && (bool)sQLSelect.BoF)
 						{
@@ -83,7 +83,7 @@ namespace Z06_OPBK
 							{
 								rodcis = (int)sQLSelect.FIELDGET(ControlSymbols._pov_rodcis);
 								idUpvs = ObvaRo.Core.Functions.AllTrim((string)sQLSelect.FIELDGET(ControlSymbols.IdUpvsSymbol));
-								attachments = (__Array)Utilities.Functions.NaplnPrilohy(idUpvs);
+								attachments = (__Array)UtilityFunctions.Functions.NaplnPrilohy(idUpvs);
 								attachmentCount = ObvaRo.RT.Functions.Len((__Usual)attachments);
 								// Rows from the property tables have nine items: the table name
 								// stands in the format slot, and there is no description item
@@ -117,7 +117,7 @@ namespace Z06_OPBK
 						continue;
 					}
 					sql = string.Concat("select * from sub_", Global.Functions.G_DBPES);
-					if (!(bool)Utilities.Functions.ExistujeVTabulke(string.Concat("sub_", Global.Functions.G_DBPES), "typ_ws"))
+					if (!(bool)UtilityFunctions.Functions.ExistujeVTabulke(string.Concat("sub_", Global.Functions.G_DBPES), "typ_ws"))
 					{
 						continue;
 					}
@@ -131,7 +131,7 @@ namespace Z06_OPBK
 						continue;
 					}
 					sql = string.Concat("select * from sub_", Global.Functions.G_DBAUTNEVYH);
-					if (!(bool)Utilities.Functions.ExistujeVTabulke(string.Concat("sub_", Global.Functions.G_DBAUTNEVYH), "typ_ws"))
+					if (!(bool)UtilityFunctions.Functions.ExistujeVTabulke(string.Concat("sub_", Global.Functions.G_DBAUTNEVYH), "typ_ws"))
 					{
 						continue;
 					}
@@ -145,7 +145,7 @@ namespace Z06_OPBK
 						continue;
 					}
 					sql = string.Concat("select * from sub_", Global.Functions.G_DBAUTPRED);
-					if (!(bool)Utilities.Functions.ExistujeVTabulke(string.Concat("sub_", Global.Functions.G_DBAUTPRED), "typ_ws"))
+					if (!(bool)UtilityFunctions.Functions.ExistujeVTabulke(string.Concat("sub_", Global.Functions.G_DBAUTPRED), "typ_ws"))
 					{
 						continue;
 					}
@@ -157,8 +157,8 @@ namespace Z06_OPBK
 					sql = (string)((__Usual)"select * from " + Global.Functions.G_FORMAT[checked((int)formatIndex) - 1]);
 					// For other formats the symbol is looked up per year and format. If the lookup
 					// is empty, line 168 fills it from the record's own ks column.
-					ks = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString(Global.Functions.GCISPRISTUP, "KSymbol", (__Usual)string.Concat("A_ROK='", Global.Functions.G_ROK, "' and format='") + format + (__Usual)"'"));
-					if (!(bool)Utilities.Functions.ExistujeVTabulke(Global.Functions.G_FORMAT[checked((int)formatIndex) - 1], "typ_ws"))
+					ks = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString(Global.Functions.GCISPRISTUP, "KSymbol", (__Usual)string.Concat("A_ROK='", Global.Functions.G_ROK, "' and format='") + format + (__Usual)"'"));
+					if (!(bool)UtilityFunctions.Functions.ExistujeVTabulke(Global.Functions.G_FORMAT[checked((int)formatIndex) - 1], "typ_ws"))
 					{
 						continue;
 					}
@@ -167,9 +167,9 @@ namespace Z06_OPBK
 
 				SQLSelect formatSelect = new SQLSelect(sql, Global.Functions.oSpojenie1);
 				formatSelect.Execute();
-				if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, formatSelect))
+				if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, formatSelect))
 				{
-					Utilities.Functions.OZT("Chyba ", sql);
+					UtilityFunctions.Functions.OZT("Chyba ", sql);
 					continue;
 				}
 				// EoF and BoF both set means the query returned no rows.
@@ -200,7 +200,7 @@ namespace Z06_OPBK
 					{
 						idUpvs = ObvaRo.Core.Functions.AllTrim((string)formatSelect.FIELDGET(ControlSymbols.IdUpvsSymbol));
 						popisWs = ObvaRo.Core.Functions.AllTrim((string)formatSelect.FIELDGET(ControlSymbols._popis_ws));
-						attachments = (__Array)Utilities.Functions.NaplnPrilohy(idUpvs);
+						attachments = (__Array)UtilityFunctions.Functions.NaplnPrilohy(idUpvs);
 						attachmentCount = ObvaRo.RT.Functions.Len((__Usual)attachments);
 						// Rows have ten items: format index, portal id, rodcis, taxpayer number,
 						// name, symbol, format, submission type, description and attachment count.
@@ -243,7 +243,7 @@ namespace Z06_OPBK
 				formatSelect.Close();
 			}
 
-			Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "NaplnauData2Upvs_RB_TEAM", string.Concat("Call from ", Global.Functions.G_TLAC_MIESTO), "Koniec");
+			UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "NaplnauData2Upvs_RB_TEAM", string.Concat("Call from ", Global.Functions.G_TLAC_MIESTO), "Koniec");
 			ObvaRo.RT.Functions.__InternalSend(waitWindow, "EndDialog", new __Usual[0]);
 			return true;
 		}

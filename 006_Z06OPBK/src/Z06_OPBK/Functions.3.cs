@@ -33,7 +33,7 @@ namespace Z06_OPBK
                 lnrodcis = 0;
                 cRC_podania = (string)pSender;
                 cRC_edesk = (string)SenderNaRC(cRC_podania);
-                Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "HladajEvidpoplSender", "Call from " + G_TLAC_MIESTO, "RC_evidpopl=" + cRC_evidpopl + "  RC_edesk=" + cRC_edesk + " Sender:" + cRC_podania + "  IdGovis=" + cIdgovis);
+                UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "HladajEvidpoplSender", "Call from " + G_TLAC_MIESTO, "RC_evidpopl=" + cRC_evidpopl + "  RC_edesk=" + cRC_edesk + " Sender:" + cRC_podania + "  IdGovis=" + cIdgovis);
                 // These two versions keep the mailbox address in datum_podania; the other branch
                 // uses idgovis and limits the match to taxpayers listed in the current year's
                 // e_skratka table for the first G_INDKS code.
@@ -53,13 +53,13 @@ namespace Z06_OPBK
                     lcParams += ")";
                 }
 
-                loSelect = (VO.SQLSelect)__Usual.ToObject(Utilities.Functions.SQLSel(lcParams));
+                loSelect = (VO.SQLSelect)__Usual.ToObject(UtilityFunctions.Functions.SQLSel(lcParams));
                 loSelect.Execute();
                 // A non-NIL Status means the query failed; the error is reported and -1 returned,
                 // unlike 0 for no taxpayer found.
                 if (!IsNil(loSelect.Status))
                 {
-                    Utilities.Functions.OZT("ERROR", IVarGet(__Usual.ToObject(loSelect.Status), "Description"));
+                    UtilityFunctions.Functions.OZT("ERROR", IVarGet(__Usual.ToObject(loSelect.Status), "Description"));
                     lstatus_hladaj = "ERROR HladajEvidpoplSender ";
                     return -1;
                 }
@@ -75,11 +75,11 @@ namespace Z06_OPBK
                     // The second lookup goes by the number derived from the sender and reads both
                     // address columns, so the same row serves either version branch below.
                     lcParams = "select rodcis,idgovis,datum_podania,rc from evidpopl where  rc='" + SqlText(cRC_edesk) + "'";
-                    loSelect = (VO.SQLSelect)__Usual.ToObject(Utilities.Functions.SQLSel(lcParams));
+                    loSelect = (VO.SQLSelect)__Usual.ToObject(UtilityFunctions.Functions.SQLSel(lcParams));
                     loSelect.Execute();
                     if (!IsNil(loSelect.Status))
                     {
-                        Utilities.Functions.OZT("ERROR", IVarGet(__Usual.ToObject(loSelect.Status), "Description"));
+                        UtilityFunctions.Functions.OZT("ERROR", IVarGet(__Usual.ToObject(loSelect.Status), "Description"));
                         lstatus_hladaj = "ERROR HladajEvidpoplSender ";
                         return -1;
                     }
@@ -103,11 +103,11 @@ namespace Z06_OPBK
                     {
                         if (G_VERSION == "Obsanor" || G_VERSION == "Staré Mesto")
                         {
-                            Utilities.Functions.UpdateTable("evidpopl", "datum_podania='" + SqlText(cRC_podania) + "'", "rodcis=" + AllTrim(Str(lnrodcis)), true);
+                            UtilityFunctions.Functions.UpdateTable("evidpopl", "datum_podania='" + SqlText(cRC_podania) + "'", "rodcis=" + AllTrim(Str(lnrodcis)), true);
                         }
                         else
                         {
-                            Utilities.Functions.UpdateTable("evidpopl", "idgovis='" + SqlText(cRC_podania) + "'", "rodcis=" + AllTrim(Str(lnrodcis)), true);
+                            UtilityFunctions.Functions.UpdateTable("evidpopl", "idgovis='" + SqlText(cRC_podania) + "'", "rodcis=" + AllTrim(Str(lnrodcis)), true);
                         }
                         return lnrodcis;
                     }
@@ -132,7 +132,7 @@ namespace Z06_OPBK
                 // rather than picking one.
                 if (loSelect.RecCount > 1)
                 {
-                    Utilities.Functions.OZT("Upozornenie-zatiaľ,neskoršie zoznam", "V evidencii poplatníkov existuje viac adries elektronickej schránky :" + pSender + " (" + AllTrim(Str(loSelect.RecCount)) + " krát)");
+                    UtilityFunctions.Functions.OZT("Upozornenie-zatiaľ,neskoršie zoznam", "V evidencii poplatníkov existuje viac adries elektronickej schránky :" + pSender + " (" + AllTrim(Str(loSelect.RecCount)) + " krát)");
                     return 0;
                 }
                 lnrodcis = (int)loSelect.FIELDGET(ControlSymbols._rodcis);

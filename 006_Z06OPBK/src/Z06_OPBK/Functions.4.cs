@@ -22,12 +22,12 @@ namespace Z06_OPBK
 			// before anything is written.
 			maxRodcis = (int)ZistiMaxRodcis(ObvaRo.RT.Functions.__StringEquals(mTypOsoby, "PO"));
 			if (maxRodcis <= 0) {
-				Utilities.Functions.OZT("Chyba ZistiMaxRodcis", "Maxrodcis=0 z Evidpopl nie je povolené");
+				UtilityFunctions.Functions.OZT("Chyba ZistiMaxRodcis", "Maxrodcis=0 z Evidpopl nie je povolené");
 				return __Usual._NIL;
 			}
-			Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "insevidpopl", "Call from " + Global.Functions.G_TLAC_MIESTO, "typ osoby=" + mTypOsoby);
+			UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "insevidpopl", "Call from " + Global.Functions.G_TLAC_MIESTO, "typ osoby=" + mTypOsoby);
 			// One timestamp serves as the shared key for the evidpopl, email and zastupca rows.
-			sTimeStamp = (string)Utilities.Functions.ZistiTimeStamp();
+			sTimeStamp = (string)UtilityFunctions.Functions.ZistiTimeStamp();
 			mAdresaUlica = ValueOf(aSamoneurAdresarAdresa, 0);
 			mAdresaCislo = ValueOf(aSamoneurAdresarAdresa, 2);
 			// An empty house number becomes "0" so the unquoted numeric column still gets a value.
@@ -119,7 +119,7 @@ namespace Z06_OPBK
 			sCmd = sCmd + ",'" + mIsRegTeho + "'";
 			sCmd = sCmd + ",'" + Global.Functions.G_ROK + "','" + SqlText(mRodCis) + "'";
 			sCmd = sCmd + ",0";
-			sCmd = sCmd + ",'" + SqlText(ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.BezDiakrit(mRodCis))) + "',''";
+			sCmd = sCmd + ",'" + SqlText(ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.BezDiakrit(mRodCis))) + "',''";
 			sCmd = sCmd + "," + SqlNumber(mCisloDomu) + ",'" + SqlText(mDoplnok) + "'";
 			sCmd = sCmd + ",'',''";
 			sCmd = sCmd + ",0,0";
@@ -156,7 +156,7 @@ namespace Z06_OPBK
 			sCmd = sCmd + ")";
 			// If the user declines, this insert is skipped but the function still goes on to the
 			// email and representative inserts. It still returns maxRodcis.
-			if ((bool)Utilities.Functions.OznamOtazka("InsEvidPopl - chceš naozaj?", sCmd)) {
+			if ((bool)UtilityFunctions.Functions.OznamOtazka("InsEvidPopl - chceš naozaj?", sCmd)) {
 				if (!ExecuteStatement(sCmd)) {
 					// The return value tells the cases apart. NIL means maxRodcis was not valid,
 					// -1 means a statement failed, and maxRodcis means success.
@@ -175,7 +175,7 @@ namespace Z06_OPBK
 				sCmd = sCmd + ",'" + SqlText(mCPtych) + "'";
 				sCmd = sCmd + ",'" + SqlText(mPoradie) + "'";
 				sCmd = sCmd + ")";
-				if ((bool)Utilities.Functions.OznamOtazka("Insert into email - chceš naozaj?", sCmd)) {
+				if ((bool)UtilityFunctions.Functions.OznamOtazka("Insert into email - chceš naozaj?", sCmd)) {
 					if (!ExecuteStatement(sCmd)) {
 						return (-1);
 					}
@@ -204,7 +204,7 @@ namespace Z06_OPBK
 				sCmd = sCmd + "'" + SqlText(ValueOf(aZastupcaValues, 5)) + "',";
 				sCmd = sCmd + "'" + SqlText(ValueOf(aZastupcaValues, 8)) + "',";
 				sCmd = sCmd + "'" + SqlText(ValueOf(aZastupcaValues, 9)) + "')";
-				if ((bool)Utilities.Functions.OznamOtazka("Insert into zastupca - chceš naozaj?", sCmd)) {
+				if ((bool)UtilityFunctions.Functions.OznamOtazka("Insert into zastupca - chceš naozaj?", sCmd)) {
 					if (!ExecuteStatement(sCmd)) {
 						return (-1);
 					}
@@ -227,7 +227,7 @@ namespace Z06_OPBK
 				if (ObvaRo.RT.Functions.IsNil(pxml)) {
 					pxml = false;
 				}
-				Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, (__Usual)"pid=" + pid + (__Usual)" typ podania=" + pTypPodania);
+				UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, (__Usual)"pid=" + pid + (__Usual)" typ podania=" + pTypPodania);
 				if (Global.Functions.G_THINK) {
 					oWT = __Usual.ToObject(EmailDLL.Functions.WS_R2(pid, false));
 					// An empty web service result returns false, and aHeader is left unchanged.
@@ -237,7 +237,7 @@ namespace Z06_OPBK
 					mSenderID = (string)ObvaRo.RT.Functions.IVarGet(oWT, "SenderID");
 					ssubject = (string)ObvaRo.RT.Functions.IVarGet(oWT, "Subject");
 					mTypPodania = (string)ObvaRo.RT.Functions.IVarGet(oWT, "MessageType");
-					Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, "Sender=" + mSenderID + " typ podania=" + mTypPodania + " subject=" + ssubject);
+					UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, "Sender=" + mSenderID + " typ podania=" + mTypPodania + " subject=" + ssubject);
 					mReferent = (string)ObvaRo.RT.Functions.IVarGet(oWT, "RegistryReferent");
 					// The first 10 characters of ReceiptDate as text are the date, and the last 8
 					// characters are the time.
@@ -252,13 +252,13 @@ namespace Z06_OPBK
 					// A record number that does not parse gives 0, which is then used in the
 					// lookup.
 					mEvc_zaznam_D = (int)ObvaRo.RT.Functions.Val((string)ObvaRo.RT.Functions.IVarGet(oWT, "RegistryRecordNumber"));
-					mIDUSER = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "rok_dennik=" + Global.Functions.G_ROK + " and evc_zaznam_rok=" + mEvc_zaznam_D));
+					mIDUSER = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "rok_dennik=" + Global.Functions.G_ROK + " and evc_zaznam_rok=" + mEvc_zaznam_D));
 					// If no one is assigned in pridelene_komu, the lookup falls back to
 					// vybavuje_kto.
 					if (ObvaRo.RT.Functions.Empty(mIDUSER)) {
-						mIDUSER = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "vybavuje_kto", "rok_dennik=" + Global.Functions.G_ROK + " and evc_zaznam_rok=" + mEvc_zaznam_D));
+						mIDUSER = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "vybavuje_kto", "rok_dennik=" + Global.Functions.G_ROK + " and evc_zaznam_rok=" + mEvc_zaznam_D));
 					}
-					Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "THINK Napln_aHeader", "typ osoby=" + mTypOsoby + " Sender=" + mSenderID);
+					UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "THINK Napln_aHeader", "typ osoby=" + mTypOsoby + " Sender=" + mSenderID);
 				} else {
 					oWT = __Usual.ToObject(EmailDLL.Functions.WS_R2(pid, false));
 					if (ObvaRo.RT.Functions.Empty(oWT)) {
@@ -267,7 +267,7 @@ namespace Z06_OPBK
 					mSenderID = (string)ObvaRo.RT.Functions.IVarGet(oWT, "SenderID");
 					ssubject = (string)ObvaRo.RT.Functions.IVarGet(oWT, "Subject");
 					mTypPodania = (string)ObvaRo.RT.Functions.IVarGet(oWT, "MessageType");
-					Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, "Sender=" + mSenderID + " typ podania=" + mTypPodania + " subject=" + ssubject);
+					UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, "Sender=" + mSenderID + " typ podania=" + mTypPodania + " subject=" + ssubject);
 					mReferent = (string)ObvaRo.RT.Functions.IVarGet(oWT, "RegistryReferent");
 					mDatum = ObvaRo.Core.Functions.Left((string)ObvaRo.RT.Functions.Send(ObvaRo.RT.Functions.IVarGet(oWT, "ReceiptDate"), "AsString"), 10u);
 					mCas = ObvaRo.Core.Functions.Right((string)ObvaRo.RT.Functions.Send(ObvaRo.RT.Functions.IVarGet(oWT, "ReceiptDate"), "AsString"), 8u);
@@ -276,9 +276,9 @@ namespace Z06_OPBK
 						mReferent = ObvaRo.Core.Functions.SubStr3(mReferent, 1u, eq - 1u);
 					}
 					mEvc_zaznam_D = (int)ObvaRo.RT.Functions.Val((string)ObvaRo.RT.Functions.IVarGet(oWT, "RegistryRecordNumber"));
-					mIDUSER = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "rok_dennik=" + Global.Functions.G_ROK + " and evc_zaznam_rok=" + mEvc_zaznam_D));
+					mIDUSER = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "rok_dennik=" + Global.Functions.G_ROK + " and evc_zaznam_rok=" + mEvc_zaznam_D));
 					if (ObvaRo.RT.Functions.Empty(mIDUSER)) {
-						mIDUSER = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "vybavuje_kto", "rok_dennik=" + Global.Functions.G_ROK + " and evc_zaznam_rok=" + mEvc_zaznam_D));
+						mIDUSER = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "vybavuje_kto", "rok_dennik=" + Global.Functions.G_ROK + " and evc_zaznam_rok=" + mEvc_zaznam_D));
 					}
 				}
 				// Row order is fixed because InsEvidPopl reads rows by index. Row 5 is the person

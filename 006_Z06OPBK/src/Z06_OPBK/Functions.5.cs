@@ -17,28 +17,28 @@ namespace Z06_OPBK
             uint pos;
             string cTimeVyhotovUpozor = "", cFilepath_attch = "";
             int cMsgID = 0; string ceoj = "", occCode = "";
-            Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", " Napln_aHeader_RB_TEAM - if trimmel ", "Call from " + Global.Functions.G_TLAC_MIESTO, "IDUSER=" + cIC + " Dátum:" + cDatum + "  Typ podania=" + pTypPodania + " EVC_zaznam_D=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(cMsgID)));
+            UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", " Napln_aHeader_RB_TEAM - if trimmel ", "Call from " + Global.Functions.G_TLAC_MIESTO, "IDUSER=" + cIC + " Dátum:" + cDatum + "  Typ podania=" + pTypPodania + " EVC_zaznam_D=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(cMsgID)));
             if (Global.Functions.G_THINK)
             {
-                occCode = (string)Utilities.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "Class", "ID = " + pid);
+                occCode = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "Class", "ID = " + pid);
                 if (occCode == "EGOV_APPLICATION")
                 {
-                    ceoj = (string)Utilities.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageType", "ID = " + pid);
-                    cSender = (string)Utilities.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "SenderId", "ID = " + pid);
-                    subject = (string)Utilities.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageSubject", "ID = " + pid);
+                    ceoj = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageType", "ID = " + pid);
+                    cSender = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "SenderId", "ID = " + pid);
+                    subject = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageSubject", "ID = " + pid);
                 }
                 else
                 {
-                    ceoj = (string)Utilities.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageType", "ID = " + pid);
-                    cSender = (string)Utilities.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "SenderId", "ID = " + pid);
-                    subject = (string)Utilities.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageSubject", "ID = " + pid);
+                    ceoj = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageType", "ID = " + pid);
+                    cSender = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "SenderId", "ID = " + pid);
+                    subject = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageSubject", "ID = " + pid);
                     return false;   // systemove spravy neevidujeme
                 }
 
-                cFilepath_attch = (string)Utilities.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageID", "ID = " + pid);
-                cMsgID = (int)Utilities.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evc_zaznam_rok", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
-                cDatum = (string)Utilities.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
-                cTimeVyhotovUpozor = (string)Utilities.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna_cas", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                cFilepath_attch = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_IRSP_DB + ".dbo.MESSAGES", "MessageID", "ID = " + pid);
+                cMsgID = (int)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evc_zaznam_rok", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                cDatum = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                cTimeVyhotovUpozor = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna_cas", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
                 if (Global.Functions.G_ROK != ObvaRo.Core.Functions.Right(cDatum, 4u))
                 {
                     if (ObvaRo.RT.Functions.Val(ObvaRo.Core.Functions.Right(cDatum, 4u)) != ObvaRo.RT.Functions.Val(Global.Functions.G_ROK) - 1)
@@ -47,16 +47,16 @@ namespace Z06_OPBK
                     }
                 }
 
-                Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader_RB_TEAM - za WS_R2_RB_TEAM (iba podania", "Call from " + Global.Functions.G_TLAC_MIESTO, "ID=" + pid + "  Typ formulára=" + ceoj + " Sender=" + cSender + " subject=" + subject);
-                cUSERNAME = (string)Utilities.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader_RB_TEAM - za WS_R2_RB_TEAM (iba podania", "Call from " + Global.Functions.G_TLAC_MIESTO, "ID=" + pid + "  Typ formulára=" + ceoj + " Sender=" + cSender + " subject=" + subject);
+                cUSERNAME = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
                 pos = ObvaRo.Core.Functions.At(",", cUSERNAME);
                 if (pos != 0)
                 {
                     cUSERNAME = (string)ObvaRo.RT.Functions.SubStr(cUSERNAME, 1, pos - 1u);
                 }
 
-                cIC = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_adresy", "id_zam", "popis_zam='" + SqlText(cUSERNAME) + "'"));
-                Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader_RB_TEAM - naplnenie aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, "IDUSER=" + cIC + " Dátum:" + cDatum + "  Typ podania=" + pTypPodania + " EVC_zaznam_D=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(cMsgID)));
+                cIC = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_adresy", "id_zam", "popis_zam='" + SqlText(cUSERNAME) + "'"));
+                UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader_RB_TEAM - naplnenie aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, "IDUSER=" + cIC + " Dátum:" + cDatum + "  Typ podania=" + pTypPodania + " EVC_zaznam_D=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(cMsgID)));
             }
             else
             {
@@ -90,28 +90,28 @@ namespace Z06_OPBK
                 }
 
                 cFilepath_attch = (string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(result), "HEADER")), "messageinfo")), "MessageID");
-                cMsgID = (int)Utilities.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evc_zaznam_rok", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
-                cDatum = (string)Utilities.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
-                cTimeVyhotovUpozor = (string)Utilities.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna_cas", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                cMsgID = (int)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evc_zaznam_rok", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                cDatum = (string)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                cTimeVyhotovUpozor = (string)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna_cas", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
                 if (Global.Functions.G_ROK != ObvaRo.Core.Functions.Right(cDatum, 4u))
                 {
                     return false;
                 }
 
-                Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader_RB_TEAM - za WS_R2_RB_TEAM (iba podania", "Call from " + Global.Functions.G_TLAC_MIESTO, "ID=" + pid + "  Typ formulára=" + ceoj + " Sender=" + cSender + " subject=" + subject);
-                cUSERNAME = (string)Utilities.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader_RB_TEAM - za WS_R2_RB_TEAM (iba podania", "Call from " + Global.Functions.G_TLAC_MIESTO, "ID=" + pid + "  Typ formulára=" + ceoj + " Sender=" + cSender + " subject=" + subject);
+                cUSERNAME = (string)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
                 pos = ObvaRo.Core.Functions.At(",", cUSERNAME);
                 if (pos != 0)
                 {
                     cUSERNAME = (string)ObvaRo.RT.Functions.SubStr(cUSERNAME, 1, pos - 1u);
                 }
 
-                cIC = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_adresy", "id_zam", "popis_zam='" + SqlText(cUSERNAME) + "'"));
-                Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader_RB_TEAM - naplnenie aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, "IDUSER=" + cIC + " Dátum:" + cDatum + "  Typ podania=" + pTypPodania + " EVC_zaznam_D=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(cMsgID)));
+                cIC = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_adresy", "id_zam", "popis_zam='" + SqlText(cUSERNAME) + "'"));
+                UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader_RB_TEAM - naplnenie aHeader", "Call from " + Global.Functions.G_TLAC_MIESTO, "IDUSER=" + cIC + " Dátum:" + cDatum + "  Typ podania=" + pTypPodania + " EVC_zaznam_D=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(cMsgID)));
             }
 
             Global.Functions.aHeader = new __Array(new __Usual[] { new __Array(new __Usual[] { "Dátum podania", cDatum }), new __Array(new __Usual[] { "Čas podania", cTimeVyhotovUpozor }), new __Array(new __Usual[] { "Forma výstupu", "" }), new __Array(new __Usual[] { "IDUSER", cIC }), new __Array(new __Usual[] { "TYpPodania", pTypPodania }), new __Array(new __Usual[] { "TYp osoby", "" }), new __Array(new __Usual[] { "PersonID", cSender }), new __Array(new __Usual[] { "Subject", subject }), new __Array(new __Usual[] { "evc_zaznam_D", cMsgID }), new __Array(new __Usual[] { "MessageId", cFilepath_attch }) });
-            Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", " Napln_aHeader_RB_TEAM - KONIEC ", "IDUSER=" + cIC + " Dátum:" + cDatum + "  Typ podania=" + pTypPodania + " EVC_zaznam_D=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(cMsgID)));
+            UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", " Napln_aHeader_RB_TEAM - KONIEC ", "IDUSER=" + cIC + " Dátum:" + cDatum + "  Typ podania=" + pTypPodania + " EVC_zaznam_D=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(cMsgID)));
             return true;
         }
 
@@ -127,11 +127,11 @@ namespace Z06_OPBK
                 if (ObvaRo.RT.Functions.IsNil(pKS))
                     pKS = Global.Functions.G_KSYMBOL;
                 if (!ObvaRo.RT.Functions.IsNil(pPopis))
-                    ppoc = Utilities.Functions.SelectValueNumeric("SpravPop_cisel" + (!(Global.Functions.G_ROK == "2011") ? Global.Functions.G_ROK : ""), "poplatok", "ks='VE1_2' and popis='" + SqlText(ObvaRo.Core.Functions.AllTrim((string)pPopis)) + "'");
+                    ppoc = UtilityFunctions.Functions.SelectValueNumeric("SpravPop_cisel" + (!(Global.Functions.G_ROK == "2011") ? Global.Functions.G_ROK : ""), "poplatok", "ks='VE1_2' and popis='" + SqlText(ObvaRo.Core.Functions.AllTrim((string)pPopis)) + "'");
                 Global.Functions.A_FillUsing = new __Array(new __Usual[0]);
                 VO.SQLSelect oTemp = new VO.SQLSelect("select * from SpravPop_cisel" + (!(Global.Functions.G_ROK == "2011") ? Global.Functions.G_ROK : "") + " where ks='" + SqlText(pKS) + "' and poplatok=" + ObvaRo.RT.Functions.StrTran(ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(ppoc)), ",", ".") + " order by tmst", Global.Functions.oSpojenie1);
                 oTemp.Execute();
-                if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, oTemp))
+                if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, oTemp))
                 {
                     return __Usual._NIL;
                 }
@@ -257,7 +257,7 @@ namespace Z06_OPBK
                 cSql = (string)("select * from " + pSubor + Global.Functions.G_ROK + " where tmst='" + SqlText(pTimeStamp) + "'");
             VO.SQLSelect oTemp = new VO.SQLSelect(cSql, Global.Functions.oSpojenie1);
             oTemp.Execute();
-            Utilities.Functions.ShowSelError_xide(false, false, oTemp);
+            UtilityFunctions.Functions.ShowSelError_xide(false, false, oTemp);
 
             ObvaRo.RT.Functions.Send(oOwner, "EndWindow", true);
             return __Usual._NIL;
@@ -275,10 +275,10 @@ namespace Z06_OPBK
                 cOldOriginal = Global.Functions.G_TLAC_MIESTO;
                 Global.Functions.G_TLAC_MIESTO = "PrevodTypNaFormat";
                 if (Global.Functions.G_RB_TEAM && !Global.Functions.G_IRSP2)
-                    pTyPWS = Utilities.Functions.TransformTypWS(pTyPWS, 2);
-                cRet = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString(Global.Functions.GCISPRISTUP, "Format", "A_ROK='" + Global.Functions.G_ROK + "' and typ_ws like '%" + SqlText(ObvaRo.Core.Functions.Right((string)pTyPWS, 3u)) + "%'"));
+                    pTyPWS = UtilityFunctions.Functions.TransformTypWS(pTyPWS, 2);
+                cRet = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString(Global.Functions.GCISPRISTUP, "Format", "A_ROK='" + Global.Functions.G_ROK + "' and typ_ws like '%" + SqlText(ObvaRo.Core.Functions.Right((string)pTyPWS, 3u)) + "%'"));
                 if (ObvaRo.RT.Functions.Empty(cRet))
-                    Utilities.Functions.OZT("PrevodTypNaFormat", "Neexistujúce TYP_WS " + pTyPWS + " v CISPRISTUP ");
+                    UtilityFunctions.Functions.OZT("PrevodTypNaFormat", "Neexistujúce TYP_WS " + pTyPWS + " v CISPRISTUP ");
                 Global.Functions.G_TLAC_MIESTO = cOldOriginal;
                 return cRet;
             }

@@ -31,17 +31,17 @@ namespace Z06_OPBK
             {
                 // The type is only converted in team mode without G_IRSP2. After that, only its
                 // last three characters are used to look up the symbol.
-                ptyp = Utilities.Functions.TransformTypWS(ptyp, 2);
+                ptyp = UtilityFunctions.Functions.TransformTypWS(ptyp, 2);
             }
             string typKod = ObvaRo.Core.Functions.Right((string)ptyp, 3u) ?? "";
             // Single quotes are doubled so that the type code stays inside the SQL string literal
             // in the LIKE pattern.
-            KSS = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString(Global.Functions.GCISPRISTUP, "KSymbol", "A_ROK='" + Global.Functions.G_ROK + "' and typ_ws like '%" + typKod.Replace("'", "''") + "%'"));
+            KSS = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString(Global.Functions.GCISPRISTUP, "KSymbol", "A_ROK='" + Global.Functions.G_ROK + "' and typ_ws like '%" + typKod.Replace("'", "''") + "%'"));
             // A missing symbol is only logged. The empty string is still returned, so callers must
             // check for it.
             if (ObvaRo.RT.Functions.Empty(KSS))
             {
-                Utilities.Functions.OZT("PrevodTypNaKS", "Neexistujúce TYP_WS " + ptyp + " v CISPRISTUP ");
+                UtilityFunctions.Functions.OZT("PrevodTypNaKS", "Neexistujúce TYP_WS " + ptyp + " v CISPRISTUP ");
             }
             Global.Functions.G_TLAC_MIESTO = miesto;
             return KSS;
@@ -96,14 +96,14 @@ namespace Z06_OPBK
             int hodn;
 
             SQLPOLOZKA = "Select hodn=max(ID_ADR) from " + Global.Functions.SQL_UCTZDROJ + ".dbo.ADRESAR";
-            sqlS = Utilities.Functions.SQLSel(SQLPOLOZKA);
+            sqlS = UtilityFunctions.Functions.SQLSel(SQLPOLOZKA);
             sqlObj = __Usual.ToObject(sqlS);
             ObvaRo.RT.Functions.__InternalSend(sqlS, "Execute");
             // A non-null Status means the statement failed. The error description is logged and 0
             // is returned.
             if (__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(sqlObj, "Status")) != null)
             {
-                Utilities.Functions.OZT("ERROR", ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(sqlObj, "Status")), "Description"));
+                UtilityFunctions.Functions.OZT("ERROR", ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(sqlObj, "Status")), "Description"));
                 return 0;
             }
             // EOF and BOF together mean the result has no rows, which is also reported as 0.
@@ -179,7 +179,7 @@ namespace Z06_OPBK
             nMaxnmbr = (int)InsEvidPopl(pks, prcmanzel);
             if (nMaxnmbr == 0)
             {
-                Utilities.Functions.OZT("Error", "Chyba pri zaradení poplatníka " + ((__Array)aSamoneurAdresar[2])[1]);
+                UtilityFunctions.Functions.OZT("Error", "Chyba pri zaradení poplatníka " + ((__Array)aSamoneurAdresar[2])[1]);
                 return 0;
             }
             return nMaxnmbr;
@@ -234,7 +234,7 @@ namespace Z06_OPBK
             snn += " and rodcis+1 not IN (select rodcis from evidpopl)";
 
             _sqls = new VO.SQLSelect(snn, Global.Functions.oSpojenie1);
-            if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, _sqls))
+            if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, _sqls))
             {
                 // NIL means the select itself failed. This is distinct from -1, which means no
                 // free number exists.
@@ -250,13 +250,13 @@ namespace Z06_OPBK
                 else
                 {
                     _sqls.Close();
-                    Utilities.Functions.OZT("Upozornenie", "Žiadny voľný variabilný symbol pre nastavenú podmienku, bude použitý prvý voľný variabilný symbol.");
+                    UtilityFunctions.Functions.OZT("Upozornenie", "Žiadny voľný variabilný symbol pre nastavenú podmienku, bude použitý prvý voľný variabilný symbol.");
                     // The fallback drops every version and range condition and takes the lowest
                     // free number below G_NEZNAMY_0.
                     snn = "select SelectInt=min(rodcis+1) from evidpopl where rodcis+1 not in(select rodcis from evidpopl)";
                     snn += " and rodcis < " + Global.Functions.G_NEZNAMY_0;
                     _sqls = new VO.SQLSelect(snn, Global.Functions.oSpojenie1);
-                    if (!(bool)Utilities.Functions.ShowSelError_xide(false, false, _sqls))
+                    if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, _sqls))
                     {
                         return __Usual._NIL;
                     }
@@ -270,7 +270,7 @@ namespace Z06_OPBK
                         else
                         {
                             _sqls.Close();
-                            Utilities.Functions.OZT("Nie je možné vytvoriť rodcis,všetky pozície 0-" + Global.Functions.G_NEZNAMY_0 + " sú obsadené");
+                            UtilityFunctions.Functions.OZT("Nie je možné vytvoriť rodcis,všetky pozície 0-" + Global.Functions.G_NEZNAMY_0 + " sú obsadené");
                             // -1 is returned when every position up to G_NEZNAMY_0 is taken.
                             nn = -1;
                         }

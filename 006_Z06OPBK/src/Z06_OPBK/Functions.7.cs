@@ -31,7 +31,7 @@ namespace Z06_OPBK
 
 			try
 			{
-				string cTimeStamp = (string)Utilities.Functions.ZistiTimeStamp();
+				string cTimeStamp = (string)UtilityFunctions.Functions.ZistiTimeStamp();
 				// Only the last three characters select the branch. For example, "PES016" is
 				// handled as "016".
 				string cTyp = CoreFn.Right((string)pTyp, 3);
@@ -54,7 +54,7 @@ namespace Z06_OPBK
 				string cposlrok = "";
 				string cposl = "";
 
-				Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "InsertSub_Pes", "Call from " + G_TLAC_MIESTO, "pTyp=" + pTyp + "  Priezvisko=" + pPriezv);
+				UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "InsertSub_Pes", "Call from " + G_TLAC_MIESTO, "pTyp=" + pTyp + "  Priezvisko=" + pPriezv);
 
 				if (cTyp == "016")
 				{
@@ -86,7 +86,7 @@ namespace Z06_OPBK
 						cTimeStamp = CoreFn.Left(cTimeStamp, 23) + CoreFn.AllTrim(RtFn.Str(nPes + 1));
 						// The new row's sequence number is one more than the current count of rows
 						// for this rodcis. With 2 existing rows, it gets 3.
-						int nID_UPVSzih = (int)(Utilities.Functions.SelectPocet("pes" + G_ROK, "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis))) + 1);
+						int nID_UPVSzih = (int)(UtilityFunctions.Functions.SelectPocet("pes" + G_ROK, "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis))) + 1);
 
 						cqry = "insert into pes" + G_ROK + " Values (";
 						cqry += "'" + cTimeStamp + "'";
@@ -160,22 +160,22 @@ namespace Z06_OPBK
 							// The registration mark decides between the three cases. More than one
 							// matching row aborts with a message. Exactly one row is updated by
 							// its id. No match inserts a new row.
-							nID_UPVSzihs = (int)Utilities.Functions.SelectPocet("sub_pes" + G_ROK, "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis)) + " and znamka='" + SqlText(cEvidencneCislo) + "'");
+							nID_UPVSzihs = (int)UtilityFunctions.Functions.SelectPocet("sub_pes" + G_ROK, "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis)) + " and znamka='" + SqlText(cEvidencneCislo) + "'");
 							if (nID_UPVSzihs > 1)
 							{
-								Utilities.Functions.OZT("Chyba", "Známka " + cEvidencneCislo + " existuje v PES " + CoreFn.AllTrim(RtFn.Str(nID_UPVSzihs)) + "x");
+								UtilityFunctions.Functions.OZT("Chyba", "Známka " + cEvidencneCislo + " existuje v PES " + CoreFn.AllTrim(RtFn.Str(nID_UPVSzihs)) + "x");
 								return false;
 							}
 							if (nID_UPVSzihs == 1)
 							{
-								nID = (int)Utilities.Functions.SelectValueNumeric("sub_pes" + G_ROK, "id", "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis)) + " and znamka='" + SqlText(cEvidencneCislo) + "'");
+								nID = (int)UtilityFunctions.Functions.SelectValueNumeric("sub_pes" + G_ROK, "id", "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis)) + " and znamka='" + SqlText(cEvidencneCislo) + "'");
 							}
 
 							if (nID_UPVSzihs == 0)
 							{
 								// porcis continues from the highest existing value for this
 								// rodcis, so it is one more than the current maximum.
-								nPorCis = (int)(Utilities.Functions.SelectValueNumeric("sub_PES" + G_ROK, "max(porcis) as maxporcis", "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis))) + 1);
+								nPorCis = (int)(UtilityFunctions.Functions.SelectValueNumeric("sub_PES" + G_ROK, "max(porcis) as maxporcis", "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis))) + 1);
 								cqry = "insert into sub_PES" + G_ROK + " values(";
 								cqry += "'" + cTimeStamp + "'";
 								cqry += "," + CoreFn.AllTrim(RtFn.Str(nPorCis));
@@ -217,7 +217,7 @@ namespace Z06_OPBK
 								cqry += ",0";
 								cqry += ",0";
 								cqry += ",''";
-								cqry += ",'" + SqlText((string)Utilities.Functions.PopisSluzby(cTyp)) + "','" + SqlText(cTyp) + "'";
+								cqry += ",'" + SqlText((string)UtilityFunctions.Functions.PopisSluzby(cTyp)) + "','" + SqlText(cTyp) + "'";
 								cqry += ",'" + SqlText((string)pID_upvs) + "'";
 								cqry += ",'" + SqlText(cbasewsURI) + "'";
 								cqry += ",'" + SqlText(cwsURI) + "'";
@@ -238,7 +238,7 @@ namespace Z06_OPBK
 							{
 								cqry = "update sub_PES" + G_ROK + " set DatumPodania='" + SqlText(cbasewsURI) + "',CasPodania='" + SqlText(cwsURI) + "'";
 								cqry += ",FormaVystupu='" + SqlText(ctypranew) + "'";
-								cqry += ",popis_ws='" + SqlText((string)Utilities.Functions.PopisSluzby(cTyp)) + "'";
+								cqry += ",popis_ws='" + SqlText((string)UtilityFunctions.Functions.PopisSluzby(cTyp)) + "'";
 								cqry += ",typ_ws='" + SqlText(cTyp) + "'";
 								cqry += ",id_upvs='" + SqlText((string)pID_upvs) + "'";
 								cqry += ",DatumPrevzatia='" + cdnes + "'";
@@ -317,20 +317,20 @@ namespace Z06_OPBK
 					cdatumod = "";
 					cdatumdo = "";
 
-					nID_UPVSzihs = (int)Utilities.Functions.SelectPocet("sub_pes" + G_ROK, "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis)) + " and znamka='" + SqlText(cEvidencneCislo) + "'");
+					nID_UPVSzihs = (int)UtilityFunctions.Functions.SelectPocet("sub_pes" + G_ROK, "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis)) + " and znamka='" + SqlText(cEvidencneCislo) + "'");
 					if (nID_UPVSzihs > 1)
 					{
-						Utilities.Functions.OZT("Chyba", "Známka " + cEvidencneCislo + " existuje v PES " + CoreFn.AllTrim(RtFn.Str(nID_UPVSzihs)) + "x");
+						UtilityFunctions.Functions.OZT("Chyba", "Známka " + cEvidencneCislo + " existuje v PES " + CoreFn.AllTrim(RtFn.Str(nID_UPVSzihs)) + "x");
 						return false;
 					}
 					if (nID_UPVSzihs == 1)
 					{
-						nID = (int)Utilities.Functions.SelectValueNumeric("sub_pes" + G_ROK, "id", "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis)) + " and znamka='" + SqlText(cEvidencneCislo) + "'");
+						nID = (int)UtilityFunctions.Functions.SelectValueNumeric("sub_pes" + G_ROK, "id", "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis)) + " and znamka='" + SqlText(cEvidencneCislo) + "'");
 					}
 
 					if (nID_UPVSzihs == 0)
 					{
-						nPorCis = (int)(Utilities.Functions.SelectValueNumeric("sub_PES" + G_ROK, "max(porcis) as maxporcis", "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis))) + 1);
+						nPorCis = (int)(UtilityFunctions.Functions.SelectValueNumeric("sub_PES" + G_ROK, "max(porcis) as maxporcis", "rodcis=" + CoreFn.AllTrim(RtFn.Str(pRodCis))) + 1);
 						cqry = "insert into sub_PES" + G_ROK + " values(";
 						// Registrations are keyed by pMaintmst, not by the generated timestamp.
 						// The journal entry below uses the same key.
@@ -372,7 +372,7 @@ namespace Z06_OPBK
 						cqry += ",0";
 						cqry += ",0";
 						cqry += ",''";
-						cqry += ",'" + SqlText((string)Utilities.Functions.PopisSluzby(cTyp)) + "','" + SqlText(cTyp) + "'";
+						cqry += ",'" + SqlText((string)UtilityFunctions.Functions.PopisSluzby(cTyp)) + "','" + SqlText(cTyp) + "'";
 						cqry += ",'" + SqlText((string)pID_upvs) + "'";
 						cqry += ",'" + SqlText(cbasewsURI) + "'";
 						cqry += ",'" + SqlText(cwsURI) + "'";
@@ -389,7 +389,7 @@ namespace Z06_OPBK
 					{
 						cqry = "update sub_PES" + G_ROK + " set DatumPodania='" + SqlText(cbasewsURI) + "',CasPodania='" + SqlText(cwsURI) + "'";
 						cqry += ",FormaVystupu='" + SqlText(ctypranew) + "'";
-						cqry += ",popis_ws='" + SqlText((string)Utilities.Functions.PopisSluzby(cTyp)) + "'";
+						cqry += ",popis_ws='" + SqlText((string)UtilityFunctions.Functions.PopisSluzby(cTyp)) + "'";
 						cqry += ",typ_ws='" + SqlText(cTyp) + "'";
 						cqry += ",id_upvs='" + SqlText((string)pID_upvs) + "'";
 						cqry += ",DatumPrevzatia='" + cdnes + "'";
@@ -399,7 +399,7 @@ namespace Z06_OPBK
 
 					// The statement is shown to the user before it runs. If the user declines,
 					// nothing is executed or committed, and the function still returns true.
-					if ((bool)Utilities.Functions.OznamOtazka("Insertsub_pesEvidPopl - chceš naozaj?", cqry))
+					if ((bool)UtilityFunctions.Functions.OznamOtazka("Insertsub_pesEvidPopl - chceš naozaj?", cqry))
 					{
 						if (!(bool)RtFn.Send(oShellOkno, "StmtExec", cqry))
 						{
@@ -412,7 +412,7 @@ namespace Z06_OPBK
 				}
 				else
 				{
-					Utilities.Functions.OZT("typ:" + pTyp, "Neexistujúci typ podania");
+					UtilityFunctions.Functions.OZT("typ:" + pTyp, "Neexistujúci typ podania");
 					return false;
 				}
 				return true;

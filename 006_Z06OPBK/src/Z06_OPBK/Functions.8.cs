@@ -6,7 +6,7 @@ using ObvaRo.RDD.Enums;
 using static System.Globalization.CultureInfo;
 using static System.Math;
 using static Global.Functions;
-using static Utilities.Functions;
+using static UtilityFunctions.Functions;
 using static ObvaRo.Core.Functions;
 using static ObvaRo.RT.Functions;
 #pragma warning disable 8019, 219, 162, 164

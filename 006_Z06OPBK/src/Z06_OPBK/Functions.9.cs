@@ -155,7 +155,7 @@ namespace Z06_OPBK
             else
             {
                 // Unknown person types stop here, before the birth number and date steps run.
-                Utilities.Functions.OZT(new __Usual("Typ osoby=") + ltyp_osoby, "Neznámy typ osoby");
+                UtilityFunctions.Functions.OZT(new __Usual("Typ osoby=") + ltyp_osoby, "Neznámy typ osoby");
                 return false;
             }
 
@@ -359,7 +359,7 @@ namespace Z06_OPBK
             }
             else
             {
-                Utilities.Functions.OZT(new __Usual("Typ osoby=") + ltyp_osoby, "Neznámy typ osoby");
+                UtilityFunctions.Functions.OZT(new __Usual("Typ osoby=") + ltyp_osoby, "Neznámy typ osoby");
                 return false;
             }
 

@@ -6,7 +6,7 @@ using bTools.bServer;
 using EmailDLL;
 using Global;
 using Obrazovky1024;
-using Utilities;
+using UtilityFunctions;
 using VOGUIClasses;
 using VOSQLClasses;
 using VOSystemClasses;
@@ -14,7 +14,7 @@ using VOWin32APILibrary;
 using static ObvaRo.Core.Functions;
 using static ObvaRo.RT.Functions;
 using static Global.Functions;
-using static Utilities.Functions;
+using static UtilityFunctions.Functions;
 using static EmailDLL.Functions;
 
 namespace Z06_OPBK
@@ -215,7 +215,7 @@ namespace Z06_OPBK
 
 					c_PSC = SubStr(c_CiselniK, 1, nPos - 1);
 					c_sqt = "kod='" + c_PSC.Replace("'", "''") + "'";
-					c_PSC = AllTrim((String) Utilities.Functions.SelectValueString("kody", "kod_posta", c_sqt + c_Rozne));
+					c_PSC = AllTrim((String) UtilityFunctions.Functions.SelectValueString("kody", "kod_posta", c_sqt + c_Rozne));
 					AAdd(aReturn, Lower(c_PSC));
 					c_CiselniK = SubStr(c_CiselniK, nPos + 1);
 				}

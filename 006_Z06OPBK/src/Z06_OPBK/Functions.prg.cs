@@ -139,26 +139,26 @@ namespace Z06_OPBK
                 string ks = (string)Global.Functions.G_INDKS[0];
                 // Every lookup filters by both rodcis and the first entry of G_INDKS, so rows for
                 // the same client under another ks are ignored.
-                int nPocAdr = (int)Utilities.Functions.SelectPocet("fakt_adresa", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'");
+                int nPocAdr = (int)UtilityFunctions.Functions.SelectPocet("fakt_adresa", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'");
 
                 // With no billing row for this client and ks, every field keeps its default, so
                 // the listing shows blanks and PSČ "0".
                 if (nPocAdr > 0)
                 {
                     // bud ak je v tabulke adresa, tak tam
-                    aAdresa[0, 1] = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString("fakt_adresa", "ulica", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
+                    aAdresa[0, 1] = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("fakt_adresa", "ulica", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
                     // RozdelUlicu splits the stored street into street name and number; a name of
                     // "0" means no street name and is shown as empty.
-                    __Array aI = (__Array)Utilities.Functions.RozdelUlicu(aAdresa[0, 1]);
+                    __Array aI = (__Array)UtilityFunctions.Functions.RozdelUlicu(aAdresa[0, 1]);
                     aAdresa[0, 1] = __Usual.__InexactEquals(aI[0], "0") ? (__Usual)"" : aI[0];
                     aAdresa[1, 1] = aI[1];
                     // The billing table holds no separate land-registry number, so this field is
                     // always cleared when the database row is used.
                     aAdresa[2, 1] = "";
-                    aAdresa[3, 1] = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString("fakt_adresa", "psc", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
-                    aAdresa[4, 1] = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString("fakt_adresa", "mesto", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
-                    aAdresa[5, 1] = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString("fakt_adresa", "f_stat", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
-                    aAdresa[6, 1] = ObvaRo.Core.Functions.AllTrim((string)Utilities.Functions.SelectValueString("fakt_adresa", "meno", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
+                    aAdresa[3, 1] = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("fakt_adresa", "psc", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
+                    aAdresa[4, 1] = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("fakt_adresa", "mesto", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
+                    aAdresa[5, 1] = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("fakt_adresa", "f_stat", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
+                    aAdresa[6, 1] = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("fakt_adresa", "meno", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
                 }
                 // The street line is written without its value, while the loop below adds the
                 // remaining fields; both add to whatever text the caller passed in.
@@ -171,7 +171,7 @@ namespace Z06_OPBK
 
                 // alebo z formulara
                 string prechstalaadresa = ObvaRo.Core.Functions.AllTrim((string)aFormularFaktAdresa[0, 1]);
-                __Array aUlica = (__Array)Utilities.Functions.RozdelUlicu(prechstalaadresa);
+                __Array aUlica = (__Array)UtilityFunctions.Functions.RozdelUlicu(prechstalaadresa);
                 aFormularFaktAdresa[0, 1] = __Usual.__InexactEquals(aUlica[0], "0") ? (__Usual)"" : aUlica[0];
                 aFormularFaktAdresa[1, 1] = aUlica[1];
                 lOzn4 += aFormularFaktAdresa[0, 0] + ": " + aFormularFaktAdresa[0, 1] + "\r\n";
@@ -226,7 +226,7 @@ namespace Z06_OPBK
                 oServer.Execute();
                 // On a failed query the caller gets an empty string instead of a number and must
                 // treat it as "no ID issued".
-                if (!Utilities.Functions.ShowSelError_xide(false, false, oServer))
+                if (!UtilityFunctions.Functions.ShowSelError_xide(false, false, oServer))
                 {
                     return "";
                 }
@@ -236,7 +236,7 @@ namespace Z06_OPBK
                 // Clients get the next number after the largest one whose first six characters are
                 // "000000", padded to four digits; with maxrc 41 the result is "0000000042", and
                 // with no such rows yet it is "0000000001".
-                sRetVal = "000000" + (string)Utilities.Functions.rightJustify(ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(maxrc + 1)), 4, "0");
+                sRetVal = "000000" + (string)UtilityFunctions.Functions.rightJustify(ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(maxrc + 1)), 4, "0");
             }
             else
             {
@@ -255,7 +255,7 @@ namespace Z06_OPBK
                 }
                 oServer = new VO.SQLSelect(sqlselect, Global.Functions.oSpojenie1);
                 oServer.Execute();
-                if (!Utilities.Functions.ShowSelError_xide(false, false, oServer))
+                if (!UtilityFunctions.Functions.ShowSelError_xide(false, false, oServer))
                 {
                     return "";
                 }

@@ -36,7 +36,7 @@ namespace Z06_OPBK
             nPom = (int)oDCbBrowser1.SelectionFirstRow();
             if (nPom == 0)
             {
-                Utilities.Functions.OZT("Upozornenie", "Vyber konkrétnu prílohu pre zobrazenie");
+                UtilityFunctions.Functions.OZT("Upozornenie", "Vyber konkrétnu prílohu pre zobrazenie");
                 return __Usual._NIL;
             }
             // SelectionFirstRow is 1-based and auDataPrilohy is 0-based, so row nPom maps to index
@@ -50,7 +50,7 @@ namespace Z06_OPBK
             {
                 // The DMS id is kept as text in the path column, so it is converted with Val and
                 // formatted as a whole number for the IDDMS filter.
-                nJeFormular = (int)Utilities.Functions.SelectValueNumeric(
+                nJeFormular = (int)UtilityFunctions.Functions.SelectValueNumeric(
                     Global.Functions.SQL_UCTZDROJ + ".dbo.DMS_METADATA_ext",
                     "JeFormular",
                     "IDDMS=" + ((long)ObvaRo.RT.Functions.Val(cCestaPrilohy)).ToString());
@@ -58,18 +58,18 @@ namespace Z06_OPBK
                 // opened directly by WS_OtvorDMS.
                 if (nJeFormular == 1)
                 {
-                    uDMS = Utilities.Functions.WS_OtvorDMS(ObvaRo.RT.Functions.Val(cCestaPrilohy), true);
+                    uDMS = UtilityFunctions.Functions.WS_OtvorDMS(ObvaRo.RT.Functions.Val(cCestaPrilohy), true);
                     // An empty result means the archive service returned nothing for this id; the
                     // wait notice must be hidden before returning or it stays on screen.
                     if (ObvaRo.RT.Functions.Empty(uDMS))
                     {
                         if (Global.Functions.G_THINK)
                         {
-                            Utilities.Functions.OZT("THINK btnZobrazPrilohu - WS_OtvorDMS", "Neexistujúci súbor v DMS " + cCestaPrilohy + " pravdepodobne nebol restore DMS úradu");
+                            UtilityFunctions.Functions.OZT("THINK btnZobrazPrilohu - WS_OtvorDMS", "Neexistujúci súbor v DMS " + cCestaPrilohy + " pravdepodobne nebol restore DMS úradu");
                         }
                         else
                         {
-                            Utilities.Functions.OZT("btnZobrazPrilohu - WS_OtvorDMS", "Neexistujúci súbor v DMS " + cCestaPrilohy);
+                            UtilityFunctions.Functions.OZT("btnZobrazPrilohu - WS_OtvorDMS", "Neexistujúci súbor v DMS " + cCestaPrilohy);
                         }
                         Global.Functions.oInfoOkno.Hide();
                         return __Usual._NIL;
@@ -90,7 +90,7 @@ namespace Z06_OPBK
                 }
                 else
                 {
-                    Utilities.Functions.WS_OtvorDMS(ObvaRo.RT.Functions.Val(cCestaPrilohy));
+                    UtilityFunctions.Functions.WS_OtvorDMS(ObvaRo.RT.Functions.Val(cCestaPrilohy));
                 }
                 // Every path that shows the wait notice hides it again before leaving, including
                 // the DMS branch that returns early.
@@ -106,7 +106,7 @@ namespace Z06_OPBK
             }
             else
             {
-                Utilities.Functions.OZT("Upozornenie", "Príloha " + cCestaPrilohy + "\\" + cSubor + " neexistuje");
+                UtilityFunctions.Functions.OZT("Upozornenie", "Príloha " + cCestaPrilohy + "\\" + cSubor + " neexistuje");
             }
             Global.Functions.oInfoOkno.Hide();
 
@@ -163,7 +163,7 @@ namespace Z06_OPBK
                 }
                 else
                 {
-                    Utilities.Functions.OZT("Chyba", "Povolené hodnoty sú N,B");
+                    UtilityFunctions.Functions.OZT("Chyba", "Povolené hodnoty sú N,B");
                     return false;
                 }
                 // Commit goes to the server bound to the browser control so the toggled value is

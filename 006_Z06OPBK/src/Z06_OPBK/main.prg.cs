@@ -28,10 +28,10 @@ namespace Z06_OPBK
             __Usual pprav = an.Length < 5 ? __Usual._NIL : an[4];
             __Usual pdruhpriznania = an.Length < 6 ? __Usual._NIL : an[5];
             string cSql = "";
-            Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "InsertPes_ZENMENEX", "Call from " + Global.Functions.G_TLAC_MIESTO,
+            UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "InsertPes_ZENMENEX", "Call from " + Global.Functions.G_TLAC_MIESTO,
                 "Priezvisko=" + pPriezv);
 
-            string cTimeStamp = (string)Utilities.Functions.ZistiTimeStamp();
+            string cTimeStamp = (string)UtilityFunctions.Functions.ZistiTimeStamp();
             string cXml = (string)pxml;
             string cNaz_miesta = (string)(__Usual)XmlData_lomtec(cXml, "<DanZaPsa>", "<Obec>");
             string cPoznamka = (string)(__Usual)XmlData_lomtec(cXml, "<DanZaPsa>", "<Poznamka>");
@@ -42,7 +42,7 @@ namespace Z06_OPBK
             string lZTP = (XmlData_lomtec(pxml, "<DanZaPsa>", "<DrzitelPreukazuZTP>") != "true") ? ".F." : ".T.";
             // The sequence number is one more than the rows already stored for this birth number,
             // so the first declaration for an owner gets 1.
-            int nPocet = (int)(Utilities.Functions.SelectPocet("pes" + Global.Functions.G_ROK, "rodcis=" + (AllTrim(Str(pRodcis)))) + 1);
+            int nPocet = (int)(UtilityFunctions.Functions.SelectPocet("pes" + Global.Functions.G_ROK, "rodcis=" + (AllTrim(Str(pRodcis)))) + 1);
             string cVyprazdnovanie = "1";
             // A form without a year is treated as a declaration for the current year.
             if (Empty(cRok))
@@ -57,11 +57,11 @@ namespace Z06_OPBK
             }
             else
             {
-                Utilities.Functions.OZT("Chyba", "Položka formuláru Rok=" + cRok + " nesúhlasí s aktuálnym rokom " + Global.Functions.G_ROK);
+                UtilityFunctions.Functions.OZT("Chyba", "Položka formuláru Rok=" + cRok + " nesúhlasí s aktuálnym rokom " + Global.Functions.G_ROK);
                 return cTimeStamp = "";
             }
 
-            Utilities.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "InsertPes_ZENMENEX", "Call from " + Global.Functions.G_TLAC_MIESTO,
+            UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "InsertPes_ZENMENEX", "Call from " + Global.Functions.G_TLAC_MIESTO,
                 "Druh priznania=" + pdruhpriznania);
 
             if (pdruhpriznania == DEF_DruhPriznania_riadne)
@@ -124,7 +124,7 @@ namespace Z06_OPBK
                     }
                     else
                     {
-                        Utilities.Functions.OZT("Chyba", "Neznámy druh priznania " + pdruhpriznania);
+                        UtilityFunctions.Functions.OZT("Chyba", "Neznámy druh priznania " + pdruhpriznania);
                         return cTimeStamp = "";
                     }
                 }

@@ -3,7 +3,7 @@ using ObvaRo.Internal;
 
 namespace RalviLor
 {
-    public static class Functions
+    public static partial class Functions
     {
         [ClipperCallingConvention(new string[] { })]
         public static __Usual _KontrolaVerzie(params __Usual[] args)

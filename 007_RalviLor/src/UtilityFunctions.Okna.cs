@@ -1,0 +1,105 @@
+using ObvaRo;
+using VO;
+using static Global.Functions;
+
+namespace UtilityFunctions
+{
+    /// <summary>The fee windows' shared navigation: reopen, return, sort, search, filter, info.</summary>
+    public static partial class Functions
+    {
+        private static SQLSelect Server(__Usual oOkno) => (SQLSelect)__Usual.ToObject(((DataWindow)__Usual.ToObject(oOkno)).Server);
+
+        /// <summary>
+        /// Reads the window's selection again and stands on the row with tmst cTmst, or with rodcis
+        /// (and rodcis1), or on record nRecno, or where it stood.
+        /// </summary>
+        static public __Usual SP4_ReOpenPoplatokOkno(__Usual nRecno, __Usual cTmst, __Usual nRodcis, __Usual nRodcis1, __Usual nP_dan, __Usual oOkno)
+        {
+            SQLSelect oServer = Server(oOkno);
+            int nPos = nRecno.IsNil ? oServer.RECNO : (int)nRecno;
+            oServer.Execute();
+            if (!cTmst.IsNil || !nRodcis.IsNil)
+                for (nPos = 1; nPos <= oServer.RECCOUNT; nPos++)
+                {
+                    oServer.Goto(nPos);
+                    if (cTmst.IsNil ? oServer.FIELDGET("rodcis") == nRodcis && (nRodcis1.IsNil || oServer.FIELDGET("rodcis1") == nRodcis1)
+                                    : oServer.FIELDGET("tmst").ToString().Trim() == cTmst.ToString().Trim()) break;
+                }
+            oServer.Goto(System.Math.Max(1, System.Math.Min(nPos, oServer.RECCOUNT)));
+            return true;
+        }
+
+        /// <summary>Leaves the fee window.</summary>
+        static public __Usual F_Návrat(__Usual pPocet, __Usual oOkno)
+        {
+            ((DataWindow)__Usual.ToObject(oOkno)).EndWindow();
+            if (oAktualneOkno == __Usual.ToObject(oOkno)) oAktualneOkno = null;
+            return true;
+        }
+
+        /// <summary>The field a sort, search or filter works on: the browse view's column, else the focused field.</summary>
+        private static string Pole(DataWindow oOkno) =>
+            oOkno.CurrentView.Name == "BROWSEVIEW" ? oOkno.Browser.CurrentColumn?.Name ?? "" : pFokusMenoDBFPrem;
+
+        /// <summary>Sorts by the chosen field (SQL_BYORDER); true when there is one.</summary>
+        static public __Usual F_Index(__Usual cNadpis, __Usual oOkno)
+        {
+            string cPole = Pole((DataWindow)__Usual.ToObject(oOkno));
+            if (cPole.Length == 0) return false;
+            SQL_BYORDER = cPole;
+            return true;
+        }
+
+        /// <summary>Asks for a value and stands on the first row whose chosen field starts with it.</summary>
+        static public __Usual _Hladaj(__Usual oOkno, __Usual oServer)
+        {
+            var oVstup = new VO.InputBox(oShellOkno, "Hľadaj", Pole((DataWindow)__Usual.ToObject(oOkno)));
+            if (oVstup.Show() != VO.TextBox.BOXREPLYOKAY) return false;
+            PodmHladaj = oVstup.Text + "\t" + oVstup.Value;
+            return Hladaj(oOkno, 1);
+        }
+
+        /// <summary>Continues the last search from the next row.</summary>
+        static public __Usual _Pokračuj(__Usual oOkno) => PodmHladaj.Length > 0 && Hladaj(oOkno, Server(oOkno).RECNO + 1);
+
+        private static bool Hladaj(__Usual oOkno, int nOd)
+        {
+            SQLSelect oServer = Server(oOkno);
+            string[] a = PodmHladaj.Split('\t');
+            for (int n = nOd; n <= oServer.RECCOUNT; n++)
+            {
+                oServer.Goto(n);
+                if (oServer.FIELDGET(a[0]).ToString().Trim().StartsWith(a[1], System.StringComparison.OrdinalIgnoreCase)) return true;
+            }
+            OZT("Hľadaj", "Nenájdené: " + a[1]);
+            return false;
+        }
+
+        /// <summary>
+        /// Asks for a value and keeps in the window's selection only the rows whose chosen field
+        /// starts with it (UnicavoFilter, applied when the window is opened again); true to reopen.
+        /// </summary>
+        static public __Usual _Filter(__Usual cNadpis, __Usual uNic, __Usual lNenastavena, __Usual oOkno)
+        {
+            if ((bool)lNenastavena) return false;
+            var oVstup = new VO.InputBox(oShellOkno, "Filter", Pole((DataWindow)__Usual.ToObject(oOkno)));
+            if (oVstup.Show() != VO.TextBox.BOXREPLYOKAY) return false;
+            PodmFilter = oVstup.Value + "%";
+            UnicavoFilter = oVstup.Value.Length == 0 ? "" : "cast(" + oVstup.Text + " as text) like @p0";
+            return true;
+        }
+
+        /// <summary>Shows the window's selection and the chosen field's value in the current row.</summary>
+        static public __Usual InfoSQL(__Usual oOkno, __Usual oShell, __Usual uNic, __Usual cPole)
+        {
+            SQLSelect oServer = Server(oOkno);
+            oInfoPanel = new InfoPanel(oShell);
+            ((InfoPanel)oInfoPanel).Napln("Info", oServer.SQLString + "\r\n\r\nVeta: " + oServer.RECNO + "/" + oServer.RECCOUNT
+                + (Empty(cPole) ? "" : "\r\n" + cPole + " = " + oServer.FIELDGET(cPole.ToString())));
+            ((InfoPanel)oInfoPanel).Show();
+            return true;
+        }
+
+        private static bool Empty(__Usual u) => ObvaRo.RT.Functions.Empty(u);
+    }
+}

@@ -1,0 +1,115 @@
+using ObvaRo;
+using VO;
+using static RalviLor.StocneFieldIds;
+
+public partial class W_Stocne : DataWindow
+{
+    protected SingleLineEdit oDCRODCIS, SurnameEdit, oDCdico, oDCKS, oDCrodcis1, oDCDATVYST, oDCsplatnost, oDCobdobie, oDCobdobie1, oDCObdobie1Od, oDCObdobie1Do, oDCpocstav, oDCmnozstvo, oDCjedcena, oDCkonstav, oDCP_DAN1, oDCObdobie2Od, oDCObdobie2Do, oDCpocstav1, oDCmnozstvo1, oDCjedcena1, oDCkonstav1, oDCP_DAN2, oDCObdobie3Od, oDCObdobie3Do, oDCpocstav2, oDCmnozstvo2, oDCjedcena2, oDCkonstav2, oDCP_DAN3, oDCP_DAN, oDCuhrp_dan, oDCzvysp_dan, oDCPokuty, oDCuhrpok, oDCzvyspok, oDCspolu, oDCPOZN, oDCBVS1, oDCOM;
+    protected CheckBox oDCPrav;
+    protected object oAktBrowser;
+    protected bool BolaZmena;
+
+    public W_Stocne(object oOwner, __Usual nId, __Usual oServer, __Usual uExtra) : base(oOwner)
+    {
+        Caption = "[Stočné]";
+        oDCRODCIS = new SingleLineEdit(this, W_STOCNE_RODCIS);
+        SurnameEdit = new SingleLineEdit(this, W_STOCNE_PRIEZVISKO, "PRIEZVISKO");
+        oDCdico = new SingleLineEdit(this, W_STOCNE_DICO);
+        oDCKS = new SingleLineEdit(this, W_STOCNE_KS);
+        oDCPrav = new CheckBox(this, W_STOCNE_PRAV, "Právnická osoba");
+        oDCrodcis1 = new SingleLineEdit(this, W_STOCNE_RODCIS1);
+        oDCDATVYST = new SingleLineEdit(this, W_STOCNE_DATVYST);
+        oDCsplatnost = new SingleLineEdit(this, W_STOCNE_SPLATNOST);
+        oDCobdobie = new SingleLineEdit(this, W_STOCNE_OBDOBIE);
+        oDCobdobie1 = new SingleLineEdit(this, W_STOCNE_OBDOBIE1);
+        oDCObdobie1Od = new SingleLineEdit(this, W_STOCNE_OBDOBIE1OD);
+        oDCObdobie1Do = new SingleLineEdit(this, W_STOCNE_OBDOBIE1DO);
+        oDCpocstav = new SingleLineEdit(this, W_STOCNE_POCSTAV);
+        oDCmnozstvo = new SingleLineEdit(this, W_STOCNE_MNOZSTVO);
+        oDCjedcena = new SingleLineEdit(this, W_STOCNE_JEDCENA);
+        oDCkonstav = new SingleLineEdit(this, W_STOCNE_KONSTAV);
+        oDCP_DAN1 = new SingleLineEdit(this, W_STOCNE_P_DAN1);
+        oDCObdobie2Od = new SingleLineEdit(this, W_STOCNE_OBDOBIE2OD);
+        oDCObdobie2Do = new SingleLineEdit(this, W_STOCNE_OBDOBIE2DO);
+        oDCpocstav1 = new SingleLineEdit(this, W_STOCNE_POCSTAV1);
+        oDCmnozstvo1 = new SingleLineEdit(this, W_STOCNE_MNOZSTVO1);
+        oDCjedcena1 = new SingleLineEdit(this, W_STOCNE_JEDCENA1);
+        oDCkonstav1 = new SingleLineEdit(this, W_STOCNE_KONSTAV1);
+        oDCP_DAN2 = new SingleLineEdit(this, W_STOCNE_P_DAN2);
+        oDCObdobie3Od = new SingleLineEdit(this, W_STOCNE_OBDOBIE3OD);
+        oDCObdobie3Do = new SingleLineEdit(this, W_STOCNE_OBDOBIE3DO);
+        oDCpocstav2 = new SingleLineEdit(this, W_STOCNE_POCSTAV2);
+        oDCmnozstvo2 = new SingleLineEdit(this, W_STOCNE_MNOZSTVO2);
+        oDCjedcena2 = new SingleLineEdit(this, W_STOCNE_JEDCENA2);
+        oDCkonstav2 = new SingleLineEdit(this, W_STOCNE_KONSTAV2);
+        oDCP_DAN3 = new SingleLineEdit(this, W_STOCNE_P_DAN3);
+        oDCP_DAN = new SingleLineEdit(this, W_STOCNE_P_DAN);
+        oDCuhrp_dan = new SingleLineEdit(this, W_STOCNE_UHRP_DAN);
+        oDCzvysp_dan = new SingleLineEdit(this, W_STOCNE_ZVYSP_DAN);
+        oDCPokuty = new SingleLineEdit(this, W_STOCNE_POKUTY);
+        oDCuhrpok = new SingleLineEdit(this, W_STOCNE_UHRPOK);
+        oDCzvyspok = new SingleLineEdit(this, W_STOCNE_ZVYSPOK);
+        oDCspolu = new SingleLineEdit(this, W_STOCNE_SPOLU);
+        oDCPOZN = new SingleLineEdit(this, W_STOCNE_POZN);
+        oDCBVS1 = new SingleLineEdit(this, W_STOCNE_BVS1);
+        oDCOM = new SingleLineEdit(this, W_STOCNE_OM);
+        if (!oServer.IsNil) Use(oServer);
+        PostInit(new __Usual(oOwner), nId, oServer, uExtra);
+    }
+
+    public virtual __Usual EnableSto(params __Usual[] x)
+    {
+        foreach (SingleLineEdit oEdit in new[] { oDCDATVYST, oDCsplatnost, oDCobdobie, oDCobdobie1, oDCObdobie1Od, oDCObdobie1Do, oDCpocstav, oDCmnozstvo, oDCjedcena, oDCObdobie2Od, oDCObdobie2Do, oDCpocstav1, oDCmnozstvo1, oDCjedcena1, oDCObdobie3Od, oDCObdobie3Do, oDCpocstav2, oDCmnozstvo2, oDCjedcena2, oDCPokuty, oDCuhrpok, oDCPOZN, oDCBVS1, oDCOM })
+            oEdit.ReadOnly = false;
+        return __Usual._NIL;
+    }
+
+    /// <summary>The browse window's caption: its [name], the record and the count, the filter and the order.</summary>
+    public virtual __Usual StavRiadok(params __Usual[] x)
+    {
+        DataWindow oOkno = x.Length > 0 && !x[0].IsNil ? (DataWindow)__Usual.ToObject(x[0]) : this;
+        var oServer = (SQLSelect)__Usual.ToObject(oOkno.Server);
+        string cCapt = oOkno.Caption;
+        oOkno.Caption = cCapt.Substring(0, cCapt.IndexOf(']') + 1) + "  Veta:" + oServer.RECNO + "/" + oServer.RECCOUNT
+            + (Global.Functions.UnicavoFilter.Length > 0 ? " Filter:" + Global.Functions.UnicavoFilter : "")
+            + (Global.Functions.SQL_BYORDER.Length > 0 ? " Index:" + Global.Functions.SQL_BYORDER : "");
+        return __Usual._NIL;
+    }
+
+    public virtual __Usual Rôzne_Obraz(params __Usual[] x)
+    {
+        ViewAs(FormSymbols._formview);
+        return new __Usual(this);
+    }
+
+    public virtual __Usual Rôzne_Riadok(params __Usual[] x)
+    {
+        ViewAs(FormSymbols._browseview);
+        return new __Usual(this);
+    }
+
+    /// <summary>Moves the current fee record to another payer, who must be in evidpopl with the current ks.</summary>
+    public virtual __Usual PoplZmenaVlastnika(params __Usual[] x)
+    {
+        var oDialog = new Dialog(this);
+        oDialog.Show();
+        if (ObvaRo.RT.Functions.Empty(oDialog.P_RODCIS)) return __Usual._NIL;
+        var oSel = new SQLSelect("select priezvisko,prav from evidpopl where rodcis=@p0 and rodcis in (select rodcis from " + Global.Functions.G_DBESKRATKA
+            + " where ks=@p1)", Global.Functions.oSpojenie1, (long)oDialog.P_RODCIS, (string)Global.Functions.G_INDKS[0]);
+        if (!oSel.Execute() || oSel.EoF)
+        {
+            ObvaRo.RT.Functions.Send(Owner, "WarningMessage", oDialog.P_RODCIS.ToString(), "Var.symbol neexistuje v poplatku" + Global.Functions.G_FORMAT[0]);
+            return __Usual._NIL;
+        }
+        var oServer = (SQLSelect)__Usual.ToObject(Server);
+        string cTmst = oServer.FIELDGET("tmst").ToString();
+        if (!new SQLStatement("update " + Global.Functions.G_FORMAT[0] + " set rodcis=@p0,priezvisko=@p1,prav=@p2,rodcis1=(select coalesce(max(rodcis1)+1,0) from "
+            + Global.Functions.G_FORMAT[0] + " where rodcis=@p0) where tmst=@p3", Global.Functions.oSpojenie1, (long)oDialog.P_RODCIS, (string)oSel.FIELDGET("priezvisko"),
+            (string)oSel.FIELDGET("prav"), cTmst).Execute())
+            return false;
+        ObvaRo.RT.Functions.Send(Owner, "P_Zurnal", cTmst, Global.Functions.CCODE, oServer.FIELDGET("rodcis"), "U", "Z", Global.Functions.G_FORMAT[0], oDialog.P_RODCIS);
+        ObvaRo.RT.Functions.Send(Owner, "Commit");
+        UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, cTmst, __Usual._NIL, __Usual._NIL, __Usual._NIL, this);
+        return true;
+    }
+}
