@@ -10,7 +10,8 @@ namespace OknaPriStarte
         private ToolStripMenuItem PoplatkyMenu()
         {
             var oPoplatky = new ToolStripMenuItem("Poplatky");
-            foreach (var (cNazov, cFormat) in new[] { ("Stočné", "STOCNE") })
+            foreach (var (cNazov, cFormat) in new[] { ("Stočné", "STOCNE"), ("Jasle", "JASLE"), ("Bioodpady", "BIOODPADY"), ("Odpady", "ODPADY"),
+                ("Verejné priestranstvo", "VEREJDK"), ("Zmluvy", "ZMLUVY") })
                 oPoplatky.DropDownItems.Add(cNazov, null, (s, e) => OtvorPoplatok(cFormat));
             return oPoplatky;
         }
