@@ -133,14 +133,17 @@ create table if not exists kody (
 create table if not exists cispristup (
     a_rok varchar(4) not null default '', format varchar(30) not null default '', ksymbol varchar(5) not null default '', typ_ws varchar(100) not null default ''
 );
+alter table cispristup add column if not exists popis_ws varchar(100) not null default '', add column if not exists typ_rb varchar(100) not null default '';
 create table if not exists spravpop_cisel2026 (
     tmst varchar(30) not null default '', ks varchar(10) not null default '', popis varchar(100) not null default '', poplatok numeric(13,2) not null default 0
 );
 create table if not exists r_zaznam (
     id_ex_posta varchar(100) not null default '', pridelene_komu varchar(60) not null default '', vybavuje_kto varchar(60) not null default '',
-    rok_dennik varchar(4) not null default '', evc_zaznam_rok numeric(10) not null default 0,
+    rok_dennik numeric(4) not null default 0, evc_zaznam_rok numeric(10) not null default 0,
     evidovane_dna varchar(10) not null default '', evidovane_dna_cas varchar(10) not null default ''
 );
+alter table r_zaznam alter column rok_dennik drop default, alter column rok_dennik type numeric(4) using nullif(rok_dennik::text, '')::numeric,
+    alter column rok_dennik set default 0;
 create table if not exists r_adresy (id_zam varchar(20) not null default '', popis_zam varchar(60) not null default '');
 create table if not exists messages (
     id numeric(10) not null, class varchar(60) not null default '', messagetype varchar(60) not null default '',

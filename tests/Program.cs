@@ -23,7 +23,9 @@ namespace DANZNEH.Tests
             File.WriteAllLines(subor, new[] {
                 "Spojenie = " + Spojenie, "G_ROK = " + Rok, "CCODE = 01", "G_VERSION = Obreren", "G_EVIDOBYV = danzneh",
                 "G_DBBYT = byty", "G_DBPOZEMKY = pozemky", "G_DBSTAVBY = stavby", "G_INDKS = 02", "G_DANZNEHN = .F.",
-                "G_ROZDEL = 1", "G_Aktualizuj_Evidpopl_z_EO_Kody =", "G_Akt_Automat_Evidpopl_z_EO = .T.", "G_IbaCitanie = .F." }
+                "G_ROZDEL = 1", "G_Aktualizuj_Evidpopl_z_EO_Kody =", "G_Akt_Automat_Evidpopl_z_EO = .T.", "G_IbaCitanie = .F.",
+                "G_IR_Work = .T.", "G_TYP_WS = 016", "G_OPBK = 1", "GCISPRISTUP = cispristup", "G_POSTA_DATABAZA = danzneh", "G_NEZNAMY_0 = 999990",
+                "G_DBPES = PES" + Rok }
                 .Concat(nastavenia));
             DANZNEH.Exe.XApp.SettingsFile = subor;
             VO.TextBox.Answers = new System.Collections.Generic.Queue<object>();

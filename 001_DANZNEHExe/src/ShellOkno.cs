@@ -24,6 +24,7 @@ namespace OknaPriStarte
             oPoplatnici.DropDownItems.Add("Aktualizácia z evidencie obyvateľov", null, (s, e) => DANZNEH.Exe.Functions.AktualizujEvidpoplZEvidObyv());
             oMenu.Items.Add(oPoplatnici);
             oMenu.Items.Add(PoplatkyMenu());
+            oMenu.Items.Add(UpvsMenu());
             MainMenuStrip = oMenu;
             Controls.Add(oMenu);
         }

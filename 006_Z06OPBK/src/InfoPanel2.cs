@@ -1,9 +1,8 @@
 using ObvaRo;
 using ObvaRo.Internal;
-using VO = ObvaRo.VO;
 
 [ObvaRo.Internal.Dialect(ObvaRo.ObvaRoDialect.VO)]
-public class InfoPanel2 : VO.DialogWindow
+public partial class InfoPanel2 : VO.DialogWindow
 {
 	protected VO.MultiLineEdit oDCMultiLineEdit1;
 	protected VO.PushButton oCCbtnOK1;

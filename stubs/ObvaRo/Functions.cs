@@ -178,6 +178,7 @@ namespace ObvaRo.RT
         private static object Target(object o, string name)
         {
             if (o is __Usual u) o = __Usual.ToObject(u);
+            if (o is OleAutoObject a) o = a.Objekt;
             return o ?? throw new ArgumentNullException(nameof(o), name);
         }
 
@@ -289,10 +290,11 @@ namespace VOWin32APILibrary
 {
     public static class Functions
     {
-        /// <summary>Opens a file with the program the system gives for it.</summary>
+        /// <summary>Opens a file with the program the system gives for it (PDF files with the PDF viewer's stand-in).</summary>
         public static IntPtr ShellExecute(object hwnd, ObvaRo.__Psz operation, ObvaRo.__Psz file, IntPtr parameters, IntPtr directory, int show)
         {
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file.ToString()) { UseShellExecute = true, Verb = operation.ToString() });
+            if (file.ToString().EndsWith(".pdf", StringComparison.OrdinalIgnoreCase)) Hosts.PdfPrehliadac.Otvor(file.ToString());
+            else System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(file.ToString()) { UseShellExecute = true, Verb = operation.ToString() });
             return (IntPtr)33;
         }
     }

@@ -9,6 +9,21 @@ namespace VO
     {
         public readonly System.Drawing.Color Value;
         public Color(int r, int g, int b) { Value = System.Drawing.Color.FromArgb(r, g, b); }
+
+        /// <summary>One of the eight named colours: 0 black, 1 blue, 2 green, 3 cyan, 4 red, 5 magenta, 6 yellow, 7 white.</summary>
+        public Color(int n) { Value = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(new[] { 0, 0xFF, 0x8000, 0xFFFF, 0xFF0000, 0xFF00FF, 0xFFFF00, 0xFFFFFF }[n & 7])); }
+    }
+
+    public class Font
+    {
+        public readonly System.Drawing.Font Value;
+        public Font(ObvaRo.__Usual family, int size, string name) { Value = new System.Drawing.Font(name, size); }
+    }
+
+    /// <summary>A column of a list view: the field it shows, its width, caption and alignment (1 right).</summary>
+    public class ListViewColumn
+    {
+        public ObvaRo.__Usual NameSym, Width, Caption, Alignment;
     }
 
     public class Brush
@@ -50,6 +65,27 @@ namespace VO
         }
 
         public virtual void EndWindow() => Close();
+
+        protected Font oFont;
+        private bool _zatvorene;
+
+        public string Caption { get => Text; set => Text = value; }
+        public object Origin { set { if ((value is ObvaRo.__Usual u ? ObvaRo.__Usual.ToObject(u) : value) is Point p) { StartPosition = FormStartPosition.Manual; Location = new System.Drawing.Point(p.X, p.Y); } } }
+        public void EndDialog() => Close();
+        public virtual ObvaRo.__Usual PostInit(params ObvaRo.__Usual[] x) => ObvaRo.__Usual._NIL;
+
+        /// <summary>The window's closing, whether the code or the user closes it: overrides run once.</summary>
+        public virtual ObvaRo.__Usual Close(params ObvaRo.__Usual[] x)
+        {
+            if (!_zatvorene) { _zatvorene = true; base.Close(); }
+            return ObvaRo.__Usual._NIL;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (!_zatvorene) { _zatvorene = true; Close(new ObvaRo.__Usual(e)); }
+        }
     }
 
     /// <summary>

@@ -39,11 +39,11 @@ namespace Z06_OPBK
                 // e_skratka table for the first G_INDKS code.
                 if (G_VERSION == "Obsanor" || G_VERSION == "Staré Mesto")
                 {
-                    lcParams = "select rodcis,rc from evidpopl where  RTrim(LTrim(datum_podania))='" + SqlText(cRC_podania) + "'";
+                    lcParams = "select rodcis," + Rc + " as rc from evidpopl where  RTrim(LTrim(datum_podania))='" + SqlText(cRC_podania) + "'";
                 }
                 else // ESO
                 {
-                    lcParams = "select rodcis,rc from evidpopl where  RTrim(LTrim(idgovis))='" + SqlText(cRC_podania) + "'";
+                    lcParams = "select rodcis," + Rc + " as rc from evidpopl where  RTrim(LTrim(idgovis))='" + SqlText(cRC_podania) + "'";
                     lcParams += " and rodcis in (select rodcis from e_skratka" + G_ROK + " where ks='" + (string)G_INDKS[0] + "'";
                     // Code "02" further limits the match to the division in G_ROZDEL.
                     if ((string)G_INDKS[0] == "02")
@@ -74,7 +74,7 @@ namespace Z06_OPBK
                     }
                     // The second lookup goes by the number derived from the sender and reads both
                     // address columns, so the same row serves either version branch below.
-                    lcParams = "select rodcis,idgovis,datum_podania,rc from evidpopl where  rc='" + SqlText(cRC_edesk) + "'";
+                    lcParams = "select rodcis,idgovis,datum_podania,rc from evidpopl where  " + Rc + "='" + SqlText(cRC_edesk) + "'";
                     loSelect = (VO.SQLSelect)__Usual.ToObject(UtilityFunctions.Functions.SQLSel(lcParams));
                     loSelect.Execute();
                     if (!IsNil(loSelect.Status))

@@ -28,15 +28,15 @@ namespace Z06_OPBK
 			UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "insevidpopl", "Call from " + Global.Functions.G_TLAC_MIESTO, "typ osoby=" + mTypOsoby);
 			// One timestamp serves as the shared key for the evidpopl, email and zastupca rows.
 			sTimeStamp = (string)UtilityFunctions.Functions.ZistiTimeStamp();
-			mAdresaUlica = ValueOf(aSamoneurAdresarAdresa, 0);
-			mAdresaCislo = ValueOf(aSamoneurAdresarAdresa, 2);
+			mAdresaUlica = ValueOf(aFormularAdresa, 0);
+			mAdresaCislo = ValueOf(aFormularAdresa, 2);
 			// An empty house number becomes "0" so the unquoted numeric column still gets a value.
 			if (ObvaRo.RT.Functions.Empty(mAdresaCislo)) {
 				mAdresaCislo = "0";
 			}
-			mAdresaPSC = ValueOf(aSamoneurAdresarAdresa, 3);
-			mAdresaObec = ValueOf(aSamoneurAdresarAdresa, 4);
-			mAdresaOkres = ValueOf(aSamoneurAdresarAdresa, 5);
+			mAdresaPSC = ValueOf(aFormularAdresa, 3);
+			mAdresaObec = ValueOf(aFormularAdresa, 4);
+			mAdresaOkres = ValueOf(aFormularAdresa, 5);
 			mEMailAdresa = ValueOf(aFormularContactValues, 0);
 			mTelefon = ValueOf(aFormularContactValues, 1);
 			mMobil = ValueOf(aFormularContactValues, 2);
@@ -154,14 +154,15 @@ namespace Z06_OPBK
 			sCmd = sCmd + ",'" + SqlText(ObvaRo.RT.Functions.AsString(prcmanzel)) + "'";
 			sCmd = sCmd + ",'.F.','" + SqlText(mCisloOP) + "'";
 			sCmd = sCmd + ")";
-			// If the user declines, this insert is skipped but the function still goes on to the
-			// email and representative inserts. It still returns maxRodcis.
+			// If the user declines, nothing is written and 0 is returned.
 			if ((bool)UtilityFunctions.Functions.OznamOtazka("InsEvidPopl - chceš naozaj?", sCmd)) {
 				if (!ExecuteStatement(sCmd)) {
 					// The return value tells the cases apart. NIL means maxRodcis was not valid,
 					// -1 means a statement failed, and maxRodcis means success.
 					return (-1);
 				}
+			} else {
+				return 0;
 			}
 			// The email row is inserted only when at least one of its seven fields is not empty.
 			if (!(ObvaRo.RT.Functions.Empty(mEMailAdresa) && ObvaRo.RT.Functions.Empty(mZaradenie) && ObvaRo.RT.Functions.Empty(mPracovisko) && ObvaRo.RT.Functions.Empty(mOpravnenie) && ObvaRo.RT.Functions.Empty(mDruhPravFor) && ObvaRo.RT.Functions.Empty(mCPtych) && ObvaRo.RT.Functions.Empty(mPoradie))) {
@@ -297,12 +298,6 @@ namespace Z06_OPBK
 			// positional read in this file depends on that row layout and on the row order of the
 			// source array.
 			return (string)((__Array)aRows[nRow])[1];
-		}
-
-		private static string SqlText(string sValue) {
-			// Doubling single quotes lets the value sit inside a '...' SQL literal. A null value
-			// is returned as null.
-			return sValue == null ? sValue : sValue.Replace("'", "''");
 		}
 
 		private static string SqlNumber(string sValue) {

@@ -4,7 +4,7 @@ using ObvaRo;
 
 namespace Z06_OPBK
 {
-    public static class Functions
+    public static partial class Functions
     {
         [ObvaRo.Internal.ClipperCallingConventionAttribute(new string[] { "pid", "pTypPodania", "pxml" })]
         public static __Usual Napln_aHeader_RB_TEAM(params __Usual[] args)

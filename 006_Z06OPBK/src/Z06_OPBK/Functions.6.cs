@@ -174,10 +174,10 @@ namespace Z06_OPBK
             var pks = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
             var prcmanzel = args != null && args.Length >= 2 ? args[1] : __Usual._NIL;
             int nMaxnmbr;
-            // InsEvidPopl signals failure with 0. Any other value is the new taxpayer number and
-            // is passed through.
+            // InsEvidPopl signals failure with 0, -1 or NIL. Any other value is the new taxpayer
+            // number and is passed through.
             nMaxnmbr = (int)InsEvidPopl(pks, prcmanzel);
-            if (nMaxnmbr == 0)
+            if (nMaxnmbr <= 0)
             {
                 UtilityFunctions.Functions.OZT("Error", "Chyba pri zaradení poplatníka " + ((__Array)aSamoneurAdresar[2])[1]);
                 return 0;
@@ -234,6 +234,7 @@ namespace Z06_OPBK
             snn += " and rodcis+1 not IN (select rodcis from evidpopl)";
 
             _sqls = new VO.SQLSelect(snn, Global.Functions.oSpojenie1);
+            _sqls.Execute();
             if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, _sqls))
             {
                 // NIL means the select itself failed. This is distinct from -1, which means no
@@ -256,6 +257,7 @@ namespace Z06_OPBK
                     snn = "select SelectInt=min(rodcis+1) from evidpopl where rodcis+1 not in(select rodcis from evidpopl)";
                     snn += " and rodcis < " + Global.Functions.G_NEZNAMY_0;
                     _sqls = new VO.SQLSelect(snn, Global.Functions.oSpojenie1);
+                    _sqls.Execute();
                     if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, _sqls))
                     {
                         return __Usual._NIL;

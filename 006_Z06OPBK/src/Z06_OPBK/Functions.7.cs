@@ -437,14 +437,5 @@ namespace Z06_OPBK
 		{
 			return __Usual.ToObject(RtFn.IVarGet(owner, name));
 		}
-
-		/// <summary>
-		/// Doubles single quotes so a value can sit inside a quoted SQL literal. For example,
-		/// "O'Neil" becomes "O''Neil". A null value is returned as null.
-		/// </summary>
-		private static string SqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
 	}
 }

@@ -118,6 +118,8 @@ namespace Z06_OPBK
 									{
 										// Neocakavane, tato situacia by nemala nastat. Chyba pouzivatela.  
 										OZT("Typ:" + typpodania, "Neexistujúci typ podania pre ks=02");
+										__InternalSend(oShellOkno, "Rollback");
+										return false;
 									}
 								}
 							}
@@ -202,15 +204,13 @@ namespace Z06_OPBK
 			// Parse the list of codes  
 			if (Len(c_CiselniK) != 0)
 			{
-				while ((true))
+				while (Len(c_CiselniK) != 0)
 				{
 					var nPos = At(",", c_CiselniK);
 					if (nPos == 0)
 					{
-						// The last item is added as-is, without the kody lookup or lowercasing the
-						// others get, so it is compared raw against the lowercased user name.
-						AAdd(aReturn, c_CiselniK);
-						break;
+						// The last item has no comma after it.
+						nPos = Len(c_CiselniK) + 1;
 					}
 
 					c_PSC = SubStr(c_CiselniK, 1, nPos - 1);
@@ -379,7 +379,7 @@ namespace Z06_OPBK
 
 					if (__StringEquals(cFormat, "PES") || __StringEquals(cFormat, "AUTNEVYH") || __StringEquals(cFormat, "AUTPRED"))
 					{
-						cFormat = "sub_" + cFormat + G_ROK;
+						cFormat = "sub_" + cFormat;
 					}
 
 					cUser = Lower((String) ((__Array) aHeader[3])[1]);
@@ -440,20 +440,5 @@ namespace Z06_OPBK
 			oHod.EndDialog();
 			return true;
 		}
-
-		/// <summary>
-		/// Doubles single quotes so string values can be placed inside SQL literals; non-string
-		/// values are returned unchanged.
-		/// </summary>
-		private static __Usual SqlText(__Usual value)
-		{
-			if (IsString(value))
-			{
-				return ((String) value).Replace("'", "''");
-			}
-
-			return value;
-		}
-
 	}
 }

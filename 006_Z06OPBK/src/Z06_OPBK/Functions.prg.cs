@@ -3,17 +3,8 @@ using ObvaRo;
 
 namespace Z06_OPBK
 {
-    public static class Functions
+    public static partial class Functions
     {
-        public static __Array aBankaValues;
-        public static __Array aFormularContactValues;
-        public static __Array aFormularAdresa;
-        public static __Array aSamoneurAdresarAdresa;
-        public static __Array aFormularFaktAdresa;
-        public static __Array aUserPrechAdresa;
-        public static __Array aSamoneurAdresar;
-        public static __Array aZastupcaValues;
-
         /// <summary>
         /// Each table entry is a two-element pair: label at index 0, value at index 1.
         /// </summary>
@@ -160,9 +151,8 @@ namespace Z06_OPBK
                     aAdresa[5, 1] = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("fakt_adresa", "f_stat", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
                     aAdresa[6, 1] = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("fakt_adresa", "meno", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
                 }
-                // The street line is written without its value, while the loop below adds the
-                // remaining fields; both add to whatever text the caller passed in.
-                lOzn3 += aAdresa[0, 0] + ": " + "\r\n";
+                // Both add to whatever text the caller passed in.
+                lOzn3 += aAdresa[0, 0] + ": " + aAdresa[0, 1] + "\r\n";
 
                 for (int i = 1; i < aAdresa.Length; i++)
                 {

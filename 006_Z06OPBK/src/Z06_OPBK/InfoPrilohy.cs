@@ -3,7 +3,7 @@ using ObvaRo;
 
 namespace Z06_OPBK
 {
-    public class InfoPrilohy : VO.DialogWindow
+    public partial class InfoPrilohy : VO.DialogWindow
     {
         protected bTools.bBrowser.bBrowser oDCbBrowser1;
         protected VO.PushButton showAttachmentButton;
@@ -120,6 +120,7 @@ namespace Z06_OPBK
             string cSubor = "";
             string cPath = "";
 
+            if (Global.Functions.GDMSCezSQL) return btnZobrazPrilohu();
             // Double click reads the current row through browser columns 1 (file name) and 2
             // (folder) instead of the selection index, so it uses whatever row the cursor is on.
             oColumn = (bTools.bBrowser.bDataColumn)__Usual.ToObject(oDCbBrowser1.GetColumn(1));
@@ -356,9 +357,7 @@ namespace Z06_OPBK
                     {
                         break;
                     }
-                    // The match is tested against auData, not auDataPrilohy, using the same row
-                    // index.
-                    if (__Usual.__InexactEquals(pPocc, ((__Array)Global.Functions.auData[nPom - 1])[0]))
+                    if (__Usual.__InexactEquals(pPocc, ((__Array)Global.Functions.auDataPrilohy[nPom - 1])[0]))
                     {
                         break;
                     }
