@@ -181,11 +181,11 @@ namespace UtilityFunctions
 
         /// <summary>
         /// The attachments of an e-filing (auDataPrilohy): {file, folder} for each file in the folder
-        /// G_XML_PRILOHA\id_upvs.
+        /// G_XML_PRILOHA\id_upvs (a full path: the callers add "\file", which only a full path resolves on Mono).
         /// </summary>
         static public __Array NaplnPrilohy(__Usual cIdUpvs)
         {
-            string cCesta = Path.Combine(G_XML_PRILOHA, Core.AllTrim(cIdUpvs));
+            string cCesta = Path.GetFullPath(Path.Combine(G_XML_PRILOHA, Core.AllTrim(cIdUpvs)));
             auDataPrilohy = new __Array((Directory.Exists(cCesta) ? Directory.GetFiles(cCesta) : new string[0]).OrderBy(f => f)
                 .Select(f => new __Usual(new __Array(new __Usual[] { Path.GetFileName(f), cCesta }))).ToArray());
             return auDataPrilohy;

@@ -56,9 +56,9 @@ namespace bTools.bBrowser
         public bServer.bArrayServer Server;
         private readonly List<bDataColumn> aStlpce = new List<bDataColumn>();
 
-        public bBrowser(object oOwner, int nId) : base(oOwner, nId, new WF.DataGridView
+        public bBrowser(object oOwner, int nId, VO.Point oMiesto = null, VO.Dimension oRozmer = null) : base(oOwner, nId, new WF.DataGridView
         {
-            Width = 900, Height = 220, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
+            Width = oRozmer?.Width ?? 900, Height = oRozmer?.Height ?? 220, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
             SelectionMode = WF.DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, RowHeadersVisible = false
         }, null)
         {

@@ -9,7 +9,7 @@ namespace Z06_OPBK
         {
             Width = 660;
             Height = 340;
-            oDCbBrowser1 = new bTools.bBrowser.bBrowser(this, 101);
+            oDCbBrowser1 = new bTools.bBrowser.bBrowser(this, 101, null, new VO.Dimension(620, 220));
             showAttachmentButton = new VO.PushButton(this, 102, "Zobraz prílohu", "btnZobrazPrilohu");
             PostInit(new __Usual(oOwner), uExtra);
             ZadefinujbBrowser1();
