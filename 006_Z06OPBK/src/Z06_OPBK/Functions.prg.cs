@@ -151,7 +151,7 @@ namespace Z06_OPBK
                     aAdresa[5, 1] = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("fakt_adresa", "f_stat", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
                     aAdresa[6, 1] = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("fakt_adresa", "meno", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(pRodCis)) + " and ks='" + ks + "'"));
                 }
-                // Both add to whatever text the caller passed in.
+                // The lines add to whatever text the caller passed in.
                 lOzn3 += aAdresa[0, 0] + ": " + aAdresa[0, 1] + "\r\n";
 
                 for (int i = 1; i < aAdresa.Length; i++)
