@@ -77,15 +77,20 @@ namespace UtilityFunctions
 
         /// <summary>
         /// Asks for a value and keeps in the window's selection only the rows whose chosen field
-        /// starts with it (UnicavoFilter, applied when the window is opened again); true to reopen.
+        /// starts with it: their keys go to the session's table filter_tmst, which UnicavoFilter
+        /// names (applied when the window is opened again); true to reopen.
         /// </summary>
         static public __Usual _Filter(__Usual cNadpis, __Usual uNic, __Usual lNenastavena, __Usual oOkno)
         {
             if ((bool)lNenastavena) return false;
             var oVstup = new VO.InputBox(oShellOkno, "Filter", Pole((DataWindow)__Usual.ToObject(oOkno)));
             if (oVstup.Show() != VO.TextBox.BOXREPLYOKAY) return false;
-            PodmFilter = oVstup.Value + "%";
-            UnicavoFilter = oVstup.Value.Length == 0 ? "" : "cast(" + oVstup.Text + " as text) like @p0";
+            UnicavoFilter = "";
+            if (oVstup.Value.Length == 0) return true;
+            var oStmt = new SQLStatement("create temp table if not exists filter_tmst (tmst varchar(30)); delete from filter_tmst; insert into filter_tmst select tmst from "
+                + G_FORMAT[0] + " where cast(" + oVstup.Text + " as text) like @p0", oSpojenie1, oVstup.Value + "%");
+            if (!oStmt.Execute()) return ShowSelError_xide(true, false, oStmt);
+            UnicavoFilter = "tmst in (select tmst from filter_tmst)";
             return true;
         }
 

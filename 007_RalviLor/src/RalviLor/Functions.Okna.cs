@@ -9,7 +9,7 @@ namespace RalviLor
         /// <summary>
         /// Opens the fee window of the current format (G_FORMAT_BEZ_ROK[0]; for waste the variant that
         /// G_VERSION names) over "select * from G_FORMAT[0]" with the filter (UnicavoFilter) and
-        /// order (SQL_BYORDER) in force (a filter's @p0 is the value PodmFilter), in browse view unless the fifth argument is false. The
+        /// order (SQL_BYORDER) in force, in browse view unless the fifth argument is false. The
         /// window open before is closed.
         /// </summary>
         public static __Usual F_OpenPoplatokOkno(params __Usual[] x)
@@ -21,7 +21,7 @@ namespace RalviLor
             var oTyp = typeof(Functions).Assembly.GetTypes().First(t => t.Name == cTrieda);
             string cSQL = "select * from " + G_FORMAT[0] + (UnicavoFilter.Length > 0 ? " where " + UnicavoFilter : "")
                 + (SQL_BYORDER.Length > 0 ? " order by " + SQL_BYORDER : "");
-            var oServer = UnicavoFilter.Contains("@p0") ? new VO.SQLSelect(cSQL, oSpojenie1, PodmFilter) : new VO.SQLSelect(cSQL, oSpojenie1);
+            var oServer = new VO.SQLSelect(cSQL, oSpojenie1);
             oServer.Execute();
             if (!UtilityFunctions.Functions.ShowSelError_xide(true, false, oServer)) return false;
             (oAktualneOkno as System.Windows.Forms.Form)?.Close();
