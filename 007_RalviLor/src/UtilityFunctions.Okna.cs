@@ -101,5 +101,12 @@ namespace UtilityFunctions
         }
 
         private static bool Empty(__Usual u) => ObvaRo.RT.Functions.Empty(u);
+
+        /// <summary>Refreshes the payer's documents window (oInfoDoklady) when one is open.</summary>
+        static public __Usual InfoDokladyListview(__Usual nRodcis)
+        {
+            (oInfoDoklady as System.Windows.Forms.Form)?.Refresh();
+            return __Usual._NIL;
+        }
     }
 }

@@ -100,24 +100,16 @@ public partial class W_OdpadyObreren : VO.DataWindow
             if (lDanChg)
             {
                 // The journal entry is written only when the form reports a change and the tax
-                // amount differs. It passes the new amount and the server's "_dan" value, and it
+                // amount differs. It passes the new amount and the server's p_dan value, and it
                 // is sent before Commit.
                 ObvaRo.RT.Functions.__InternalSend(Owner, "P_Zurnal", ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(oServer), "tmst"), Global.Functions.CCODE, oDCRODCIS.Value, "U",
-                                    "M", "odpady", oDCP_DAN.Value, __Usual._NIL, ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(oServer), "_dan"));
+                                    "M", "odpady", oDCP_DAN.Value, __Usual._NIL, ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(oServer), "p_dan"));
             }
             // Reset only after a successful update, so a failed save keeps the change flag set.
             BolaZmena = false;
         }
         ObvaRo.RT.Functions.__InternalSend(Owner, "Commit");
         return true;
-    }
-
-    /// <summary>
-    /// Doubles apostrophes so text stays inside its SQL quotes. Null becomes an empty string.
-    /// </summary>
-    private static string SqlText(string cText)
-    {
-        return cText == null ? "" : cText.Replace("'", "''");
     }
 
 

@@ -35,7 +35,7 @@ namespace VO
         public string Name => Control.Name;
     }
 
-    public class DataWindow : WF.Form
+    public class DataWindow : Window
     {
         public new object Owner;
         public readonly DataBrowser Browser = new DataBrowser();
@@ -44,7 +44,7 @@ namespace VO
         private readonly Dictionary<Control, WF.Label> _popisy = new Dictionary<Control, WF.Label>();
         private SQLSelect _server;
         private object _menu;
-        private bool _plnim;
+        private bool _plnim, _zatvaram;
         public __Symbol CurrentView = new __Symbol("FORMVIEW");
 
         public DataWindow(object oOwner = null, __Usual a = default, __Usual b = default, __Usual c = default)
@@ -81,11 +81,18 @@ namespace VO
             {
                 c.Ctl.Enter += (s, e) => EditFocusChange(new __Usual(new EditFocusChangeEvent(c, true)));
                 c.Ctl.Leave += (s, e) => EditFocusChange(new __Usual(new EditFocusChangeEvent(c, false)));
-                c.Ctl.Validated += (s, e) => { if (!_plnim) PreValidate(new __Usual(c)); };
+                c.Ctl.Validated += (s, e) => { if (!_plnim && !_zatvaram) PreValidate(new __Usual(c)); };
             }
         }
 
         public static implicit operator __Usual(DataWindow w) => new __Usual(w);
+
+        /// <summary>Mono validates every field when a window closes: that is no leaving of a field, so no PreValidate.</summary>
+        protected override void WndProc(ref WF.Message m)
+        {
+            if (m.Msg == 0x0010) _zatvaram = true;
+            base.WndProc(ref m);
+        }
 
         public string Caption { get => Text; set => Text = value; }
 
@@ -150,6 +157,7 @@ namespace VO
                 var nazvy = Enumerable.Range(1, _server.FCOUNT).Select(i => _server.FieldName(i)).ToList();
                 var stlpce = Browser.Columns.Count > 0 ? Browser.Columns.Select(c => c.Name).ToList() : nazvy;
                 var g = Browser.Grid;
+                int nStlpec = g.CurrentCell?.ColumnIndex ?? 0;
                 g.Rows.Clear();
                 g.Columns.Clear();
                 foreach (string s in stlpce) g.Columns.Add(s, Browser.Columns.FirstOrDefault(c => c.Name == s)?.Caption ?? s);
@@ -159,7 +167,7 @@ namespace VO
                     g.Rows.Add(stlpce.Select(s => (object)_server.FIELDGET(s).ToString()).ToArray());
                 }
                 _server.Goto(recno);
-                if (recno >= 1 && recno <= pocet) g.CurrentCell = g.Rows[recno - 1].Cells[0];
+                if (recno >= 1 && recno <= pocet) g.CurrentCell = g.Rows[recno - 1].Cells[System.Math.Min(nStlpec, g.Columns.Count - 1)];
                 foreach (Control c in _controls.Where(c => c.Name != null && nazvy.Any(n => string.Equals(n, c.Name, StringComparison.OrdinalIgnoreCase))))
                     c.Value = _server.FIELDGET(c.Name);
             }

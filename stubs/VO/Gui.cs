@@ -1,5 +1,5 @@
-// Replacement for the VO GUI classes, built on System.Windows.Forms: the application, the shell
-// and dialog windows, brushes and the message boxes.
+// Replacement for the VO GUI classes, built on System.Windows.Forms: the application (with a plain
+// stand-in for the programs it runs), the shell and dialog windows, brushes and the message boxes.
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -23,6 +23,16 @@ namespace VO
         public virtual void Start() { }
 
         public void Exec(Form shell) => Application.Run(shell);
+
+        /// <summary>Stand-in for running a program (a viewer of a report: "write file"): the command is kept, nothing is started.</summary>
+        public static readonly List<string> Spustene = new List<string>();
+        public void Run(string cPrikaz) => Spustene.Add(cPrikaz);
+    }
+
+    /// <summary>The base of the windows: a warning box over the window.</summary>
+    public class Window : Form
+    {
+        public void WarningMessage(ObvaRo.__Usual cNadpis, ObvaRo.__Usual cText) => new WarningBox(this, cNadpis.ToString(), cText.ToString()).Show();
     }
 
     /// <summary>The program's main window: the owner of the windows it opens.</summary>
@@ -38,7 +48,7 @@ namespace VO
     }
 
     /// <summary>A window that belongs to another window.</summary>
-    public class DialogWindow : Form
+    public class DialogWindow : Window
     {
         public new readonly object Owner;
 

@@ -4,8 +4,6 @@ using UtilityFunctions;
 using RT = ObvaRo.RT.Functions;
 using Core = ObvaRo.Core.Functions;
 
-namespace RalviLor
-{
     public partial class W_OdpadyObreren : VO.DataWindow
     {
         private const int FieldInfoType = 2;
@@ -272,7 +270,7 @@ namespace RalviLor
 
                 if (!(bool)RT.Send(new __Usual(Global.Functions.oShellOkno), "JeObjekt", Core.Lower((string)Global.Functions.G_FORMAT[0])))
                 {
-                    Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lBol);
+                    RalviLor.Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lBol);
                 }
             }
             else
@@ -321,10 +319,9 @@ namespace RalviLor
                     RT.Send(new __Usual(Global.Functions.oVymerOkno), "EndWindow", true);
                     Global.Functions.oVymerOkno = null;
                 }
-                Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lFokus);
+                RalviLor.Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lFokus);
             }
             UtilityFunctions.Functions.InfoDokladyListview(Global.Functions.G_RODCIS);
             return __Usual._NIL;
         }
     }
-}
