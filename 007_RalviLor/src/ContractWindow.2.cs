@@ -82,7 +82,6 @@ public partial class ContractWindow : DataWindow
         // The browser's server is replaced only when the select succeeded; on error the old list
         // stays shown.
         Rt.Send(oDodatky, "USE", oSQL);
-        oSQL.Close();
         return __Usual._NIL;
     }
 
@@ -217,7 +216,7 @@ public partial class ContractWindow : DataWindow
         oDCRODCIS1.Value      = FieldOf(row, "rodcis1");
         oDCPRIEZVISKO.Value   = TrimmedFieldOf(row, "priezvisko");
         oDCKs.Value           = FieldOf(row, "ks");
-        oDCprav.Value         = FieldOf(row, "prav");
+        oDCprav.Value         = __Usual.__InexactEquals(FieldOf(row, "prav"), ".T.");
         oDCEVC.Value          = TrimmedFieldOf(row, "evc");
         oDCPREDMET.Value      = TrimmedFieldOf(row, "predmet");
         oDCDruh.Value         = TrimmedFieldOf(row, "druh");

@@ -197,7 +197,7 @@ public partial class ContractWindow : DataWindow
         SQLSelect oSel;
 
         cWhere = RT.Send(this.Owner, "ZistiWhere", RT.IVarGet(__Usual.ToObject(this.Server), "SQLString"));
-        oSel = new SQLSelect("select POcetViet=Max(rodcis1) from " + Glob.G_FORMAT[0] + " where " + cWhere, new __Usual(Glob.oSpojenie1));
+        oSel = new SQLSelect("select POcetViet=Max(rodcis1) from " + Glob.G_FORMAT[0] + (RT.Empty(cWhere) ? "" : " where " + cWhere), new __Usual(Glob.oSpojenie1));
         oSel.Execute();
         if (!(bool)Util.ShowSelError_xide(false, false, new __Usual(oSel)))
         {

@@ -28,12 +28,12 @@ public virtual __Usual CelkPrepocet(params __Usual[] x)
    object dialog;
    string dialogResult = "";
    differenceCount = 0;
+   title = (string)(Global.Functions.G_FORMAT[0] + "- celkový prepočet");
    report = title + "   " + ObvaRo.RT.Functions.DToC(ObvaRo.RT.Functions.Today()) +
             "   " + ObvaRo.Core.Functions.Time() +
             "\r\n\r\n" +
             "   VS          Pôv.daň         Nová daň          Rozdiel Dátum oslob. Osl.suma\r\n\r\n";
    oldTax = 0; newTax = 0;
-   title = (string)(Global.Functions.G_FORMAT[0] + "- celkový prepočet");
    // Without the dialog every row is treated as "Vsetky", and the report is never shown.
    if (withoutDialog != __Usual._NIL && (bool)withoutDialog)
    {
@@ -61,7 +61,7 @@ public virtual __Usual CelkPrepocet(params __Usual[] x)
    {
       current = 0;
       total = (int)select.RecCount;
-      progress = new TestOznam(Global.Functions.oShellOkno);
+      progress = new InfOznam(Global.Functions.oShellOkno);
       ObvaRo.RT.Functions.Send(progress, "Info", ObvaRo.RT.Functions.Str(current, 6) + "/" + ObvaRo.RT.Functions.Str(total, 6), title);
       ObvaRo.RT.Functions.Send(progress, "show");
       while (!(bool)select.EoF)

@@ -314,7 +314,7 @@ public partial class ContractWindow : VO.DataWindow
 				EndWindow(true);
 				if (!(bool)Send(new __Usual((object)oShellOkno), "JeObjekt", CoreFunctions.Lower((string)G_FORMAT[0])))
 				{
-					Z19_LorreVio.Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lBrowseView);
+					RalviLor.Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lBrowseView);
 				}
 			}
 		}

@@ -160,6 +160,9 @@ namespace VO
 
         public Menu(params string[] commands) { Commands = commands; }
 
+        /// <summary>Disables the item of a menu resource id; the items here are made from command names and have no ids.</summary>
+        public void DisableItem(int nId) { }
+
         /// <summary>The path a command name gives: Rôzne_Nová_veta is Rôzne > Nová veta, Užívateľ__1 is Užívateľ > 1, _Tlač is Tlač.</summary>
         public static string[] Path(string command)
         {

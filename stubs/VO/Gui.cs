@@ -23,6 +23,13 @@ namespace VO
         public virtual void Start() { }
 
         public void Exec(Form shell) => Application.Run(shell);
+
+        /// <summary>Runs a program by its command line; one that this machine lacks (write, notepad) is not run.</summary>
+        public void Run(string cCommand)
+        {
+            string[] a = cCommand.Split(new[] { ' ' }, 2);
+            try { System.Diagnostics.Process.Start(a[0], a.Length > 1 ? a[1] : ""); } catch (System.ComponentModel.Win32Exception) { }
+        }
     }
 
     /// <summary>The program's main window: the owner of the windows it opens.</summary>

@@ -6,17 +6,8 @@ using static ObvaRo.Core.Functions;
 using static ObvaRo.RT.Functions;
 using static Global.Functions;
 
-namespace RalviLor
-{
 	public partial class ContractWindow : DataWindow
 	{
-		private static string SqlText(string cText)
-		{
-			// Doubles every single quote so the value can sit inside a quoted SQL literal; a null
-			// argument comes back as null.
-			return cText == null ? cText : cText.Replace("'", "''");
-		}
-
 		public virtual __Usual UpdZmluvy(params __Usual[] args)
 		{
 			__Usual oAkBrowser = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
@@ -260,4 +251,3 @@ namespace RalviLor
 			set { FIELDPUT(FormSymbols._cfaktury1, value); }
 		}
 	}
-}

@@ -27,7 +27,7 @@ namespace RalviLor
             // Rows come ordered by popis, so G_NAZKU ends up sorted by description.
             VO.SQLSelect an = new VO.SQLSelect("select * from ciszml order by popis", new __Usual((object)Global.Functions.oSpojenie1));
             an.Execute();
-            bool failed = (bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, new __Usual((object)an));
+            bool failed = !(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, new __Usual((object)an));
             if (!failed)
             {
                 // The shared list is replaced only after the error check passes, so reloading
