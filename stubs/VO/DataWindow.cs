@@ -135,6 +135,7 @@ namespace VO
             bool browse = view.Name == "BROWSEVIEW";
             Browser.Grid.Visible = browse;
             FormPanel.Visible = !browse;
+            Pomenuj();
             Obnov();
         }
 

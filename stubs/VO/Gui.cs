@@ -1,5 +1,6 @@
 // Replacement for the VO GUI classes, built on System.Windows.Forms: the application, the shell
-// and dialog windows, brushes and the message boxes.
+// and dialog windows, brushes and the message boxes; App.Run is a plain stand-in for the Windows
+// editors (write, notepad) that the program starts on a text file.
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -24,11 +25,14 @@ namespace VO
 
         public void Exec(Form shell) => Application.Run(shell);
 
-        /// <summary>Runs a program by its command line; one that this machine lacks (write, notepad) is not run.</summary>
+        /// <summary>Stand-in for running a Windows editor (write, notepad) on a text file: shows the file in a window.</summary>
         public void Run(string cCommand)
         {
-            string[] a = cCommand.Split(new[] { ' ' }, 2);
-            try { System.Diagnostics.Process.Start(a[0], a.Length > 1 ? a[1] : ""); } catch (System.ComponentModel.Win32Exception) { }
+            string cSubor = cCommand.Substring(cCommand.IndexOf(' ') + 1).Trim();
+            var f = new Form { Text = cSubor, Width = 800, Height = 500 };
+            f.Controls.Add(new System.Windows.Forms.TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill,
+                WordWrap = false, Text = System.IO.File.Exists(cSubor) ? System.IO.File.ReadAllText(cSubor) : "" });
+            f.Show();
         }
     }
 
