@@ -1,8 +1,9 @@
 using ObvaRo;
+using VO;
 
 /// <summary>
-/// Asks how a fee table's recalculation runs: eDialogprepocet "Navrat" (cancel), "Vsetky" (every row saved) or
-/// "Rozdiel" (only the rows whose tax changes); a check only (IbaKontrola) asks only whether to start.
+/// Asks how a bulk recalculation of a table's selection runs: eDialogprepocet is "Navrat" (not at all),
+/// "Vsetky" (every row, also those whose amount stays) or "Zmenene" (the rows whose amount changes).
 /// </summary>
 public class DialogPrepocet
 {
@@ -11,19 +12,20 @@ public class DialogPrepocet
     private bool lIbaKontrola;
     public string eDialogprepocet = "Navrat";
 
-    public DialogPrepocet(object oOwner, __Usual cFormat)
+    public DialogPrepocet(object oOwner, __Usual cTabulka)
     {
         this.oOwner = oOwner;
-        cNadpis = cFormat + " - celkový prepočet";
+        cNadpis = cTabulka + " - celkový prepočet";
     }
 
+    /// <summary>The run only checks: nothing is written.</summary>
     public void IbaKontrola() => lIbaKontrola = true;
 
     public void Show()
     {
-        if (Otazka(lIbaKontrola ? "Kontrola dane bez zápisu. Pokračovať ?" : "Prepočítať daň vybraných viet ?") != VO.TextBox.BOXREPLYYES) return;
-        eDialogprepocet = !lIbaKontrola && Otazka("Zapísať všetky vety ? (Nie: iba vety so zmenenou daňou)") == VO.TextBox.BOXREPLYYES ? "Vsetky" : "Rozdiel";
+        if (new TextBox(oOwner, cNadpis, lIbaKontrola ? "Skontrolovať daň vo výbere (bez zápisu)?" : "Prepočítať daň vo výbere?",
+            TextBox.BUTTONYESNO | TextBox.BOXICONQUESTIONMARK).Show() != TextBox.BOXREPLYYES) return;
+        eDialogprepocet = new TextBox(oOwner, cNadpis, lIbaKontrola ? "Vypísať všetky vety, aj bez rozdielu?" : "Zapísať všetky vety, aj bez zmeny dane?",
+            TextBox.BUTTONYESNO | TextBox.BOXICONQUESTIONMARK).Show() == TextBox.BOXREPLYYES ? "Vsetky" : "Zmenene";
     }
-
-    private int Otazka(string cText) => new VO.TextBox(oOwner, cNadpis, cText, VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK).Show();
 }

@@ -142,6 +142,7 @@ namespace VO
             bool browse = view.Name == "BROWSEVIEW";
             Browser.Grid.Visible = browse;
             FormPanel.Visible = !browse;
+            Pomenuj();
             Obnov();
         }
 
@@ -194,6 +195,8 @@ namespace VO
             Close();
             return __Usual._NIL;
         }
+
+        public void WarningMessage(__Usual cNadpis, __Usual cText) => new WarningBox(this, cNadpis.ToString(), cText.ToString()).Show();
 
         public virtual __Usual PostInit(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual PreValidate(params __Usual[] x) => __Usual._NIL;

@@ -1,5 +1,6 @@
-// Replacement for the VO GUI classes, built on System.Windows.Forms: the application (with a plain
-// stand-in for the programs it runs), the shell and dialog windows, brushes and the message boxes.
+// Replacement for the VO GUI classes, built on System.Windows.Forms: the application, the shell
+// and dialog windows, brushes and the message boxes; App.Run is a plain stand-in for the Windows
+// editors (write, notepad) that the program starts on a text file.
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -20,7 +21,6 @@ namespace VO
         public Font(ObvaRo.__Usual family, int size, string name) { Value = new System.Drawing.Font(name, size); }
     }
 
-    /// <summary>A column of a list view: the field it shows, its width, caption and alignment (1 right).</summary>
     public class Brush
     {
         public readonly Color Color;
@@ -34,9 +34,21 @@ namespace VO
 
         public void Exec(Form shell) => Application.Run(shell);
 
-        /// <summary>Stand-in for running a program (a viewer of a report: "write file"): the command is kept, nothing is started.</summary>
+        /// <summary>
+        /// Stand-in for running a Windows editor (write, notepad) on a text file: the command is
+        /// kept in Spustene and the file shown in a window; 33 is a started program's answer.
+        /// </summary>
         public static readonly List<string> Spustene = new List<string>();
-        public void Run(string cPrikaz) => Spustene.Add(cPrikaz);
+        public int Run(string cCommand)
+        {
+            Spustene.Add(cCommand);
+            string cSubor = cCommand.Substring(cCommand.IndexOf(' ') + 1).Trim();
+            var f = new Form { Text = cSubor, Width = 800, Height = 500 };
+            f.Controls.Add(new System.Windows.Forms.TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill,
+                WordWrap = false, Text = System.IO.File.Exists(cSubor) ? System.IO.File.ReadAllText(cSubor) : "" });
+            f.Show();
+            return 33;
+        }
     }
 
     /// <summary>The base of the windows: a warning box over the window.</summary>
