@@ -236,12 +236,12 @@ create table if not exists esona_nehnutelnosti1 (idnehnutelnost numeric(10) not 
 -- Public space (VEREJDK<year>; the year before is copied from).
 create table if not exists verejdk2026 (
     tmst varchar(30) not null default '', rodcis numeric(10) not null, rodcis1 numeric(5) not null default 0, priezvisko varchar(100) not null default '',
-    ks varchar(5) not null default '', prav varchar(3) not null default '.F.', r_z varchar(30) not null default '', dat_roz varchar(10) not null default '',
+    ks varchar(5) not null default '', prav varchar(3) not null default '.F.', r_z varchar(30) not null default '', dat_roz date,
     vyuzitie varchar(100) not null default '', umiestnenie varchar(100) not null default '', ciskon varchar(30) not null default '',
     ztp varchar(3) not null default '.F.', korekcia varchar(3) not null default '.F.', druh varchar(10) not null default '', popis varchar(100) not null default '',
-    ziadost varchar(10) not null default '', splatnost varchar(10) not null default '', zrusenie varchar(3) not null default '.F.',
-    vymera numeric(13,2) not null default 0, vymera1 numeric(13,2) not null default 0, datumod varchar(10) not null default '',
-    datumdo varchar(10) not null default '', dni numeric(5) not null default 0, sadzba numeric(13,4) not null default 0,
+    ziadost date, splatnost date, zrusenie varchar(3) not null default '.F.',
+    vymera numeric(13,2) not null default 0, vymera1 numeric(13,2) not null default 0, datumod date,
+    datumdo date, dni numeric(5) not null default 0, sadzba numeric(13,4) not null default 0,
     ma_dat numeric(13,2) not null default 0, fyz_sadzba numeric(13,4) not null default 0, fyz_ma_dat numeric(13,2) not null default 0,
     perc numeric(8,2) not null default 0, ulava numeric(13,2) not null default 0, p_dan numeric(13,2) not null default 0,
     pokuty numeric(13,2) not null default 0, uhrp_dan numeric(13,2) not null default 0, uhrpok numeric(13,2) not null default 0,
@@ -253,6 +253,12 @@ create table if not exists verejdk2026 (
     formavystupu varchar(30) not null default '', datumprevzatia varchar(10) not null default '', datumnotifikacie varchar(30) not null default ''
 );
 create table if not exists verejdk2025 (like verejdk2026 including defaults);
+-- The window reads and writes its dates as dates (tables made when they were text are changed).
+do $$ declare t text; c text; begin
+  foreach t in array array['verejdk2026','verejdk2025'] loop foreach c in array array['dat_roz','ziadost','splatnost','datumod','datumdo'] loop
+    execute format('alter table dbo.%1$s alter %2$s drop default, alter %2$s drop not null, alter %2$s type date using nullif(trim(%2$s::text),'''')::date', t, c);
+  end loop; end loop;
+end $$;
 -- Fines (G_RokPodmienka and G_KSPodmienkaIbaKS name rok and ks).
 create table if not exists pokuty (
     tmst varchar(30) not null default '', rok varchar(4) not null default '', rodcis numeric(10) not null, rodcis1 numeric(5) not null default 0,

@@ -13,5 +13,5 @@ public class Z_UPDATEMENU : VO.Menu
 /// <summary>The menu of a fee window's edit form.</summary>
 public class PaymentMenu : VO.Menu
 {
-    public PaymentMenu() : base("OK", "Opustiť") { }
+    public PaymentMenu() : base("OK", "Opustiť", "_Späť", "_Dopredu") { }
 }

@@ -100,6 +100,9 @@ namespace UtilityFunctions
             return true;
         }
 
+        /// <summary>InfoSQL with the arguments as one array.</summary>
+        static public __Usual InfoSQL(__Usual[] a) => InfoSQL(a[0], a[1], a[2], a[3]);
+
         private static bool Empty(__Usual u) => ObvaRo.RT.Functions.Empty(u);
     }
 }

@@ -223,7 +223,7 @@ public partial class W_Verej : DataWindow
         oDCVYUZITIE.Value = (__Usual)(ObvaRo.Core.Functions.AllTrim((string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(l_server), "vyuzitie")));
         oDCUMIESTNENIE.Value = (__Usual)(ObvaRo.Core.Functions.AllTrim((string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(l_server), "umiestnenie")));
         oDCciskon.Value = (__Usual)(ObvaRo.Core.Functions.AllTrim((string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(l_server), "ciskon")));
-        oDCztp.Value = ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(l_server), "ztp");
+        oDCztp.Value = __Usual.__InexactEquals(ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(l_server), "ztp"), (__Usual)(".T."));
         oDCkorekcia.Value = __Usual.__InexactEquals(ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(l_server), "korekcia"), (__Usual)(".T."));
         oDCdruh.Value = ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(l_server), "druh");
         // P_DRUH and P_POPIS keep trimmed copies of druh and popis, while the controls get the raw
@@ -260,7 +260,7 @@ public partial class W_Verej : DataWindow
 
 
     [ObvaRo.Internal.ClipperCallingConventionAttribute(new string[] { "poz" })]
-    public virtual __Usual WeldeTecPrepocetDane(params __Usual[] x)
+    public virtual __Usual NovaDedinkaPrepocetDane(params __Usual[] x)
     {
         var poz = x != null && x.Length >= 1 ? x[0] : __Usual._NIL;
 

@@ -149,7 +149,7 @@ public partial class W_Verej : DataWindow
         }
         else
         {
-            tnPoz = (int)RT.AScan(Global.Functions.G_A_POPIS, oDCpopis.Value);
+            tnPoz = (int)RT.AScan(Global.Functions.G_A_POPIS, Core.AllTrim((string)oDCpopis.Value));
         }
 
         // Returning 0 here leaves P_DRUH and P_POPIS unchanged, so the next call compares against
@@ -301,22 +301,17 @@ public partial class W_Verej : DataWindow
         }
         else if (!(bool)sql2.BoF && !(bool)sql2.EoF)
         {
-            // Only the first matching row's timestamp is taken. With no row, cze stays empty and
-            // the journal entry is written with it anyway.
+            // Only the first matching row's timestamp is taken.
             cze = (string)sql2.FIELDGET(FormSymbols._tmst);
         }
         sql2.Close();
-        RT.Send(this.Owner, "P_Zurnal", cze, Global.Functions.CCODE, this.oDCRODCIS.Value, "V", "M", "pokuty", 0);
-
-        // The commit comes before the totals below are set on the form.
-        RT.Send(this.Owner, "Commit");
         // Relief is percent of the combined tax, for example (120 + 0) / 100 × 5 = 6. A zero or
         // negative perc leaves the previous ulava unchanged.
         if (this.oDCperc.Value > 0)
         {
             this.oDCulava.Value = (this.oDCMA_DAT.Value + this.oDCFYZ_MA_DAT.Value) / 100 * this.oDCperc.Value;
         }
-        this.oDCP_DAN.Value = this.oDCMA_DAT.Value + this.oDCFYZ_MA_DAT.Value;
+        this.oDCP_DAN.Value = UtilityFunctions.Functions.EuroOdsekni(this.oDCMA_DAT.Value + this.oDCFYZ_MA_DAT.Value - this.oDCulava.Value);
         // Outstanding tax, outstanding fine and their sum. For example, a tax of 120 with 50 paid
         // leaves 70 outstanding.
         this.oDCzvysp_dan.Value = this.oDCP_DAN.Value - this.oDCuhrp_dan.Value;

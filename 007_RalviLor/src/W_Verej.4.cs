@@ -146,7 +146,7 @@ public partial class W_Verej : DataWindow
     }
 
     [ClipperCallingConvention(new [] {"poz"})]
-    public virtual __Usual QualarioPrepocetDane(params __Usual[] x)
+    public virtual __Usual SopornaPrepocetDane(params __Usual[] x)
     {
         int argCount = x != null ? x.Length : 0;
         __Usual poz = (argCount >= 1 ? x[0] : __Usual._NIL);

@@ -21,33 +21,33 @@
         protected VO.DataColumn oDBespolu   ;
         protected VO.SingleLineEdit oDCrodcis1   ;
         protected VO.SingleLineEdit oDCRODCIS   ;
-        protected VO.SingleLineEdit SurnameEdit   ;
+        protected VO.SingleLineEdit oDCPRIEZVISKO   ;
         protected VO.SingleLineEdit oDCciskon   ;
-        protected VO.CheckBox SevereDisabilityCheck   ;
+        protected VO.CheckBox oDCztp   ;
         protected VO.CheckBox oDCZrusenie   ;
-        protected VO.SingleLineEdit DecisionNumberEdit   ;
+        protected VO.SingleLineEdit oDCR_Z   ;
         protected VO.SingleLineEdit oDCDAT_ROZ   ;
         protected VO.SingleLineEdit oDCziadost   ;
         protected VO.SingleLineEdit oDCsplatnost   ;
-        protected VO.SingleLineEdit UsageEdit   ;
+        protected VO.SingleLineEdit oDCVYUZITIE   ;
         protected VO.SingleLineEdit oDCUMIESTNENIE   ;
-        protected VO.SingleLineEdit VehiclePlateEdit   ;
-        protected VO.ComboBox KindCombo   ;
+        protected VO.SingleLineEdit oDCSPZ   ;
+        protected VO.ComboBox oDCdruh   ;
         protected VO.ComboBox oDCpopis   ;
         protected VO.SingleLineEdit oDCDATUMOD   ;
-        protected VO.SingleLineEdit DateToEdit   ;
-        protected VO.SingleLineEdit DaysEdit   ;
-        protected VO.SingleLineEdit AssessmentEdit   ;
-        protected VO.SingleLineEdit RateEdit   ;
-        protected VO.SingleLineEdit DueDateEdit   ;
+        protected VO.SingleLineEdit oDCDATUMDO   ;
+        protected VO.SingleLineEdit oDCDNI   ;
+        protected VO.SingleLineEdit oDCVYMERA   ;
+        protected VO.SingleLineEdit oDCSADZBA   ;
+        protected VO.SingleLineEdit oDCMA_DAT   ;
         protected VO.SingleLineEdit oDCvymera1   ;
-        protected VO.SingleLineEdit PhysicalRateEdit   ;
-        protected VO.SingleLineEdit PhysicalDueDateEdit   ;
+        protected VO.SingleLineEdit oDCFYZ_SADZBA   ;
+        protected VO.SingleLineEdit oDCFYZ_MA_DAT   ;
         protected VO.CheckBox oDCkorekcia   ;
         protected VO.SingleLineEdit oDCperc   ;
         protected VO.SingleLineEdit oDCulava   ;
         protected VO.SingleLineEdit oDCspolu   ;
-        protected VO.SingleLineEdit NoteEdit   ;
+        protected VO.SingleLineEdit oDCPOZN   ;
         protected VO.FixedText DecisionNumberLabel   ;
         protected VO.FixedText DecisionDateLabel   ;
         protected VO.FixedText NameLabel   ;
@@ -62,7 +62,7 @@
         protected VO.FixedText oDCSC_SALDO   ;
         protected VO.FixedText NoteLabel   ;
         protected VO.FixedText oDCSC_RODCIS   ;
-        protected VO.SingleLineEdit PDanEdit   ;
+        protected VO.SingleLineEdit oDCP_DAN   ;
         protected VO.GroupBox oDCGroupBox1   ;
         protected VO.FixedText oDCFixedText17   ;
         protected VO.FixedText oDCFixedText18   ;
@@ -76,15 +76,15 @@
         protected VO.CheckBox oDCprav   ;
         protected VO.FixedText oDCFixedText24   ;
         protected VO.FixedText oDCFixedText25   ;
-        protected VO.SingleLineEdit UhrpDanEdit   ;
+        protected VO.SingleLineEdit oDCuhrp_dan   ;
         protected VO.FixedText oDCFixedText27   ;
         protected VO.SingleLineEdit oDCPokuty   ;
         protected VO.FixedText oDCcelkom   ;
-        protected VO.SingleLineEdit UhrpPenaltiesEdit   ;
-        protected VO.SingleLineEdit IncreasedPenaltiesEdit   ;
-        protected VO.SingleLineEdit IncreasedDanEdit   ;
+        protected VO.SingleLineEdit oDCuhrpok   ;
+        protected VO.SingleLineEdit oDCzvyspok   ;
+        protected VO.SingleLineEdit oDCzvysp_dan   ;
         protected VO.GroupBox oDCGroupBox5   ;
-        protected VO.SingleLineEdit ConstantSymbolEdit   ;
+        protected VO.SingleLineEdit oDCKS   ;
         protected VO.FixedText ConstantSymbolLabel   ;
             // UPVS
 
@@ -125,7 +125,7 @@
         protected object oAktBrowser;
 
         protected bool BolaZmena;
-        protected string SelectedKind;
+        protected string P_DRUH;
         protected string P_POPIS;
 
 

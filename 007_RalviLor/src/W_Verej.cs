@@ -40,10 +40,10 @@ public partial class W_Verej : DataWindow
 		// again after the relief.
 		oDCMA_DAT.Value = EuroOdsekni(oDCVYMERA.Value * oDCDNI.Value * oDCSADZBA.Value);
 		// Relief is only recalculated for a positive percentage; at zero the previous ulava value
-		// stays and is still deducted. Example: 200 + 0 at 10 % gives 20.
+		// stays and is still deducted. Example: 200 at 10 % gives 20.
 		if (oDCperc.Value > 0)
 		{
-			oDCulava.Value = (oDCMA_DAT.Value + oDCFYZ_MA_DAT.Value) / 100 * oDCperc.Value;
+			oDCulava.Value = oDCMA_DAT.Value / 100 * oDCperc.Value;
 		}
 		oDCP_DAN.Value = EuroOdsekni(oDCMA_DAT.Value - oDCulava.Value);
 
@@ -81,7 +81,7 @@ public partial class W_Verej : DataWindow
 	}
 
 	[ClipperCallingConvention(new string[] { "poz" })]
-	public virtual __Usual DratadexPrepocetDane(params __Usual[] x)
+	public virtual __Usual JakubovPrepocetDane(params __Usual[] x)
 	{
 		__Usual poz = x != null && x.Length >= 1 ? x[0] : __Usual._NIL;
 		// Number of days in G_ROK, which is 365 or 366.
@@ -310,14 +310,7 @@ public partial class W_Verej : DataWindow
 		}
 		aSql.Close();
 
-		// The journal entry takes the tmst of the first matching pokuty row; with no row, or no
-		// row read, an empty string is passed. The entry is committed at once, before the totals
-		// below are refreshed.
-		Send(this.Owner, "P_Zurnal", pozmend, CCODE, oDCRODCIS.Value, "V", "M", "pokuty", 0);
-		Send(this.Owner, "Commit");
-
-		// This repeats the relief and tax step above, so P_DAN does not depend on anything the
-		// journal call may have changed on the form.
+		// This repeats the relief and tax step above.
 		if (oDCperc.Value > 0)
 		{
 			oDCulava.Value = (oDCMA_DAT.Value + oDCFYZ_MA_DAT.Value) / 100 * oDCperc.Value;

@@ -160,6 +160,9 @@ namespace VO
 
         public Menu(params string[] commands) { Commands = commands; }
 
+        /// <summary>Greys out an item given by its resource id: the items here are made from command names and carry no ids, so none is found.</summary>
+        public void DisableItem(__Usual nId) { }
+
         /// <summary>The path a command name gives: Rôzne_Nová_veta is Rôzne > Nová veta, Užívateľ__1 is Užívateľ > 1, _Tlač is Tlač.</summary>
         public static string[] Path(string command)
         {

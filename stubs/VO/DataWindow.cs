@@ -141,15 +141,16 @@ namespace VO
         /// <summary>Shows the server's current state: the grid's rows and the form's field values.</summary>
         protected void Obnov()
         {
+            Pomenuj();
             if (_server == null || _plnim) return;
             _plnim = true;
             try
             {
-                Pomenuj();
                 int recno = _server.RECNO, pocet = _server.RECCOUNT;
                 var nazvy = Enumerable.Range(1, _server.FCOUNT).Select(i => _server.FieldName(i)).ToList();
                 var stlpce = Browser.Columns.Count > 0 ? Browser.Columns.Select(c => c.Name).ToList() : nazvy;
                 var g = Browser.Grid;
+                int stlpec = g.CurrentCell?.ColumnIndex ?? 0;
                 g.Rows.Clear();
                 g.Columns.Clear();
                 foreach (string s in stlpce) g.Columns.Add(s, Browser.Columns.FirstOrDefault(c => c.Name == s)?.Caption ?? s);
@@ -159,7 +160,7 @@ namespace VO
                     g.Rows.Add(stlpce.Select(s => (object)_server.FIELDGET(s).ToString()).ToArray());
                 }
                 _server.Goto(recno);
-                if (recno >= 1 && recno <= pocet) g.CurrentCell = g.Rows[recno - 1].Cells[0];
+                if (recno >= 1 && recno <= pocet) g.CurrentCell = g.Rows[recno - 1].Cells[Math.Min(stlpec, g.Columns.Count - 1)];
                 foreach (Control c in _controls.Where(c => c.Name != null && nazvy.Any(n => string.Equals(n, c.Name, StringComparison.OrdinalIgnoreCase))))
                     c.Value = _server.FIELDGET(c.Name);
             }
