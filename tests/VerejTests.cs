@@ -16,17 +16,17 @@ namespace DANZNEH.Tests
 
         static string D(int mesiac, int den, int rok = 0) => $"'{(rok == 0 ? Rok : rok)}-{mesiac:00}-{den:00}'";
 
-        /// <summary>Rows of payers 931001-931004 (and of 931005 and 931090 where a test adds them).</summary>
+        /// <summary>Rows of payers 957001-957004 (and of 957005 and 957090 where a test adds them).</summary>
         static void Vloz()
         {
             foreach (string t in new[] { Tabulka, Minula })
-                Sql($"create table if not exists {t} (like dbo.verejdk2026 including defaults); delete from {t} where rodcis between 931000 and 931099");
-            Sql("delete from zurnal where rodcis between 931000 and 931099; delete from pokuty where rodcis between 931000 and 931099");
+                Sql($"create table if not exists {t} (like dbo.verejdk2026 including defaults); delete from {t} where rodcis between 957000 and 957099");
+            Sql("delete from zurnal where rodcis between 957000 and 957099; delete from pokuty where rodcis between 957000 and 957099");
             Sql($"insert into {Tabulka}(tmst,rodcis,rodcis1,priezvisko,ks,druh,popis,vymera,datumod,datumdo,sadzba,ma_dat,p_dan,ztp,pozn) values "
-              + $"('v931001',931001,1,'Horák','02','a','záber',10,{D(3, 1)},{D(3, 31)},0.5,155,155,'.T.','stĺp'),"
-              + $"('v931002',931002,1,'Malý','02','b','stánok',2,{D(6, 1)},{D(6, 10)},2,40,40,'.F.',''),"
-              + $"('v931003',931003,1,'Adam','02','a','záber',4,{D(1, 1)},{D(1, 10)},0.5,20,20,'.F.',''),"
-              + $"('v931004',931004,1,'Malík','02','a','záber',1,{D(1, 1)},{D(1, 2)},0.5,1,1,'.F.','')");
+              + $"('v957001',957001,1,'Horák','02','a','záber',10,{D(3, 1)},{D(3, 31)},0.5,155,155,'.T.','stĺp'),"
+              + $"('v957002',957002,1,'Malý','02','b','stánok',2,{D(6, 1)},{D(6, 10)},2,40,40,'.F.',''),"
+              + $"('v957003',957003,1,'Adam','02','a','záber',4,{D(1, 1)},{D(1, 10)},0.5,20,20,'.F.',''),"
+              + $"('v957004',957004,1,'Malík','02','a','záber',1,{D(1, 1)},{D(1, 2)},0.5,1,1,'.F.','')");
         }
 
         static string[] Nastavenia(string verzia, params string[] dalsie) => new[] {
@@ -71,7 +71,7 @@ namespace DANZNEH.Tests
                 var okno = Otvor();
                 Assert.Equal("BROWSEVIEW", okno.CurrentView.Name);
                 Assert.Equal(Pocet(Tabulka), okno.Browser.Grid.Rows.Count);
-                Na(okno, 931002);
+                Na(okno, 957002);
                 okno.MouseButtonDoubleClick();
                 Assert.Equal("FORMVIEW", okno.CurrentView.Name);
                 Assert.Equal("Malý", Ovladac(okno, "oDCPRIEZVISKO").TextValue.ToString());
@@ -93,7 +93,7 @@ namespace DANZNEH.Tests
             Vloz();
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 931001);
+                var forma = Oprava(Otvor(), 957001);
                 Assert.False(((VO.SingleLineEdit)Ovladac(forma, "oDCVYMERA")).ReadOnly);
                 Ovladac(forma, "oDCVYMERA").Value = 12;
                 forma.PreValidate();
@@ -101,11 +101,11 @@ namespace DANZNEH.Tests
                 forma.OK();
                 Assert.True(forma.IsDisposed);
             }, Nastavenia("Obreren"));
-            Assert.Equal(186m, Pole(931001, "p_dan"));
-            Assert.Equal(12m, Pole(931001, "vymera"));
-            Assert.Equal(".T.", Pole(931001, "ztp"));
-            Assert.Equal(new DateTime(Rok, 3, 31), Pole(931001, "datumdo"));
-            Assert.Equal(1L, Pocet("zurnal where rodcis=931001 and akcia='U' and nova=186 and stara=155"));
+            Assert.Equal(186m, Pole(957001, "p_dan"));
+            Assert.Equal(12m, Pole(957001, "vymera"));
+            Assert.Equal(".T.", Pole(957001, "ztp"));
+            Assert.Equal(new DateTime(Rok, 3, 31), Pole(957001, "datumdo"));
+            Assert.Equal(1L, Pocet("zurnal where rodcis=957001 and akcia='U' and nova=186 and stara=155"));
         }
 
         [Fact]
@@ -114,7 +114,7 @@ namespace DANZNEH.Tests
             Vloz();
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 931001);
+                var forma = Oprava(Otvor(), 957001);
                 Ovladac(forma, "oDCVYMERA").Value = 12;
                 forma.PreValidate();
                 VO.TextBox.Answers.Enqueue(Nie);
@@ -124,7 +124,7 @@ namespace DANZNEH.Tests
                 forma.Opustiť();
                 Assert.True(forma.IsDisposed);
             }, Nastavenia("Obreren"));
-            Assert.Equal(10m, Pole(931001, "vymera"));
+            Assert.Equal(10m, Pole(957001, "vymera"));
         }
 
         [Fact]
@@ -133,7 +133,7 @@ namespace DANZNEH.Tests
             Vloz();
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 931001);
+                var forma = Oprava(Otvor(), 957001);
                 Ovladac(forma, "oDCVYMERA").Value = 20;
                 forma.PreValidate();
                 forma._Dopredu();
@@ -141,7 +141,7 @@ namespace DANZNEH.Tests
                 forma._Späť();
                 Assert.Equal("Horák", Ovladac(forma, "oDCPRIEZVISKO").TextValue.ToString());
             }, Nastavenia("Obreren"));
-            Assert.Equal(20m, Pole(931001, "vymera"));
+            Assert.Equal(20m, Pole(957001, "vymera"));
         }
 
         [Fact]
@@ -151,14 +151,14 @@ namespace DANZNEH.Tests
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 931001);
+                Na(okno, 957001);
                 okno.Rôzne_Nová_veta();
-                Assert.Equal("931001", Ovladac(Forma(), "oDCRODCIS").TextValue.ToString());
+                Assert.Equal("957001", Ovladac(Forma(), "oDCRODCIS").TextValue.ToString());
                 Assert.Equal(2.0, (double)Ovladac(Forma(), "oDCrodcis1").Value);
             }, Nastavenia("Obreren"));
-            Assert.Equal("Horák", Pole(931001, "priezvisko"));
-            Assert.Equal(2m, Pole(931001, "rodcis1"));
-            Assert.Equal(1L, Pocet("zurnal where rodcis=931001 and akcia='N'"));
+            Assert.Equal("Horák", Pole(957001, "priezvisko"));
+            Assert.Equal(2m, Pole(957001, "rodcis1"));
+            Assert.Equal(1L, Pocet("zurnal where rodcis=957001 and akcia='N'"));
         }
 
         [Fact]
@@ -168,13 +168,13 @@ namespace DANZNEH.Tests
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 931002);
+                Na(okno, 957002);
                 VO.TextBox.Answers.Enqueue(Ano);
                 okno.Rôzne_Vymaž_vetu();
-                Assert.Equal(931003.0, (double)Server(okno).FIELDGET("rodcis"));
+                Assert.Equal(957003.0, (double)Server(okno).FIELDGET("rodcis"));
             }, Nastavenia("Obreren"));
-            Assert.Equal(0L, Pocet(Tabulka + " where rodcis=931002"));
-            Assert.Equal(1L, Pocet("zurnal where rodcis=931002 and akcia='V' and stara=40"));
+            Assert.Equal(0L, Pocet(Tabulka + " where rodcis=957002"));
+            Assert.Equal(1L, Pocet("zurnal where rodcis=957002 and akcia='V' and stara=40"));
         }
 
         [Fact]
@@ -184,53 +184,53 @@ namespace DANZNEH.Tests
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 931001);
+                Na(okno, 957001);
                 VO.TextBox.Answers.Enqueue(Ano);
                 okno.KopiaZaznamu();
                 Assert.Equal(2.0, (double)Server(okno).FIELDGET("rodcis1"));
             }, Nastavenia("Obreren"));
-            Assert.Equal(2L, Pocet(Tabulka + " where rodcis=931001 and vymera=10"));
-            Assert.Equal("stĺp kópia zaznamu VS1=1", Pole(931001, "pozn"));
+            Assert.Equal(2L, Pocet(Tabulka + " where rodcis=957001 and vymera=10"));
+            Assert.Equal("stĺp kópia zaznamu VS1=1", Pole(957001, "pozn"));
         }
 
         [Fact]
         public void CopyForIxtevikTakesThePayersRecordOfTheYearBeforeOverTheWholeYearInPlaceOfAnEmptyOne()
         {
             Vloz();
-            Sql($"insert into {Tabulka}(tmst,rodcis,rodcis1,priezvisko) values ('v931005',931005,0,'Prázdny');"
-              + $"insert into {Minula}(tmst,rodcis,rodcis1,priezvisko,vymera,datumod,datumdo) values ('m931005',931005,3,'Starý',7,{D(5, 1, Rok - 1)},{D(5, 9, Rok - 1)})");
+            Sql($"insert into {Tabulka}(tmst,rodcis,rodcis1,priezvisko) values ('v957005',957005,0,'Prázdny');"
+              + $"insert into {Minula}(tmst,rodcis,rodcis1,priezvisko,vymera,datumod,datumdo) values ('m957005',957005,3,'Starý',7,{D(5, 1, Rok - 1)},{D(5, 9, Rok - 1)})");
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 931005);
+                Na(okno, 957005);
                 VO.TextBox.Answers.Enqueue(Ano);
                 okno.KopiaZaznamu();
             }, Nastavenia("Ixtevik"));
-            Assert.Equal(1L, Pocet(Tabulka + " where rodcis=931005"));
-            Assert.Equal("Starý", Pole(931005, "priezvisko"));
-            Assert.Equal(0m, Pole(931005, "rodcis1"));
-            Assert.Equal(7m, Pole(931005, "vymera"));
-            Assert.Equal(new DateTime(Rok, 1, 1), Pole(931005, "datumod"));
-            Assert.Equal(new DateTime(Rok, 12, 31), Pole(931005, "datumdo"));
+            Assert.Equal(1L, Pocet(Tabulka + " where rodcis=957005"));
+            Assert.Equal("Starý", Pole(957005, "priezvisko"));
+            Assert.Equal(0m, Pole(957005, "rodcis1"));
+            Assert.Equal(7m, Pole(957005, "vymera"));
+            Assert.Equal(new DateTime(Rok, 1, 1), Pole(957005, "datumod"));
+            Assert.Equal(new DateTime(Rok, 12, 31), Pole(957005, "datumdo"));
         }
 
         [Fact]
         public void ChangeOfOwnerMovesTheRecordToThePayerGiven()
         {
             Vloz();
-            Sql("delete from evidpopl where rodcis=931090; delete from e_skratka2026 where rodcis=931090;"
-              + "insert into evidpopl(rodcis,priezvisko,prav) values (931090,'Nový','.T.'); insert into e_skratka2026(rodcis,ks) values (931090,'02')");
+            Sql("delete from evidpopl where rodcis=957090; delete from e_skratka2026 where rodcis=957090;"
+              + "insert into evidpopl(rodcis,priezvisko,prav) values (957090,'Nový','.T.'); insert into e_skratka2026(rodcis,ks) values (957090,'02')");
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 931002);
-                VO.TextBox.Answers.Enqueue("931090");
+                Na(okno, 957002);
+                VO.TextBox.Answers.Enqueue("957090");
                 okno.Užívateľ__7();
             }, Nastavenia("Obreren"));
-            Assert.Equal(0L, Pocet(Tabulka + " where rodcis=931002"));
-            Assert.Equal("Nový", Pole(931090, "priezvisko"));
-            Assert.Equal(".T.", Pole(931090, "prav"));
-            Assert.Equal(1L, Pocet("zurnal where rodcis=931002 and akcia='U' and modul='Z' and nova=931090"));
+            Assert.Equal(0L, Pocet(Tabulka + " where rodcis=957002"));
+            Assert.Equal("Nový", Pole(957090, "priezvisko"));
+            Assert.Equal(".T.", Pole(957090, "prav"));
+            Assert.Equal(1L, Pocet("zurnal where rodcis=957002 and akcia='U' and modul='Z' and nova=957090"));
         }
 
         [Fact]
@@ -240,7 +240,7 @@ namespace DANZNEH.Tests
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 931001, "priezvisko");
+                Na(okno, 957001, "priezvisko");
                 okno._Index();
                 var zoradene = (W_Verej)Global.Functions.oAktualneOkno;
                 Assert.NotSame(okno, zoradene);
@@ -255,12 +255,12 @@ namespace DANZNEH.Tests
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 931001, "priezvisko");
+                Na(okno, 957001, "priezvisko");
                 VO.TextBox.Answers.Enqueue("Mal");
                 okno._Hľadaj();
-                Assert.Equal(931002.0, (double)Server(okno).FIELDGET("rodcis"));
+                Assert.Equal(957002.0, (double)Server(okno).FIELDGET("rodcis"));
                 okno._Pokračuj();
-                Assert.Equal(931004.0, (double)Server(okno).FIELDGET("rodcis"));
+                Assert.Equal(957004.0, (double)Server(okno).FIELDGET("rodcis"));
             }, Nastavenia("Obreren"));
         }
 
@@ -271,7 +271,7 @@ namespace DANZNEH.Tests
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 931001, "priezvisko");
+                Na(okno, 957001, "priezvisko");
                 VO.TextBox.Answers.Enqueue("Mal");
                 okno._Filter();
                 var vyber = (W_Verej)Global.Functions.oAktualneOkno;
@@ -320,18 +320,18 @@ namespace DANZNEH.Tests
             Vloz();
             string Datum(string d) => D(int.Parse(d.Substring(3, 2)), int.Parse(d.Substring(0, 2)), d.EndsWith("+") ? Rok + 1 : Rok);
             Sql($"insert into {Tabulka}(tmst,rodcis,rodcis1,priezvisko,ks,druh,popis,vymera,datumod,datumdo,perc,fyz_ma_dat,pokuty) values "
-              + $"('v931010',931010,1,'Daň','09','{druh}','{Popisy[Array.IndexOf(Druhy, druh)]} ',{vymera},{Datum(od)},{Datum(po)},{perc},100,5);"
-              + $"insert into pokuty(tmst,rok,rodcis,rodcis1,ks) values ('p931010','{Rok}',931010,1,'09')");
+              + $"('v957010',957010,1,'Daň','09','{druh}','{Popisy[Array.IndexOf(Druhy, druh)]} ',{vymera},{Datum(od)},{Datum(po)},{perc},100,5);"
+              + $"insert into pokuty(tmst,rok,rodcis,rodcis1,ks) values ('p957010','{Rok}',957010,1,'09')");
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 931010);
+                var forma = Oprava(Otvor(), 957010);
                 VO.TextBox.Shown.Clear();
                 Assert.Equal(dan, (double)forma.PrepocetDane(), 2);
                 Assert.DoesNotContain(VO.TextBox.Shown, s => s.Contains("KOEF"));
                 if (dan > 0) Assert.Equal(dan, (double)Ovladac(forma, "oDCP_DAN").Value, 2);
                 else Assert.Single(VO.TextBox.Shown);
             }, Nastavenia(verzia));
-            Assert.Equal(0L, Pocet("zurnal where rodcis=931010"));
+            Assert.Equal(0L, Pocet("zurnal where rodcis=957010"));
         }
     }
 }
