@@ -142,18 +142,17 @@ namespace VO
             bool browse = view.Name == "BROWSEVIEW";
             Browser.Grid.Visible = browse;
             FormPanel.Visible = !browse;
-            Pomenuj();
             Obnov();
         }
 
         /// <summary>Shows the server's current state: the grid's rows and the form's field values.</summary>
         protected void Obnov()
         {
+            Pomenuj();
             if (_server == null || _plnim) return;
             _plnim = true;
             try
             {
-                Pomenuj();
                 int recno = _server.RECNO, pocet = _server.RECCOUNT;
                 var nazvy = Enumerable.Range(1, _server.FCOUNT).Select(i => _server.FieldName(i)).ToList();
                 var stlpce = Browser.Columns.Count > 0 ? Browser.Columns.Select(c => c.Name).ToList() : nazvy;
