@@ -25,7 +25,9 @@ namespace DANZNEH.Tests
                 "G_DBBYT = byty", "G_DBPOZEMKY = pozemky", "G_DBSTAVBY = stavby", "G_INDKS = 02", "G_DANZNEHN = .F.",
                 "G_ROZDEL = 1", "G_Aktualizuj_Evidpopl_z_EO_Kody =", "G_Akt_Automat_Evidpopl_z_EO = .T.", "G_IbaCitanie = .F.",
                 "G_IR_Work = .T.", "G_TYP_WS = 016", "G_OPBK = 1", "GCISPRISTUP = cispristup", "G_POSTA_DATABAZA = danzneh", "G_NEZNAMY_0 = 999990",
-                "G_DBPES = PES" + Rok }
+                "G_DBPES = PES" + Rok,
+                "G_RB_TEAM = .F.",
+                "G_IRSP2 = .F." }
                 .Concat(nastavenia));
             DANZNEH.Exe.XApp.SettingsFile = subor;
             VO.TextBox.Answers = new System.Collections.Generic.Queue<object>();

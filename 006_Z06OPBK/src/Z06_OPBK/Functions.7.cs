@@ -90,7 +90,7 @@ namespace Z06_OPBK
 
 						cqry = "insert into pes" + G_ROK + " Values (";
 						cqry += "'" + cTimeStamp + "'";
-						cqry += "," + CoreFn.AllTrim(RtFn.Str(pRodCis, 5)) + "," + CoreFn.AllTrim(RtFn.Str(nID_UPVSzih));
+						cqry += "," + CoreFn.AllTrim(RtFn.Str(pRodCis)) + "," + CoreFn.AllTrim(RtFn.Str(nID_UPVSzih));
 						cqry += ",'" + SqlText(CoreFn.AllTrim((string)pPriezv)) + "'";
 						cqry += ",'02'";
 						cqry += ",'" + SqlText((string)pprav) + "'";
@@ -300,8 +300,8 @@ namespace Z06_OPBK
 					cEvidencneCislo = (string)RtFn.IVarGet(oEvidencia, "EvidencnaZnamka");
 					cdrzanieod = (string)RtFn.IVarGet(oEvidencia, "DatumZaciatkuChovuPsa");
 					// Same ISO to dd.mm.yyyy conversion, with no fallback here. An empty input
-					// leaves "..".
-					cdrzanieod = RtFn.SubStr(cdrzanieod, 9, 2) + "." + RtFn.SubStr(cdrzanieod, 6, 2) + "." + CoreFn.Left(cdrzanieod, 4);
+					// stays empty.
+					if (!RtFn.Empty(cdrzanieod)) cdrzanieod = RtFn.SubStr(cdrzanieod, 9, 2) + "." + RtFn.SubStr(cdrzanieod, 6, 2) + "." + CoreFn.Left(cdrzanieod, 4);
 					cPlemeno = (string)RtFn.IVarGet(IVarObject(oEvidencia, "Plemeno"), "Name");
 					cpohlavie = (string)RtFn.IVarGet(IVarObject(oEvidencia, "Pohlavie"), "Name");
 
@@ -312,7 +312,7 @@ namespace Z06_OPBK
 					cMiestoDrzania = "";
 					ccip = (string)RtFn.IVarGet(oEvidencia, "CisloCipuTetovania");
 					cDatumUkoncChoviUPVS = (string)RtFn.IVarGet(oEvidencia, "DatumUkonceniaChovuPsa");
-					cDatumUkoncChoviUPVS = RtFn.SubStr(cDatumUkoncChoviUPVS, 9, 2) + "." + RtFn.SubStr(cDatumUkoncChoviUPVS, 6, 2) + "." + CoreFn.Left(cDatumUkoncChoviUPVS, 4);
+					if (!RtFn.Empty(cDatumUkoncChoviUPVS)) cDatumUkoncChoviUPVS = RtFn.SubStr(cDatumUkoncChoviUPVS, 9, 2) + "." + RtFn.SubStr(cDatumUkoncChoviUPVS, 6, 2) + "." + CoreFn.Left(cDatumUkoncChoviUPVS, 4);
 
 					cdatumod = "";
 					cdatumdo = "";
@@ -398,7 +398,7 @@ namespace Z06_OPBK
 					}
 
 					// The statement is shown to the user before it runs. If the user declines,
-					// nothing is executed or committed, and the function still returns true.
+					// nothing is executed or committed, and the function returns false.
 					if ((bool)UtilityFunctions.Functions.OznamOtazka("Insertsub_pesEvidPopl - chceš naozaj?", cqry))
 					{
 						if (!(bool)RtFn.Send(oShellOkno, "StmtExec", cqry))
@@ -409,6 +409,7 @@ namespace Z06_OPBK
 						RtFn.Send(oShellOkno, "P_Zurnal", pMaintmst, CCODE, pRodCis, "N", "M", "ÚPVS sub_PES" + G_ROK, 0, __Usual._NIL, 0);
 						RtFn.Send(oShellOkno, "Commit");
 					}
+					else return false;
 				}
 				else
 				{

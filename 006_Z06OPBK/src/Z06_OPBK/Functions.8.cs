@@ -123,7 +123,6 @@ namespace Z06_OPBK
                     ccip = "";
                     cob = (string)IVarGet(pes, "DatumUkonceniaChovu");
                     cdatnar = (string)IVarGet(pes, "DatumNarodenia");
-                }
                 //
                 ndlzka = (int)SelectPocet("sub_pes" + G_ROK, "rodcis=" + AllTrim(Str(prodcis)) + " and znamka='" + EscapeSql(cznmk) + "'");
                 if (ndlzka > 1)
@@ -162,6 +161,7 @@ namespace Z06_OPBK
                 }
                 Send(oShellOkno, "P_Zurnal", pMaintmst, CCODE, prodcis, "N", "M", "ÚPVS sub_PES" + G_ROK, 0, __Usual._NIL, 0);
                 Send(oShellOkno, "Commit");
+                }
             }
             else if (__Usual.__InexactEquals(pdruhpriznania, DEF_DruhPriznania_opravne)) // "opravné priznanie"
             {

@@ -90,5 +90,31 @@ namespace Z06_OPBK
             ObvaRo.RT.Functions.Send(oShellOkno, "Commit");
             return nRodcis;
         }
+
+        /// <summary>
+        /// Takes in a new filing (a row of auData1) and writes it to its agenda: a dog-tax one (016, 036)
+        /// to the year's dog register under its applicant's name, by the RB-TEAM forms (the declaration's
+        /// row, then its dogs, by the form's kind DruhPriznania) where G_RB_TEAM, else by the ÚPVS form;
+        /// committed, or rolled back on failure. The taxpayer's rodcis; 0 when nothing was written.
+        /// </summary>
+        public static __Usual NacitajPodanie(__Usual uRiadok)
+        {
+            int nRodcis = PrevezmiPodanie(uRiadok);
+            string cTyp = ObvaRo.Core.Functions.Right(ObvaRo.Core.Functions.AllTrim(uRiadok[6]), 3);
+            if (nRodcis == 0 || cTyp != "016" && cTyp != "036") return nRodcis;
+            string x = ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(EmailDLL.Functions.WS_R2(uRiadok[1], false)), "Xml");
+            bool lPO = ((__Array)aHeader[5])[1] == "PO";
+            string cPriezv = ((__Array)aSamoneurAdresar[lPO ? 3 : 2])[1], cPrav = lPO ? ".T." : ".F.";
+            bool lOk;
+            if (G_RB_TEAM)
+            {
+                string cDruh = XmlData_lomtec(x, "<DanZaPsa>", "<DruhPriznania>");
+                string cTmst = InsertPes_ZENMENEX(x, cTyp, nRodcis, cPriezv, cPrav, cDruh);
+                lOk = cTmst != "" && (bool)Insertsub_Pes_RB_TEAM(x, cTyp, uRiadok[1], cTmst, nRodcis, cPriezv, uRiadok[7], cPrav, cDruh);
+            }
+            else lOk = (bool)Insertsub_Pes(x, cTyp, uRiadok[1], UtilityFunctions.Functions.ZistiTimeStamp(), nRodcis, cPriezv, uRiadok[7], cPrav);
+            ObvaRo.RT.Functions.Send(oShellOkno, lOk ? "Commit" : "Rollback");
+            return lOk ? nRodcis : 0;
+        }
     }
 }

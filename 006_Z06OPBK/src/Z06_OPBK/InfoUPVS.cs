@@ -14,7 +14,7 @@ namespace Z06_OPBK
     public class InfoUPVS : VO.DialogWindow
     {
         protected bBrowser oDCbBrowser1, oDCbBrowser2;
-        protected VO.PushButton oCCbtnZobrazPodanie, oCCbtnPorovnajPodanie, oCCbtnNacitajPodanieBezZapisu;
+        protected VO.PushButton oCCbtnZobrazPodanie, oCCbtnPorovnajPodanie, oCCbtnNacitajPodanie, oCCbtnNacitajPodanieBezZapisu;
 
         public InfoUPVS(object oOwner) : base(oOwner)
         {
@@ -25,6 +25,7 @@ namespace Z06_OPBK
             oDCbBrowser1 = new bBrowser(this, 101);
             oCCbtnZobrazPodanie = new VO.PushButton(this, 102, "Zobraz podanie", "btnZobrazPodanie");
             oCCbtnPorovnajPodanie = new VO.PushButton(this, 103, "Porovnaj podanie", "btnPorovnajPodanie");
+            oCCbtnNacitajPodanie = new VO.PushButton(this, 107, "Načítaj podanie", "btnNacitajPodanie");
             oCCbtnNacitajPodanieBezZapisu = new VO.PushButton(this, 104, "Načítaj podanie bez zápisu", "btnNacitajPodanieBezZapisu");
             new VO.FixedText(this, 105, "Prevzaté podania bez notifikácie");
             oDCbBrowser2 = new bBrowser(this, 106);
@@ -99,12 +100,17 @@ namespace Z06_OPBK
 
         private static string Riadky(__Array a) => string.Concat(a.Where(x => !ObvaRo.RT.Functions.Empty(x[1])).Select(x => x[0] + ": " + x[1] + "\r\n"));
 
+        /// <summary>Takes in the chosen new filing and writes it to its agenda, then reads the lists again.</summary>
+        public virtual __Usual btnNacitajPodanie(params __Usual[] a) => Nacitaj(Functions.NacitajPodanie);
+
         /// <summary>Takes in the chosen new filing without writing it to an agenda, then reads the lists again.</summary>
-        public virtual __Usual btnNacitajPodanieBezZapisu(params __Usual[] a)
+        public virtual __Usual btnNacitajPodanieBezZapisu(params __Usual[] a) => Nacitaj(Functions.PrevezmiPodanie);
+
+        private __Usual Nacitaj(System.Func<__Usual, __Usual> fPrevezmi)
         {
             __Array r = Riadok(oDCbBrowser1, auData1);
             if (r == null) return __Usual._NIL;
-            __Usual nRodcis = Functions.PrevezmiPodanie(r);
+            __Usual nRodcis = fPrevezmi(r);
             Functions.NaplnauData1_Upvs();
             Functions.NaplnauData2Upvs_RB_TEAM();
             Napln();

@@ -201,13 +201,10 @@ namespace Z06_OPBK
             cOrient = (string)(__Usual)XmlData_lomtec2(lxml, cMyident, "<UlicaACislo>", "<OrientacneCislo>");
             cSupis = (string)(__Usual)XmlData_lomtec2(lxml, cMyident, "<UlicaACislo>", "<SupisneCislo>");
             cUlica = cUlica + " " + cOrient;
-            // City and state are taken from the Code elements, not the Name elements used for the
-            // applicant address.
-            cMesto = (string)(__Usual)XmlData_lomtec2(lxml, cMyident, "<Obec>", "<Code>");
+            // City and state are taken from the Name elements, as for the applicant address.
+            cMesto = (string)(__Usual)XmlData_lomtec2(lxml, cMyident, "<Obec>", "<Name>");
             cPsc = (string)(__Usual)XmlData_lomtec(lxml, cMyident, "<PSC>");
-            cStat = (string)(__Usual)XmlData_lomtec2(lxml, cMyident, "<Stat>", "<Code>");
-            // This comparison only matches if the state element holds the full name, so a state
-            // code passes through unchanged.
+            cStat = (string)(__Usual)XmlData_lomtec2(lxml, cMyident, "<Stat>", "<Name>");
             if (cStat == "Slovenská republika")
             {
                 cStat = "Slovensko";

@@ -71,7 +71,7 @@ namespace Z06_OPBK
                 // Values are positional, so their order must match the column order of the
                 // register table exactly.
                 cSql += "'" + cTimeStamp + "'";
-                cSql += "," + AllTrim(Str(pRodcis, 5)) + "," + AllTrim(Str(nPocet));
+                cSql += "," + AllTrim(Str(pRodcis)) + "," + AllTrim(Str(nPocet));
                 // Quotes in free text are doubled so the surname, note and relation text cannot
                 // end the SQL literal early.
                 cSql += ",'" + EscapeSqlText(AllTrim((string)pPriezv)) + "'";
