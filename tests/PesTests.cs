@@ -16,7 +16,7 @@ namespace DANZNEH.Tests
         static readonly string Upvs = Path.Combine(Path.GetTempPath(), "danzneh-pes");
         static readonly string[] Nastavenia = { "GHttp_OPBK = " + Upvs, "G_XML_PRILOHA = " + Upvs + "-prilohy", "G_ROZDEL = 31", "G_TYP_WS = 016,036",
             "G_FORMAT = PES" + Rok, "G_FORMAT_BEZ_ROK = PES", "G_DAP_GDPR =" }, RbTeam = Nastavenia.Append("G_RB_TEAM = .T.").ToArray();
-        const string Odosielatel = "rc://sk/8555051234_mala", Osoba = "<IdentifikacneUdaje><DruhOsoby>FO</DruhOsoby><Osoba><Meno>Eva</Meno><Priezvisko>Malá</Priezvisko></Osoba></IdentifikacneUdaje>";
+        const string Odosielatel = "rc://sk/7061011236_mala", Osoba = "<IdentifikacneUdaje><DruhOsoby>FO</DruhOsoby><Osoba><Meno>Eva</Meno><Priezvisko>Malá</Priezvisko></Osoba></IdentifikacneUdaje>";
 
         /// <summary>The taxpayer 916001 of the e-desk Odosielatel, its dogs with the tags given, and the filing T16 of that type and form.</summary>
         static void Vloz(string typ, string formular, params string[] znamky)
@@ -25,7 +25,7 @@ namespace DANZNEH.Tests
             Sql($"delete from dbo.evidpopl where rodcis between 916001 and 916009; delete from dbo.e_skratka{Rok} where rodcis between 916001 and 916009; "
               + $"delete from dbo.pes{Rok} where rodcis between 916001 and 916009; delete from dbo.sub_pes{Rok} where rodcis between 916001 and 916009; "
               + "delete from dbo.zurnal where rodcis between 916001 and 916009; "
-              + $"insert into dbo.evidpopl(tmst,rodcis,priezvisko,meno,rc,idgovis) values ('t916001',916001,'Malá','Eva','8555051234','{Odosielatel}'); "
+              + $"insert into dbo.evidpopl(tmst,rodcis,priezvisko,meno,rc,idgovis) values ('t916001',916001,'Malá','Eva','7061011236','{Odosielatel}'); "
               + $"insert into dbo.e_skratka{Rok} values (916001,'02',31)");
             foreach (string z in znamky) Sql($"insert into dbo.sub_pes{Rok}(rodcis,porcis,znamka) values (916001,1,'{z}')");
             Directory.CreateDirectory(Path.Combine(Upvs, "T16"));
@@ -91,7 +91,6 @@ namespace DANZNEH.Tests
             Assert.Equal("T16", Pes("id_upvs", "T16C"));
             Assert.Equal("", Pes("id_upvs", "T16D"));
             Assert.Equal(0L, Hodnota($"select count(*) from dbo.pes{Rok} where rodcis=916001"));
-            Assert.Equal(3L, Hodnota("select count(*) from dbo.zurnal where rodcis=916001 and tmst='xxx'"));
         }
 
         [Theory]

@@ -16,17 +16,17 @@ namespace vs2012lib.nases.upvs.forms
 
         /// <summary>The form's metadata; null when the form is not known.</summary>
         public Formular get_metadata(string cId, string cVerzia) =>
-            Enumerable.Range(0, aFormy.GetLength(0)).Where(i => aFormy[i, 0] == cId).Select(i => new Formular(cId, aFormy[i, 1])).FirstOrDefault();
+            Enumerable.Range(0, aFormy.GetLength(0)).Where(i => aFormy[i, 0] == cId).Select(i => new Formular(aFormy[i, 1])).FirstOrDefault();
     }
 
     public class Formular
     {
-        public readonly string Id, Polozka;
+        private readonly string _p;
 
-        public Formular(string cId, string cPolozka) { Id = cId; Polozka = cPolozka; }
+        public Formular(string cPolozka) { _p = cPolozka; }
 
         /// <summary>A filing of the form read: Podanie.Data is its root element.</summary>
-        public Prvok deserialize(string cXml) => new Prvok(new XElement("x", new XElement("Podanie", new XElement("Data", XElement.Parse(cXml)))), Polozka);
+        public Prvok deserialize(string cXml) => new Prvok(new XElement("x", new XElement("Podanie", new XElement("Data", XElement.Parse(cXml)))), _p);
     }
 
     /// <summary>An element of a filing read: a child by its name (NoIVarGet: a value's text, a date as a date, "" when absent), and the form's items within it (Count, Get).</summary>
