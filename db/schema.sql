@@ -149,38 +149,54 @@ create table if not exists messages (
 create table if not exists adresar (id_adr numeric(10) not null);
 create table if not exists dms_metadata_ext (iddms numeric(10) not null, jeformular numeric(1) not null default 0);
 
--- Sewage fee (STOCNE<year>, 43 columns in the order of InsStocne's insert).
+-- Sewage fee (STOCNE<year>, 43 columns in the order of the spreadsheet import's positional insert:
+-- the new row's single period obdobie1od/do with its readings pocstav/konstav and fee p_dan1).
 create table if not exists stocne2026 (
     tmst varchar(30) not null default '', rodcis numeric(10) not null, dico varchar(20) not null default '', priezvisko varchar(100) not null default '',
     ks varchar(5) not null default '', prav varchar(3) not null default '.F.', rodcis1 numeric(5) not null default 0, pozn varchar(250) not null default '',
     datvyst varchar(10) not null default '', splatnost varchar(11) not null default '',
     mnozstvo numeric(13,3) not null default 0, jedcena numeric(13,3) not null default 0, p_dan numeric(13,2) not null default 0,
-    obdobie1od varchar(10) not null default '', obdobie1 varchar(30) not null default '',
-    pocstav numeric(13,3) not null default 0, uhrp_dan numeric(13,2) not null default 0, spolu numeric(13,2) not null default 0,
-    zvysp_dan numeric(13,2) not null default 0, pokuty numeric(13,2) not null default 0, konstav numeric(13,3) not null default 0,
-    obdobie1do varchar(10) not null default '', uhrpok numeric(13,2) not null default 0, jedcena1 numeric(13,3) not null default 0,
-    mnozstvo1 numeric(13,3) not null default 0, zvyspok numeric(13,2) not null default 0, pocstav1 numeric(13,3) not null default 0,
-    p_dan1 numeric(13,2) not null default 0, konstav1 numeric(13,3) not null default 0, p_dan2 numeric(13,2) not null default 0,
-    obdobie2od varchar(30) not null default '', obdobie2do varchar(30) not null default '', bvs1 varchar(100) not null default '',
+    obdobie2od varchar(10) not null default '', obdobie1 varchar(30) not null default '',
+    pocstav1 numeric(13,3) not null default 0, uhrp_dan numeric(13,2) not null default 0, spolu numeric(13,2) not null default 0,
+    zvysp_dan numeric(13,2) not null default 0, pokuty numeric(13,2) not null default 0, konstav1 numeric(13,3) not null default 0,
+    obdobie2do varchar(10) not null default '', uhrpok numeric(13,2) not null default 0, jedcena1 numeric(13,3) not null default 0,
+    p_dan1 numeric(13,3) not null default 0, zvyspok numeric(13,2) not null default 0, pocstav numeric(13,3) not null default 0,
+    mnozstvo1 numeric(13,2) not null default 0, konstav numeric(13,3) not null default 0, p_dan2 numeric(13,2) not null default 0,
+    obdobie1od varchar(30) not null default '', obdobie1do varchar(30) not null default '', bvs1 varchar(100) not null default '',
     obdobie3od varchar(30) not null default '', obdobie3do varchar(10) not null default '', stav varchar(30) not null default '',
     pocstav2 numeric(13,3) not null default 0, mnozstvo2 numeric(13,3) not null default 0, jedcena2 numeric(13,3) not null default 0,
     konstav2 numeric(13,3) not null default 0, p_dan3 numeric(13,2) not null default 0, obdobie varchar(30) not null default '',
     om varchar(30) not null default ''
 );
+-- Tables made with the periods' columns in each other's places get their names swapped.
+do $$ declare t text; p text[]; begin
+  for t in select table_name from information_schema.columns where table_schema = 'dbo' and table_name ~ '^stocne\d{4}$' and column_name = 'obdobie1od' and ordinal_position = 14 loop
+    foreach p slice 1 in array array[['obdobie1od', 'obdobie2od'], ['obdobie1do', 'obdobie2do'], ['pocstav', 'pocstav1'], ['konstav', 'konstav1'], ['mnozstvo1', 'p_dan1']] loop
+      execute format('alter table %1$I rename %2$I to x_; alter table %1$I rename %3$I to %2$I; alter table %1$I rename x_ to %3$I', t, p[1], p[2]);
+    end loop;
+  end loop;
+end $$;
 create table if not exists stocne2024 (like stocne2026 including defaults);
 create table if not exists stocne2023 (like stocne2026 including defaults);
--- The water company's readings imported from its spreadsheet (BVS_EXCEL_<year>_<n>).
+-- The water company's readings imported from its spreadsheet (BVS_EXCEL_<year>_<n>). The reading
+-- dates are the text yyyy-mm-dd (SQL Server's date as the program reads it); idexcel1 holds a status.
 create table if not exists bvs_excel_2026_1 (
     idexcel numeric(10) not null default 0, odbernemiesto varchar(30) not null default '', excelrodcis numeric(10) not null default 0,
-    idexcel1 numeric(10) not null default 0, idexcel2 numeric(10) not null default 0, zakaznik varchar(100) not null default '',
+    idexcel1 varchar(10) not null default '', idexcel2 varchar(10) not null default '', zakaznik varchar(100) not null default '',
     ulicaom varchar(60) not null default '', cislodomu varchar(20) not null default '', mestoom varchar(60) not null default '',
-    vodomer varchar(30) not null default '', cisloparcely varchar(30) not null default '', datumodpoctuod timestamp, datumodpoctudo timestamp,
+    vodomer varchar(30) not null default '', cisloparcely varchar(30) not null default '', datumodpoctuod varchar(10), datumodpoctudo varchar(10),
     stavod varchar(20) not null default '', stavdo varchar(20) not null default '',
     dovododpoctuodpopis varchar(60) not null default '', dovododpoctudopopis varchar(60) not null default ''
 );
 create table if not exists bvs_excel_2024_1 (like bvs_excel_2026_1 including defaults);
 create table if not exists bvs_excel_2023_1 (like bvs_excel_2026_1 including defaults);
 create table if not exists bvs_excel_2023_2 (like bvs_excel_2026_1 including defaults);
+do $$ declare t text; begin
+  foreach t in array array['bvs_excel_2026_1', 'bvs_excel_2024_1', 'bvs_excel_2023_1', 'bvs_excel_2023_2'] loop
+    execute format('alter table %I alter datumodpoctuod type varchar(10) using left(datumodpoctuod::text, 10), alter datumodpoctudo type varchar(10) using left(datumodpoctudo::text, 10),'
+      ' alter idexcel1 drop default, alter idexcel1 type varchar(10), alter idexcel1 set default '''', alter idexcel2 drop default, alter idexcel2 type varchar(10), alter idexcel2 set default ''''', t);
+  end loop;
+end $$;
 
 -- Nursery (JASLE<year>).
 create table if not exists jasle2026 (

@@ -22,6 +22,7 @@ namespace OknaPriStarte
             Height = 600;
             var oPoplatnici = new ToolStripMenuItem("Poplatníci");
             oPoplatnici.DropDownItems.Add("Aktualizácia z evidencie obyvateľov", null, (s, e) => DANZNEH.Exe.Functions.AktualizujEvidpoplZEvidObyv());
+            oPoplatnici.DropDownItems.Add(oHromadne);
             oMenu.Items.Add(oPoplatnici);
             oMenu.Items.Add(PoplatkyMenu());
             MainMenuStrip = oMenu;

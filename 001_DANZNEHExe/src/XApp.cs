@@ -29,6 +29,8 @@ namespace DANZNEH.Exe
             oShellOkno = oShell;
             oInfoOkno = new InfOznam(oShell);
             oHodinyOkno = new InfOznam(oShell);
+            oEvidOkno = oShell;
+            GOLEAutoObjectFenrevia = new Hosts.TaskProgressWindow();
             Exec(oShell);
             ((VO.SQLConnection)oSpojenie1).Disconnect();
         }

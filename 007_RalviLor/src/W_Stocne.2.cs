@@ -30,6 +30,7 @@ public partial class W_Stocne : DataWindow
 		if (string.IsNullOrEmpty(cStmt)) 	// chyba pri tvorbe z áznamu, preto rollback
 		{
 			RT.Send(this.Owner, "Rollback");
+			RT.Send(new __Usual(Global.Functions.oHodinyOkno), "hide");
 			return __Usual._NIL;
 		}
 		else

@@ -129,6 +129,7 @@ public partial class W_Stocne : VO.DataWindow
 								return Usual._NIL;
 							}
 						}
+						else return Usual._NIL;
 					}
 					else
 					{
@@ -330,7 +331,8 @@ public partial class W_Stocne : VO.DataWindow
 			cDtsk = Core.AllTrim((string)Util.SelectValueString("bvs_excel_2024_1", "datumodpoctudo",
 				"OdberneMiesto='" + SqlLiteral(cOdberneMiesto) + "' and idexcel=" + Core.AllTrim(RT.Str(nMax))));
 
-			nPphodob = (Float)Util.SelectValueNumeric(cFormat, "konstav1", "rodcis=" + ro + " and rodcis1=1");
+			nPphodob = (Float)Util.SelectValueNumeric(cFormat, RT.Empty(cDtsn2) ? "konstav" : "konstav1", "rodcis=" + ro + " and rodcis1=1");
+			if (RT.Empty(cDtsn2)) cDtsn2 = cDtsn1;
 			nPphodo = (Float)(RT.Val(cSt_O) - (Usual)nPphodob);
 			nCena1 = nPphodo * nSadzba;
 			nCena2 = (Float)Util.EuroOdsekni(nCena1);

@@ -14,10 +14,10 @@ public partial class W_Stocne : VO.DataWindow
         bool lTypBrowsu = (__Symbol)CurrentView == FormSymbols._browseview;
         __Array oAryFilter = new __Array(new __Usual[] { "RODCISHLADAJ", "PRIEZVHLADAJ", "RCHLADAJ", "ZOZNAM" });
 
-        // Outside browse view, sorting needs a focused field that is in the list or starts with
-        // SINGLE_. EditFocusChange records that name.
-        if (!lTypBrowsu && RT.AScanExact(oAryFilter, Core.Upper(Global.Functions.pFokusMenoDBFPrem)) <= 0u &&
-            !RT.__StringEquals(Core.Upper(RT.SubStr(Global.Functions.pFokusMenoDBFPrem, 1, 7)), "SINGLE_"))
+        // Outside browse view, sorting is refused when the focused field is in the list or starts
+        // with SINGLE_. EditFocusChange records that name.
+        if (!lTypBrowsu && (RT.AScanExact(oAryFilter, Core.Upper(Global.Functions.pFokusMenoDBFPrem)) > 0u ||
+            RT.__StringEquals(Core.Upper(RT.SubStr(Global.Functions.pFokusMenoDBFPrem, 1, 7)), "SINGLE_")))
         {
             Util.OZT("Nenastavená triediaca položka", "Nastav kurzor na položku, podľa ktorej chceš triediť!");
             return false;
@@ -277,7 +277,7 @@ public partial class W_Stocne : VO.DataWindow
         {
             return __Usual._NIL;
         }
-        RT.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Info", "odpady", "Vymazanie vety");
+        RT.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Info", "Stočné", "Vymazanie vety");
         cTmst = (string)RT.IVarGet(__Usual.ToObject(Server), "tmst");
 
         // This finds the record after the deleted one, so the window can reopen there. On the last
@@ -307,7 +307,7 @@ public partial class W_Stocne : VO.DataWindow
         nReccount = nReccount - 1;
         // The journal entry is written before the commit, so it is committed together with the
         // delete.
-        RT.Send(Owner, "P_Zurnal", cTmst, Global.Functions.CCODE, nVS, "V", "M", "odpady", 0, __Usual._NIL, nPDan);
+        RT.Send(Owner, "P_Zurnal", cTmst, Global.Functions.CCODE, nVS, "V", "M", Global.Functions.G_FORMAT[0], 0, __Usual._NIL, nPDan);
         RT.Send(Owner, "Commit");
         // After the last record is deleted, the window closes instead of reopening on an empty
         // set.

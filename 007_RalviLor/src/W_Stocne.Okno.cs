@@ -88,6 +88,81 @@ public partial class W_Stocne : DataWindow
         return new __Usual(this);
     }
 
+    public virtual __Usual Rôzne_Späť(params __Usual[] x)
+    {
+        // On the first record it stays there.
+        if (!__Usual.__InexactEquals(ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "RECNO"), 1)) ObvaRo.RT.Functions.Send(Server, "Skip", -1);
+        StavRiadok();
+        if ((__Symbol)CurrentView == FormSymbols._browseview) Browser.SetFocus();
+        return new __Usual(this);
+    }
+
+    public virtual __Usual Rôzne_Začiatok_súboru(params __Usual[] x)
+    {
+        ObvaRo.RT.Functions.Send(Server, "GoTop");
+        StavRiadok();
+        return new __Usual(this);
+    }
+
+    public virtual __Usual Rôzne_Koniec_súboru(params __Usual[] x)
+    {
+        ObvaRo.RT.Functions.Send(Server, "GoBottom");
+        StavRiadok();
+        return new __Usual(this);
+    }
+
+    public virtual __Usual Rôzne_Dopredu(params __Usual[] x)
+    {
+        // On the last record it stays there.
+        if (__Usual.__InexactEquals(ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "recno"), ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "RECCOUNT")))
+            return new __Usual(this);
+        ObvaRo.RT.Functions.Send(Server, "Skip");
+        StavRiadok();
+        if ((__Symbol)CurrentView == FormSymbols._browseview) Browser.SetFocus();
+        return new __Usual(this);
+    }
+
+    /// <summary>
+    /// Recalculates each row of the select x[0]: the row is put in the form (NaplnSto) and PrepocetDane
+    /// gives its fee. A changed fee is saved (UpdSto) and journaled, unless x[1] asks for a check
+    /// only, and listed (G_PRIVILEG lists nothing): "Bez závad" or the list opened in write. With
+    /// x[2] (no dialog) every row is saved and nothing is shown.
+    /// </summary>
+    public virtual __Usual CelkPrepocet(params __Usual[] x)
+    {
+        bool lIbaKontrola = x.Length > 1 && !x[1].IsNil && (bool)x[1], lVsetky = x.Length > 2 && !x[2].IsNil && (bool)x[2];
+        string cNadpis = Global.Functions.G_FORMAT[0] + "- celkový prepočet";
+        string cVystup = "   " + ObvaRo.RT.Functions.DToC(ObvaRo.RT.Functions.Today()) + "   " + ObvaRo.Core.Functions.Time() + "\r\n\r\n"
+            + "   VS          Pôv.daň         Nová daň          Rozdiel\r\n\r\n";
+        int nChyb = 0, nPoc = 0;
+        var oSel = new SQLSelect(x[0], Global.Functions.oSpojenie1);
+        oSel.Execute();
+        if (!UtilityFunctions.Functions.ShowSelError_xide(false, false, oSel)) return __Usual._NIL;
+        var oOznam = new InfOznam(Global.Functions.oShellOkno);
+        oOznam.info(ObvaRo.RT.Functions.Str(0, 6) + "/" + ObvaRo.RT.Functions.Str(oSel.RecCount, 6), cNadpis);
+        for (; !oSel.EoF; oSel.Skip())
+        {
+            if (++nPoc % 20 == 0) oOznam.info(ObvaRo.RT.Functions.Str(nPoc, 6) + "/" + ObvaRo.RT.Functions.Str(oSel.RecCount, 6), cNadpis);
+            NaplnSto(oSel);
+            __Usual nStara = oSel.FIELDGET("p_dan"), nNova = lIbaKontrola ? PrepocetDane(true) : PrepocetDane();
+            if (ObvaRo.RT.Functions.Str(nStara, 15, 2) == ObvaRo.RT.Functions.Str(nNova, 15, 2) && !lVsetky) continue;
+            if (!lIbaKontrola)
+            {
+                UpdSto(oSel);
+                ObvaRo.RT.Functions.Send(Owner, "P_Zurnal", oSel.FIELDGET("tmst"), Global.Functions.CCODE, oSel.FIELDGET("rodcis"), "U", "M", Global.Functions.G_FORMAT[0], nNova, __Usual._NIL, nStara);
+                ObvaRo.RT.Functions.Send(Owner, "Commit");
+            }
+            if (Global.Functions.G_PRIVILEG) continue;
+            nChyb++;
+            cVystup += ObvaRo.RT.Functions.Str(oSel.FIELDGET("rodcis"), 7) + "  " + ObvaRo.RT.Functions.Str(nStara, 15, 2) + "  " + ObvaRo.RT.Functions.Str(nNova, 15, 2)
+                + "  " + ObvaRo.RT.Functions.Str(nStara - nNova, 15, 2) + "\r\n";
+        }
+        oOznam.EndWindow();
+        if (nChyb == 0) UtilityFunctions.Functions.OZT("Kontrola", "Bez závad");
+        else if (!lVsetky) UtilityFunctions.Functions.ZobrazCezWrite(cVystup);
+        return __Usual._NIL;
+    }
+
     /// <summary>Moves the current fee record to another payer, who must be in evidpopl with the current ks.</summary>
     public virtual __Usual PoplZmenaVlastnika(params __Usual[] x)
     {

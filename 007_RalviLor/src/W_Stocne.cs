@@ -81,7 +81,7 @@ public partial class W_Stocne : VO.DataWindow
         BolaZmena = false;
 
         EndWindow();
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(oAktBrowser), "ReOpenPoplatokOkno", n_Recno);
+        UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(n_Recno, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, new ObvaRo.__Usual(oAktBrowser));
         return ObvaRo.__Usual._NIL;
     }
 
@@ -108,7 +108,7 @@ public partial class W_Stocne : VO.DataWindow
             }
         }
         EndWindow(true);
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(oAktBrowser), "ReOpenPoplatokOkno", n_Recno);
+        UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(n_Recno, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, new ObvaRo.__Usual(oAktBrowser));
         return ObvaRo.__Usual._NIL;
     }
 

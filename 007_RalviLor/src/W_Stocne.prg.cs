@@ -27,8 +27,8 @@ public partial class W_Stocne : DataWindow
             OZT("Upozornenie", "Odberné miesto " + cBVS1 + " je nesprávne alebo neexistuje v Evidpopl");
             return __Usual._NIL;
         }
-        cRodcis1 = (string)SelectValueString("stocne2024", "tmst", "rodcis=" + AllTrim(Str(evidpopl)) + " and rodcis1=1");
-        cmuster = (string)SelectValueString("stocne2024", "tmst", "rodcis=" + AllTrim(Str(evidpopl)) + " and rodcis1=2");
+        cRodcis1 = (string)SelectValueString("stocne" + G_ROK, "tmst", "rodcis=" + AllTrim(Str(evidpopl)) + " and rodcis1=1");
+        cmuster = (string)SelectValueString("stocne" + G_ROK, "tmst", "rodcis=" + AllTrim(Str(evidpopl)) + " and rodcis1=2");
 
         cSpam = "tmst=" + cRodcis1 + "   " + cmuster + "\r\n" + "\r\n";
         // Only 2023 and 2024 map to an imported spreadsheet table. Any other year stops here
@@ -152,6 +152,7 @@ public partial class W_Stocne : DataWindow
             return this;
         }
 
+        lIbaAnalyza = (bool)IVarGet(oEvidOkno, "CheckBox2");
         cSpam += "Užívateľ__4 " + (!lIbaAnalyza ? "iba " + oDCRODCIS.TextValue + " nasleduje Užívateľ__4_IbaJeden" : "Hromadná") + "\r\n" + "\r\n";
         debugwrite(1, "DEBUG_CELKOVÝ_VÝMER", "Užívateľ__4 ", !lIbaAnalyza ? "iba " + oDCRODCIS.TextValue + " nasleduje Užívateľ__4_IbaJeden" : "Hromadná");
 

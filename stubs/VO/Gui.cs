@@ -23,6 +23,14 @@ namespace VO
         public virtual void Start() { }
 
         public void Exec(Form shell) => Application.Run(shell);
+
+        /// <summary>Plain stand-in for starting a program (notepad or write with a file): writes the
+        /// command line to the console and returns 33, a started program (1 to 32 are launch errors).</summary>
+        public int Run(string cCommand)
+        {
+            System.Console.WriteLine("run " + cCommand);
+            return 33;
+        }
     }
 
     /// <summary>The program's main window: the owner of the windows it opens.</summary>
