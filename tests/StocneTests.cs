@@ -35,11 +35,11 @@ namespace DANZNEH.Tests
             Directory.CreateDirectory("c:/tlac/hrmtlac");
         }
 
-        /// <summary>Spusti with the window's selection kept to this file's rows: other runs share the tables.</summary>
+        /// <summary>Spusti with the window's selection kept to this file's rows (other runs share the tables), in tmst order.</summary>
         static void Spust(System.Action inside, params string[] nastavenia)
         {
-            try { Spusti(inside, nastavenia.Append("UnicavoFilter = rodcis between 931001 and 931009").ToArray()); }
-            finally { Global.Functions.UnicavoFilter = ""; }
+            try { Spusti(inside, nastavenia.Concat(new[] { "UnicavoFilter = rodcis between 931001 and 931009", "SQL_BYORDER = tmst" }).ToArray()); }
+            finally { Global.Functions.UnicavoFilter = Global.Functions.SQL_BYORDER = ""; }
         }
 
         static W_Stocne Forma() => Application.OpenForms.OfType<W_Stocne>().Last(w => w.Caption == "[Stočné-oprava]" && w.Visible);
@@ -346,7 +346,6 @@ namespace DANZNEH.Tests
                 okno.Rôzne_Obraz();
                 okno.EditFocusChange(new VO.EditFocusChangeEvent(Ovladac(okno, "SurnameEdit"), true));
                 okno._Index();
-                Global.Functions.SQL_BYORDER = "";
                 var nove = (W_Stocne)Global.Functions.oAktualneOkno;
                 Assert.True(okno.IsDisposed);
                 Assert.Equal("FORMVIEW", nove.CurrentView.Name);

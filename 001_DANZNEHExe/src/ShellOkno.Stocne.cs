@@ -17,12 +17,12 @@ namespace OknaPriStarte
 
         /// <summary>
         /// The payer of a new fee record: asks for his number and reads his name and kind of person from
-        /// evidpopl into G_RODCIS, G_PRIEZV and G_PRAV; the record's ks (G_KSYMBOL) is cKs. G_RODCIS is 0
-        /// when no payer is given or found.
+        /// evidpopl into G_RODCIS, G_PRIEZV and G_PRAV; the record's ks (G_KSYMBOL) is cKs, when there is one.
+        /// G_RODCIS is 0 when no payer is given or found.
         /// </summary>
         public void ZistiIdentUdaje(__Usual cKs)
         {
-            G_KSYMBOL = ObvaRo.Core.Functions.AllTrim(cKs);
+            if (!ObvaRo.RT.Functions.Empty(cKs)) G_KSYMBOL = ObvaRo.Core.Functions.AllTrim(cKs);
             G_RODCIS = 0;
             var oVstup = new InputBox(this, "Nová veta", "Variabilný symbol poplatníka");
             if (oVstup.Show() != VO.TextBox.BOXREPLYOKAY || oVstup.Value.Length == 0) return;
