@@ -8,11 +8,12 @@ namespace OknaPriStarte
     {
         /// <summary>
         /// The payer of a new fee record: asks for his variable symbol and reads his name, kind and street from evidpopl
-        /// into G_RODCIS, G_PRIEZV, G_PRAV, G_ULICA (GAktualneKS and G_KSYMBOL = cKs); false (G_RODCIS 0) when cancelled or unknown.
+        /// into G_RODCIS, G_PRIEZV, G_PRAV, G_ULICA (GAktualneKS = cKs, and G_KSYMBOL when cKs is given); false (G_RODCIS 0) when cancelled or unknown.
         /// </summary>
         public bool ZistiIdentUdaje(__Usual cKs)
         {
-            GAktualneKS = G_KSYMBOL = cKs.IsNil ? "" : cKs.ToString().Trim();
+            GAktualneKS = cKs.IsNil ? "" : cKs.ToString().Trim();
+            if (GAktualneKS.Length > 0) G_KSYMBOL = GAktualneKS;
             G_RODCIS = 0;
             var oVstup = new VO.InputBox(this, "Nová veta", "Variabilný symbol poplatníka");
             if (oVstup.Show() != VO.TextBox.BOXREPLYOKAY) return false;
