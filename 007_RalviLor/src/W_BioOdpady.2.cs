@@ -4,11 +4,6 @@ using Core = ObvaRo.Core.Functions;
 
 public partial class W_BioOdpady : VO.DataWindow
 {
-    private static string SqlText(string text)
-    {
-        return text == null ? text : text.Replace("'", "''");
-    }
-
     private static string SqlNumber(__Usual value, int length, int decimals)
     {
         return RT.StrTran(Core.AllTrim(RT.Str(value, length, decimals)), ",", ".");
@@ -102,7 +97,7 @@ public partial class W_BioOdpady : VO.DataWindow
         {
             if (lDanZmena)
             {
-                RT.Send(this.Owner, "P_Zurnal", RT.IVarGet(ptrObject, "tmst"), (__Usual)Global.Functions.CCODE, oDCRODCIS.Value, "U", "M", "bioodpady", TaxEdit.Value, __Usual._NIL, RT.IVarGet(ptrObject, "_dan"));
+                RT.Send(this.Owner, "P_Zurnal", RT.IVarGet(ptrObject, "tmst"), (__Usual)Global.Functions.CCODE, oDCRODCIS.Value, "U", "M", "bioodpady", TaxEdit.Value, __Usual._NIL, RT.IVarGet(ptrObject, "p_dan"));
             }
             BolaZmena = false;
         }

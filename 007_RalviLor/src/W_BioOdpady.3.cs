@@ -113,15 +113,15 @@ public partial class W_BioOdpady : VO.DataWindow
 			{
 				if (__Usual.__InexactEquals(RT.IVarGet(fillDialog, "E_PocetMiest"), 2))
 				{
-					sql += "convert(int,((" + fieldName + "/30.126)*100)+1)/100.00";
+					sql += "ceiling((" + fieldName + "/30.126)*100)/100.00";
 				}
 				else if (__Usual.__InexactEquals(RT.IVarGet(fillDialog, "E_PocetMiest"), 3))
 				{
-					sql += "convert(int,((" + fieldName + "/30.126)*1000)+1)/1000.00";
+					sql += "ceiling((" + fieldName + "/30.126)*1000)/1000.00";
 				}
 				else if (__Usual.__InexactEquals(RT.IVarGet(fillDialog, "E_PocetMiest"), 4))
 				{
-					sql += "convert(int,((" + fieldName + "/30.126)*10000)+1)/10000.00";
+					sql += "ceiling((" + fieldName + "/30.126)*10000)/10000.00";
 				}
 			}
 		}

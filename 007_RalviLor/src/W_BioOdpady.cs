@@ -18,11 +18,9 @@ public partial class W_BioOdpady : VO.DataWindow
     [ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
     public virtual ObvaRo.__Usual _Späť(params ObvaRo.__Usual[] x)
     {
-        // When the record number equals the record count, the method returns before saving or
-        // moving.
+        // On the first record the method returns before saving or moving.
         if (ObvaRo.__Usual.__InexactEquals(
-                ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECNO"),
-                ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECCOUNT")))
+                ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECNO"), 1))
         {
             return ObvaRo.__Usual._NIL;   // browse sa nehybe
         }

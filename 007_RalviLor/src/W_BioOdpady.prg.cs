@@ -12,12 +12,12 @@ public partial class W_BioOdpady : VO.DataWindow
 		bool lBrowse = (__Symbol)CurrentView == FormSymbols._browseview;
 		__Array cIndex = new __Array(new __Usual[] { "RODCISHLADAJ", "PRIEZVHLADAJ", "RCHLADAJ", "ZOZNAM" });
 
-		// In form view sorting needs the cursor on a sortable field, either a listed one or one
+		// In form view sorting needs the cursor on a table field, not a listed search field or one
 		// prefixed SINGLE_.
 		if (!lBrowse)
 		{
-			if (AScanExact(cIndex, Upper(Global.Functions.pFokusMenoDBFPrem)) == 0 &&
-				Upper(SubStr(Global.Functions.pFokusMenoDBFPrem, 1, 7)) != "SINGLE_")
+			if (AScanExact(cIndex, Upper(Global.Functions.pFokusMenoDBFPrem)) > 0 ||
+				Upper(SubStr(Global.Functions.pFokusMenoDBFPrem, 1, 7)) == "SINGLE_")
 			{
 				UtilityFunctions.Functions.OZT("Nenastavená triediaca položka", "Nastav kurzor na položku, podľa ktorej chceš triediť!");
 				return false;

@@ -53,6 +53,7 @@ namespace VO
         public void Disable() => Ctl.Enabled = false;
         public void SetFocus() => Ctl.Focus();
         public bool IsVisible() => Ctl.Visible;
+        public bool ReadOnly { get => Ctl is WF.TextBoxBase t && t.ReadOnly; set { if (Ctl is WF.TextBoxBase t) t.ReadOnly = value; } }
     }
 
     public class TextControl : Control
@@ -80,7 +81,8 @@ namespace VO
             }
             set
             {
-                Typ = __Usual.ToObject(value) ?? Typ;
+                // A date edit stays a date edit when given its text, as with a date field spec.
+                Typ = Typ is __Date && __Usual.ToObject(value) is string ? Typ : __Usual.ToObject(value) ?? Typ;
                 Ctl.Text = value.IsNil ? "" : value.ToString();
             }
         }
@@ -90,7 +92,6 @@ namespace VO
     {
         public SingleLineEdit(object owner, int id, string name = null) : this(owner, id, new WF.TextBox { Width = 160 }, name) { }
         protected SingleLineEdit(object owner, int id, WF.TextBox box, string name) : base(owner, id, box, name) { }
-        public bool ReadOnly { get => ((WF.TextBox)Ctl).ReadOnly; set => ((WF.TextBox)Ctl).ReadOnly = value; }
     }
 
     public class MultiLineEdit : SingleLineEdit
@@ -159,6 +160,9 @@ namespace VO
         public readonly string[] Commands;
 
         public Menu(params string[] commands) { Commands = commands; }
+
+        /// <summary>Items carry no ids here (they are the commands by name), so an id names none to disable.</summary>
+        public void DisableItem(__Usual nId) { }
 
         /// <summary>The path a command name gives: Rôzne_Nová_veta is Rôzne > Nová veta, Užívateľ__1 is Užívateľ > 1, _Tlač is Tlač.</summary>
         public static string[] Path(string command)

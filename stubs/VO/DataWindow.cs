@@ -35,7 +35,14 @@ namespace VO
         public string Name => Control.Name;
     }
 
-    public class DataWindow : WF.Form
+    /// <summary>The event of a control (a combo box's selection): the control it came from.</summary>
+    public class ControlEvent
+    {
+        public readonly Control Control;
+        public ControlEvent(Control c) { Control = c; }
+    }
+
+    public class DataWindow : AppWindow
     {
         public new object Owner;
         public readonly DataBrowser Browser = new DataBrowser();
@@ -83,6 +90,7 @@ namespace VO
                 c.Ctl.Leave += (s, e) => EditFocusChange(new __Usual(new EditFocusChangeEvent(c, false)));
                 c.Ctl.Validated += (s, e) => { if (!_plnim) PreValidate(new __Usual(c)); };
             }
+            if (c is ComboBox cb) cb.Box.SelectionChangeCommitted += (s, e) => ListBoxSelect(new __Usual(new ControlEvent(c)));
         }
 
         public static implicit operator __Usual(DataWindow w) => new __Usual(w);
@@ -181,16 +189,12 @@ namespace VO
         /// <summary>Unknown names read the server's field, as the VO window does.</summary>
         public __Usual NoIVarGet(string name) => _server == null ? __Usual._NIL : _server.FIELDGET(name);
 
-        public virtual __Usual EndWindow(params __Usual[] x)
-        {
-            Close();
-            return __Usual._NIL;
-        }
-
         public virtual __Usual PostInit(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual PreValidate(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual EditFocusChange(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual MouseButtonDoubleClick(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual OK(params __Usual[] x) => __Usual._NIL;
+        public virtual __Usual ListBoxSelect(params __Usual[] x) => __Usual._NIL;
+        public void WarningMessage(__Usual cNadpis, __Usual cText) => new WarningBox(this, cNadpis.ToString(), cText.ToString()).Show();
     }
 }

@@ -37,8 +37,20 @@ namespace VO
         }
     }
 
+    /// <summary>Any window; an AppWindow (a data window) ends with EndWindow.</summary>
+    public class Window : Form { }
+
+    public class AppWindow : Window
+    {
+        public virtual ObvaRo.__Usual EndWindow(params ObvaRo.__Usual[] x)
+        {
+            Close();
+            return ObvaRo.__Usual._NIL;
+        }
+    }
+
     /// <summary>A window that belongs to another window.</summary>
-    public class DialogWindow : Form
+    public class DialogWindow : Window
     {
         public new readonly object Owner;
 

@@ -3,8 +3,8 @@ using VO;
 
 #pragma warning disable 1591
 
-namespace RalviLor
-{
+using Functions = RalviLor.Functions;
+
     public partial class W_BioOdpady : VO.DataWindow
     {
         [ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -83,8 +83,7 @@ namespace RalviLor
             object dialog;
             string choice = "";
             errorCount = 0;
-            // The title is still empty here, because it is assigned below. The report header
-            // therefore starts with only the date and time.
+            title = (string)(Global.Functions.G_FORMAT[0] + "- celkový prepočet");
             report = title + "   " + ObvaRo.RT.Functions.DToC(ObvaRo.RT.Functions.Today()) + "   " + ObvaRo.Core.Functions.Time() + "\r\n\r\n";
             report = report + "   VS          Pôv.daň         Nová daň          Rozdiel Dátum oslob. Osl.suma\r\n\r\n";
             oldTax = (__Float)0;
@@ -92,7 +91,6 @@ namespace RalviLor
             // One case-format object is created once and refilled from each row, instead of being
             // built per record.
             caseFormat = Functions.F2_CaseFormat(Global.Functions.G_FORMAT[0], "init");
-            title = (string)(Global.Functions.G_FORMAT[0] + "- celkový prepočet");
             // With BezDialogu set, the dialog is skipped and every selected record is processed.
             // No report window is shown in that case.
             if (!ObvaRo.RT.Functions.IsNil(BezDialogu) && (bool)BezDialogu)
@@ -127,7 +125,7 @@ namespace RalviLor
             {
                 counter = 0;
                 recordCount = (int)select.RecCount;
-                progress = new __Usual(new TestOznam(new __Usual(Global.Functions.oShellOkno)));
+                progress = new __Usual(new InfOznam(new __Usual(Global.Functions.oShellOkno)));
                 ObvaRo.RT.Functions.Send(progress, "Info", ObvaRo.RT.Functions.Str(counter, 6) + "/" + ObvaRo.RT.Functions.Str(recordCount, 6), title);
                 ObvaRo.RT.Functions.Send(progress, "show");
                 while (!(bool)select.EoF)
@@ -265,4 +263,3 @@ namespace RalviLor
             return __Usual._NIL;
         }
     }
-}

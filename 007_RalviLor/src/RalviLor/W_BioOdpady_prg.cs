@@ -5,8 +5,6 @@ using static ObvaRo.RT.Functions;
 #pragma warning disable RCS1036,RCS1046,RCS1163,RCS1213
 #pragma warning disable CS0219, CS8981
 #pragma warning disable 618
-namespace RalviLor
-{
     /// <summary>
     /// The W_BioOdpady class.
     /// </summary>
@@ -56,15 +54,15 @@ namespace RalviLor
             ((VO.Control)(this.oDCpoceta)).Value = IVarGet(pserver, "poceta");
             ((VO.Control)(this.oDCpocetb)).Value = IVarGet(pserver, "pocetb");
             ((VO.Control)(this.ContainerTypeEdit)).Value = ObvaRo.Core.Functions.AllTrim((string)IVarGet(pserver, "druhnadoby"));
-            ((VO.Control)(this.oDCkorekcia)).Value = IVarGet(pserver, "korekcia");
+            ((VO.Control)(this.oDCkorekcia)).Value = (IVarGet(pserver, "korekcia") == ".T.");
             ((VO.Control)(this.oDCpoplnadoba)).Value = IVarGet(pserver, "poplnadoba");
             ((VO.Control)(this.oDCpopluloz)).Value = IVarGet(pserver, "popluloz");
             ((VO.Control)(this.oDCpoplatok)).Value = IVarGet(pserver, "poplatok");
             ((VO.Control)(this.oDCsupcis)).Value = ObvaRo.Core.Functions.AllTrim((string)IVarGet(pserver, "supcis"));
             ((VO.Control)(this.ApartmentNumberEdit)).Value = ObvaRo.Core.Functions.AllTrim((string)IVarGet(pserver, "cbytu"));
             // Every field is copied as stored except the note, container type, supcis and
-            // apartment number, which are trimmed; the prav field becomes a checkbox value by
-            // comparison with ".T.".
+            // apartment number, which are trimmed; the prav and korekcia fields become checkbox
+            // values by comparison with ".T.".
             return __Usual._NIL;
         }
         [ClipperCallingConvention(new string[] { "ptmst" })]
@@ -307,7 +305,6 @@ namespace RalviLor
             }
         }
     }
-}
 #pragma warning restore RCS1036,RCS1046,RCS1163,RCS1213
 #pragma warning restore CS0219, CS8981
 #pragma warning restore 618
