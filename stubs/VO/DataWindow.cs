@@ -95,6 +95,16 @@ namespace VO
 
         public static implicit operator __Usual(DataWindow w) => new __Usual(w);
 
+        /// <summary>Showing creates the grid, which selects its first row: the server keeps its record.</summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            bool lPlnim = _plnim;
+            _plnim = true;
+            try { base.SetVisibleCore(value); }
+            finally { _plnim = lPlnim; }
+            if (value) Obnov();
+        }
+
         public string Caption { get => Text; set => Text = value; }
 
         public new object Menu
@@ -149,11 +159,12 @@ namespace VO
         /// <summary>Shows the server's current state: the grid's rows and the form's field values.</summary>
         protected void Obnov()
         {
-            if (_server == null || _plnim) return;
+            if (_plnim) return;
+            Pomenuj();
+            if (_server == null) return;
             _plnim = true;
             try
             {
-                Pomenuj();
                 int recno = _server.RECNO, pocet = _server.RECCOUNT;
                 var nazvy = Enumerable.Range(1, _server.FCOUNT).Select(i => _server.FieldName(i)).ToList();
                 var stlpce = Browser.Columns.Count > 0 ? Browser.Columns.Select(c => c.Name).ToList() : nazvy;

@@ -52,8 +52,7 @@ namespace RalviLor
             if (!ZapisZoznam("insert into odpady_zoznam" + G_ROK + "(vla_tmst," + string.Join(",", aZoznamStlpce) + ") values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9)",
                 new[] { Text(x[10]) }.Concat(x.Skip(1).Take(9).Select(Text)).ToArray<object>()))
                 return false;
-            NaplnZoznam(Text(x[10]), x[0]);
-            return btnNuluj(x.Skip(1).ToArray());
+            return NaplnZoznam(Text(x[10]), x[0]);
         }
 
         /// <summary>Puts the list's selected person into the edit fields to be changed (its id into the id field) and offers OK and Opusti in place of the list's buttons.</summary>
