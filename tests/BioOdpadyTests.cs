@@ -17,13 +17,13 @@ namespace DANZNEH.Tests
         static void Vloz()
         {
             Sql($"create table if not exists {Tabulka} (like dbo.bioodpady2026 including defaults); create table if not exists {Zoznam} (like dbo.odpady_zoznam2026 including defaults);"
-              + $"delete from {Tabulka} where rodcis between 940001 and 940009; delete from {Zoznam} where vla_tmst like 'b9400%'; delete from zurnal where tmst like 'b9400%' or rodcis between 940001 and 940009");
+              + $"delete from {Tabulka} where rodcis between 947001 and 947009; delete from {Zoznam} where vla_tmst like 'b9470%'; delete from zurnal where tmst like 'b9470%' or rodcis between 947001 and 947009");
             Sql($"insert into {Tabulka}(tmst,rodcis,rodcis1,priezvisko,ks,ulica,typ_odpad,druh,pocet,sadzba,p_dan,uhrp_dan,od1,do1,pozn) values "
-              + "('b940001',940001,0,'Bielik','02','Biová 1','BIO120','c ',20,1.5,30,10,'','','x'),"
-              + "('b940002',940002,0,'Bobák','02','Biová 2','BIO120','c ',26,1.5,39,0,'','','y')");
+              + "('b947001',947001,0,'Bielik','02','Biová 1','BIO120','c ',20,1.5,30,10,'','','x'),"
+              + "('b947002',947002,0,'Bobák','02','Biová 2','BIO120','c ',26,1.5,39,0,'','','y')");
         }
 
-        static W_BioOdpady Otvor(string filter = "")
+        static W_BioOdpady Otvor(string filter = "rodcis between 947001 and 947009")
         {
             Global.Functions.UnicavoFilter = filter;
             Global.Functions.SQL_BYORDER = "rodcis";
@@ -55,13 +55,13 @@ namespace DANZNEH.Tests
             {
                 var okno = Otvor();
                 Assert.Equal("BROWSEVIEW", okno.CurrentView.Name);
-                Assert.Equal((long)Hodnota($"select count(*) from {Tabulka}"), okno.Browser.Grid.Rows.Count);
-                Na(okno, 940002);
+                Assert.Equal(2, okno.Browser.Grid.Rows.Count);
+                Na(okno, 947002);
                 okno.MouseButtonDoubleClick();
                 Assert.Equal("FORMVIEW", okno.CurrentView.Name);
                 Assert.Equal("Bobák", Text(okno, "SurnameEdit"));
-                var forma = Oprava(okno, 940002);
-                Assert.Equal("940002", Text(forma, "oDCRODCIS"));
+                var forma = Oprava(okno, 947002);
+                Assert.Equal("947002", Text(forma, "oDCRODCIS"));
                 forma._Späť();
                 Assert.Equal("Bielik", Text(forma, "SurnameEdit"));
                 forma._Späť();
@@ -83,7 +83,7 @@ namespace DANZNEH.Tests
             Vloz();
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 940001);
+                var forma = Oprava(Otvor(), 947001);
                 Assert.False(Ovladac(forma, "oDCpocet").ReadOnly);
                 Ovladac(forma, "oDCpocet").Value = 30;
                 forma.PreValidate();
@@ -92,8 +92,8 @@ namespace DANZNEH.Tests
                 forma.btnstorno();
                 forma.OK();
                 Assert.True(forma.IsDisposed);
-                Assert.Equal("30.00|45.00|35.00|45.00|Bielik", Hodnota($"select pocet||'|'||p_dan||'|'||spolu||'|'||povpopl||'|'||priezvisko from {Tabulka} where rodcis=940001"));
-                Assert.Equal("U|bioodpady|45.00|30.00", Hodnota("select akcia||'|'||tabulka||'|'||nova||'|'||stara from zurnal where tmst='b940001'"));
+                Assert.Equal("30.00|45.00|35.00|45.00|Bielik", Hodnota($"select pocet||'|'||p_dan||'|'||spolu||'|'||povpopl||'|'||priezvisko from {Tabulka} where rodcis=947001"));
+                Assert.Equal("U|bioodpady|45.00|30.00", Hodnota("select akcia||'|'||tabulka||'|'||nova||'|'||stara from zurnal where tmst='b947001'"));
             }, Koef);
         }
 
@@ -103,7 +103,7 @@ namespace DANZNEH.Tests
             Vloz();
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 940001);
+                var forma = Oprava(Otvor(), 947001);
                 Ovladac(forma, "oDCpocet").Value = 30;
                 forma.PreValidate();
                 forma.Opustiť();
@@ -111,7 +111,7 @@ namespace DANZNEH.Tests
                 VO.TextBox.Answers.Enqueue(VO.TextBox.BOXREPLYYES);
                 forma.Opustiť();
                 Assert.True(forma.IsDisposed);
-                Assert.Equal(30m, Hodnota($"select p_dan from {Tabulka} where rodcis=940001"));
+                Assert.Equal(30m, Hodnota($"select p_dan from {Tabulka} where rodcis=947001"));
             }, Koef);
         }
 
@@ -121,7 +121,7 @@ namespace DANZNEH.Tests
             Vloz();
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 940002);
+                var forma = Oprava(Otvor(), 947002);
                 var typ = Ovladac(forma, "oDCtyp_odpad");
                 Assert.Equal(39.0, (double)forma.PrepocetDane(true));
                 typ.Value = "BIOOS";
@@ -143,10 +143,10 @@ namespace DANZNEH.Tests
         public void ACorrectedRowKeepsItsTypedFeeAndPenaltyPercentGivesTheRelief()
         {
             Vloz();
-            Sql($"update {Tabulka} set korekcia='.T.', poplatok=50 where rodcis=940001");
+            Sql($"update {Tabulka} set korekcia='.T.', poplatok=50 where rodcis=947001");
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 940001);
+                var forma = Oprava(Otvor(), 947001);
                 Assert.True((bool)Ovladac(forma, "oDCkorekcia").Value);
                 Assert.False(Ovladac(forma, "TaxEdit").ReadOnly);
                 Assert.Equal(50.0, (double)forma.PrepocetDane(true));
@@ -161,12 +161,12 @@ namespace DANZNEH.Tests
             Vloz();
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 940001);
+                var forma = Oprava(Otvor(), 947001);
                 var list = (ListView)Ovladac(forma, "ItemsListView").Ctl;
                 Ovladac(forma, "Surname1Edit").Value = "Kováč";
                 Ovladac(forma, "oDCmeno1").Value = "Ján";
                 forma.btnPridat();
-                Assert.Equal("Kováč|Ján|A", Hodnota($"select priezv||'|'||meno||'|'||zapocitaj from {Zoznam} where vla_tmst='b940001'"));
+                Assert.Equal("Kováč|Ján|A", Hodnota($"select priezv||'|'||meno||'|'||zapocitaj from {Zoznam} where vla_tmst='b947001'"));
                 Assert.Equal("Ján", list.Items[0].SubItems[2].Text);
                 forma.btnNuluj();
                 Assert.Equal("", Text(forma, "Surname1Edit"));
@@ -182,11 +182,11 @@ namespace DANZNEH.Tests
                 forma.btnUpravit();
                 Ovladac(forma, "oDCmeno1").Value = "Jana";
                 forma.btnOK();
-                Assert.Equal("Jana", Hodnota($"select meno from {Zoznam} where vla_tmst='b940001'"));
+                Assert.Equal("Jana", Hodnota($"select meno from {Zoznam} where vla_tmst='b947001'"));
                 Assert.Equal("Jana", list.Items[0].SubItems[2].Text);
                 list.Items[0].Selected = true;
                 forma.btnVymazat();
-                Assert.Equal(0L, Hodnota($"select count(*) from {Zoznam} where vla_tmst='b940001'"));
+                Assert.Equal(0L, Hodnota($"select count(*) from {Zoznam} where vla_tmst='b947001'"));
                 Assert.Empty(list.Items);
             }, Koef);
         }
@@ -195,19 +195,19 @@ namespace DANZNEH.Tests
         public void UpdateFromTheRegisterReplacesThePersonsOfTheAddressAndTheStreetListOnlyShows()
         {
             Vloz();
-            Sql($"update {Tabulka} set supcis='12', od1='01.01.{Rok}' where rodcis=940001; insert into {Zoznam}(vla_tmst,priezv) values('b940001','Starý');"
-              + "delete from evidobyv where rodcis like '94000%'; insert into evidobyv(rodcis,pobyt,priezvisko,meno,datum_nar,trv_ulica,trv_cislo_or,trv_cislo_sup) values "
-              + "('9400010001','T','Bielik','Adam','01.02.1970','Biová',1,12),('9400010002','P','Bieliková','Eva','03.04.1975','Biová',1,12),('9400010003','T','Iný','Ivan','','Biová',1,13)");
+            Sql($"update {Tabulka} set supcis='12', od1='01.01.{Rok}' where rodcis=947001; insert into {Zoznam}(vla_tmst,priezv) values('b947001','Starý');"
+              + "delete from evidobyv where rodcis like '94700%'; insert into evidobyv(rodcis,pobyt,priezvisko,meno,datum_nar,trv_ulica,trv_cislo_or,trv_cislo_sup) values "
+              + "('9470010001','T','Bielik','Adam','01.02.1970','Biová',1,12),('9470010002','P','Bieliková','Eva','03.04.1975','Biová',1,12),('9470010003','T','Iný','Ivan','','Biová',1,13)");
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 940001);
+                Na(okno, 947001);
                 okno.btnAktualizuj1();
                 Assert.Contains(VO.TextBox.Shown, t => t.StartsWith("Zoznam s pobytom na ulici Biová 1") && t.Contains("Iný"));
                 VO.TextBox.Answers.Enqueue(VO.TextBox.BOXREPLYYES);
                 okno.btnAktualizuj();
-                Assert.Equal($"Bielik Adam 9400010001 Biová 1 01.01.{Rok}|Bieliková Eva 9400010002 Biová 1 01.01.{Rok}",
-                    Hodnota($"select string_agg(priezv||' '||meno||' '||rc||' '||ulica||' '||datumod1, '|' order by priezv) from {Zoznam} where vla_tmst='b940001'"));
+                Assert.Equal($"Bielik Adam 9470010001 Biová 1 01.01.{Rok}|Bieliková Eva 9470010002 Biová 1 01.01.{Rok}",
+                    Hodnota($"select string_agg(priezv||' '||meno||' '||rc||' '||ulica||' '||datumod1, '|' order by priezv) from {Zoznam} where vla_tmst='b947001'"));
             }, Koef);
         }
 
@@ -215,15 +215,15 @@ namespace DANZNEH.Tests
         public void FilterBySurnameOfAPersonReopensTheWindowOnTheRowsThatListHim()
         {
             Vloz();
-            Sql($"insert into {Zoznam}(vla_tmst,priezv) values('b940002','Kováčová')");
+            Sql($"insert into {Zoznam}(vla_tmst,priezv) values('b947002','Kováčová')");
             Spusti(() =>
             {
-                var forma = Oprava(Otvor(), 940001);
+                var forma = Oprava(Otvor(), 947001);
                 Ovladac(forma, "Surname1Edit").Value = "Kováč";
                 forma.btnFilter();
                 var okno = (W_BioOdpady)Global.Functions.oAktualneOkno;
                 Assert.Equal(1, okno.Browser.Grid.Rows.Count);
-                Assert.Equal("940002", okno.Browser.Grid.Rows[0].Cells["rodcis"].Value.ToString());
+                Assert.Equal("947002", okno.Browser.Grid.Rows[0].Cells["rodcis"].Value.ToString());
             }, Koef);
         }
 
@@ -246,18 +246,18 @@ namespace DANZNEH.Tests
         public void RecalculationOfTheSelectionWritesChangedFeesAndCheckOnlyWritesNothing()
         {
             Vloz();
-            Sql($"update {Tabulka} set p_dan=40 where rodcis=940002");
+            Sql($"update {Tabulka} set p_dan=40 where rodcis=947002");
             Spusti(() =>
             {
-                var okno = Otvor("rodcis between 940001 and 940009");
+                var okno = Otvor();
                 VO.TextBox.Answers.Enqueue(VO.TextBox.BOXREPLYYES);
                 okno.UzivatelPrepocet();
-                Assert.Equal(40m, Hodnota($"select p_dan from {Tabulka} where rodcis=940002"));
+                Assert.Equal(40m, Hodnota($"select p_dan from {Tabulka} where rodcis=947002"));
                 VO.TextBox.Answers.Enqueue(VO.TextBox.BOXREPLYYES);
                 VO.TextBox.Answers.Enqueue(VO.TextBox.BOXREPLYNO);
                 okno.Uzivatel();
-                Assert.Equal("30.00|39.00", Hodnota($"select string_agg(p_dan::text, '|' order by rodcis) from {Tabulka} where rodcis between 940001 and 940009"));
-                Assert.Equal($"BIOODPADY{Rok}|39.00|40.00", Hodnota("select string_agg(tabulka||'|'||nova||'|'||stara, ',') from zurnal where tmst like 'b9400%'"));
+                Assert.Equal("30.00|39.00", Hodnota($"select string_agg(p_dan::text, '|' order by rodcis) from {Tabulka} where rodcis between 947001 and 947009"));
+                Assert.Equal($"BIOODPADY{Rok}|39.00|40.00", Hodnota("select string_agg(tabulka||'|'||nova||'|'||stara, ',') from zurnal where tmst like 'b9470%'"));
                 Assert.Contains("Kontrola: Bez závad", VO.TextBox.Shown);
             }, Koef.Concat(new[] { "G_PRIVILEG = .T." }).ToArray());
         }
@@ -266,10 +266,10 @@ namespace DANZNEH.Tests
         public void FillPutsTheValueIntoTheColumnOfTheSelectionAndEuroRoundsUpOnlyWhatIsNotExact()
         {
             Vloz();
-            Sql($"update {Tabulka} set p_dan=150.63 where rodcis=940001");
+            Sql($"update {Tabulka} set p_dan=150.63 where rodcis=947001");
             Spusti(() =>
             {
-                var okno = Otvor("rodcis between 940001 and 940009");
+                var okno = Otvor();
                 okno.ViewAs(FormSymbols._formview);
                 Global.Functions.pFokusMenoDBFPrem = "pozn";
                 foreach (object a in new object[] { "(nová)", VO.TextBox.BOXREPLYYES }) VO.TextBox.Answers.Enqueue(a);
@@ -279,7 +279,7 @@ namespace DANZNEH.Tests
                 Global.Functions.pFokusMenoDBFPrem = "p_dan";
                 foreach (object a in new object[] { VO.TextBox.BOXREPLYYES, "Euro", "H", "2", VO.TextBox.BOXREPLYYES }) VO.TextBox.Answers.Enqueue(a);
                 okno.Rôzne_Vyplň();
-                Assert.Equal("nová 5.00|nová 1.30", Hodnota($"select string_agg(pozn||' '||p_dan, '|' order by rodcis) from {Tabulka} where rodcis between 940001 and 940009"));
+                Assert.Equal("nová 5.00|nová 1.30", Hodnota($"select string_agg(pozn||' '||p_dan, '|' order by rodcis) from {Tabulka} where rodcis between 947001 and 947009"));
             }, Koef);
         }
 
@@ -290,15 +290,15 @@ namespace DANZNEH.Tests
             Spusti(() =>
             {
                 var okno = Otvor();
-                Na(okno, 940001);
+                Na(okno, 947001);
                 VO.TextBox.Answers.Enqueue(VO.TextBox.BOXREPLYYES);
                 okno.KopiaZaznamu();
-                Assert.Equal("0 x|1 x kópia zaznamu VS1=0", Hodnota($"select string_agg(rodcis1||' '||pozn, '|' order by rodcis1) from {Tabulka} where rodcis=940001"));
+                Assert.Equal("0 x|1 x kópia zaznamu VS1=0", Hodnota($"select string_agg(rodcis1||' '||pozn, '|' order by rodcis1) from {Tabulka} where rodcis=947001"));
                 Assert.Equal(1L, (long)(double)okno.FIELDGET("rodcis1"));
                 VO.TextBox.Answers.Enqueue(VO.TextBox.BOXREPLYYES);
                 okno.Rôzne_Vymaž_vetu();
-                Assert.Equal(1L, Hodnota($"select count(*) from {Tabulka} where rodcis=940001"));
-                Assert.Equal("V|30.00", Hodnota($"select akcia||'|'||stara from zurnal where rodcis=940001"));
+                Assert.Equal(1L, Hodnota($"select count(*) from {Tabulka} where rodcis=947001"));
+                Assert.Equal("V|30.00", Hodnota($"select akcia||'|'||stara from zurnal where rodcis=947001"));
             }, Koef);
         }
 
@@ -322,7 +322,7 @@ namespace DANZNEH.Tests
                 Assert.Contains("Hľadaj: Nenájdené: Bo", VO.TextBox.Shown);
                 Global.Functions.pFokusMenoDBFPrem = "p_dan";
                 okno._Suma();
-                Assert.Contains(VO.TextBox.Shown, t => t == "Suma: " + Hodnota($"select sum(p_dan) from {Tabulka}"));
+                Assert.Contains(VO.TextBox.Shown, t => t == "Suma: " + Hodnota($"select sum(p_dan) from {Tabulka} where rodcis between 947001 and 947009"));
                 Global.Functions.pFokusMenoDBFPrem = "priezvisko";
                 VO.TextBox.Answers.Enqueue("Bie");
                 okno._Filter();

@@ -107,6 +107,8 @@ public partial class W_BioOdpady : DataWindow
             oDCFixedTextmeno, oDCmeno1, oDCFixedTextdatnar, oDCdatnar1, oDCulica1, RcLabel, RcEdit, oDCFixedTextDatumOd1, oDCdatumod1, oDCFixedTextDatumDo1, oDCdatumdo1,
             oDCFixedTextZap1, oDCzapocitaj, RemarkLabel, RemarkEdit, oCCbtnPridat, oCCbtnUpravit, oCCbtnVymazat, ResetButton, oCCbtnOK, oCCbtnOpustit })
             oSkryte.Hide();
+        // A browse window steps through its own server; the correction form gets its browser in PostInit.
+        oAktBrowser = this;
         if (!oServer.IsNil) Use(oServer);
         PostInit(new __Usual(oOwner), nId, oServer, uExtra);
     }
