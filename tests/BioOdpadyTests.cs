@@ -8,8 +8,11 @@ using static DANZNEH.Tests.Program;
 namespace DANZNEH.Tests
 {
     /// <summary>The bio-waste fee window W_BioOdpady, opened from the shell's menu.</summary>
-    public class BioOdpadyTests
+    public class BioOdpadyTests : System.IDisposable
     {
+        // The filter and order stay in the process's globals: the tests of other windows start without them.
+        public void Dispose() => Global.Functions.UnicavoFilter = Global.Functions.SQL_BYORDER = "";
+
         static readonly string Tabulka = "dbo.bioodpady" + Rok, Zoznam = "dbo.odpady_zoznam" + Rok;
         // Two waste types: BIO120 per piece (c) at 1.5, BIOOS per person (a) at 0.05 a day or 15 a year.
         static readonly string[] Koef = { "G_A_POPIS = BIO120,BIOOS", "G_A_DRUH = c,a", "G_A_ZAKL = 1.5,0.05", "G_A_PARAM1 = 120,", "G_A_PARAM2 = 26,15" };
