@@ -161,7 +161,7 @@ namespace DANZNEH.Tests
             Spust(() =>
             {
                 var forma = Forma(Otvor());
-                var zoznam = ((VO.ListView)Ovladac(forma, "oDCZoznamView")).Zoznam;
+                var zoznam = (System.Windows.Forms.ListView)Ovladac(forma, "oDCZoznamView").Ctl;
                 Ovladac(forma, "oDCpriezv1").Value = "Obrenáková";
                 Ovladac(forma, "oDCmeno1").Value = "Eva";
                 ((Button)Ovladac(forma, "oCCbtnPridat").Ctl).PerformClick();

@@ -27,9 +27,13 @@ namespace DANZNEH.Tests
                 "G_IR_Work = .T.", "G_TYP_WS = 016", "G_OPBK = 1", "GCISPRISTUP = cispristup", "G_POSTA_DATABAZA = danzneh", "G_NEZNAMY_0 = 999990",
                 "G_DBPES = PES" + Rok,
                 "G_RB_TEAM = .F.",
-                "G_IRSP2 = .F." }
+                "G_IRSP2 = .F.", "G_DBUHRADY = uhrady" }
                 .Concat(nastavenia));
             DANZNEH.Exe.XApp.SettingsFile = subor;
+            // Every start begins from the globals' declared values, as a new process would.
+            foreach (var f in typeof(Global.Functions).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            typeof(Global.Functions).TypeInitializer.Invoke(null, null);
             VO.TextBox.Answers = new System.Collections.Generic.Queue<object>();
             Exception chyba = null;
             EventHandler idle = null;
@@ -41,6 +45,8 @@ namespace DANZNEH.Tests
             };
             Application.Idle += idle;
             typeof(DANZNEH.Exe.XApp).Assembly.EntryPoint.Invoke(null, new object[0]);
+            // The program's end: no window outlives it.
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             if (chyba != null) throw new Exception(chyba.Message, chyba);
         }
 

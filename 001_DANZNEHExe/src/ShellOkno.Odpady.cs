@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using ObvaRo;
 using static Global.Functions;
@@ -34,8 +35,8 @@ namespace OknaPriStarte
         public void ReopenOkno(__Usual oOkno, __Usual nRodcis) =>
             UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, nRodcis, __Usual._NIL, __Usual._NIL, oOkno);
 
-        /// <summary>Whether the open fee window (oAktualneOkno) shows the table cTabulka.</summary>
-        public bool JeObjekt(__Usual cTabulka) => oAktualneOkno is VO.DataWindow w && !w.IsDisposed
-            && __Usual.ToObject(w.Server) is VO.SQLSelect s && string.Equals(s.Name, cTabulka.ToString(), StringComparison.OrdinalIgnoreCase);
+        /// <summary>True when a window over the table cTabulka is open (shown).</summary>
+        public bool JeObjekt(__Usual cTabulka) => System.Windows.Forms.Application.OpenForms.OfType<VO.DataWindow>()
+            .Any(w => w.Visible && string.Equals((__Usual.ToObject(w.Server) as VO.SQLSelect)?.Name, cTabulka.ToString(), StringComparison.OrdinalIgnoreCase));
     }
 }

@@ -53,6 +53,7 @@ namespace VO
         public void Disable() => Ctl.Enabled = false;
         public void SetFocus() => Ctl.Focus();
         public bool IsVisible() => Ctl.Visible;
+        public bool ReadOnly { get => Ctl is WF.TextBoxBase t && t.ReadOnly; set { if (Ctl is WF.TextBoxBase t) t.ReadOnly = value; } }
     }
 
     public class TextControl : Control
@@ -80,7 +81,8 @@ namespace VO
             }
             set
             {
-                Typ = __Usual.ToObject(value) ?? Typ;
+                // A date edit stays a date edit when given its text, as with a date field spec.
+                Typ = Typ is __Date && __Usual.ToObject(value) is string ? Typ : __Usual.ToObject(value) ?? Typ;
                 Ctl.Text = value.IsNil ? "" : value.ToString();
             }
         }
@@ -90,7 +92,6 @@ namespace VO
     {
         public SingleLineEdit(object owner, int id, string name = null) : this(owner, id, new WF.TextBox { Width = 160 }, name) { }
         protected SingleLineEdit(object owner, int id, WF.TextBox box, string name) : base(owner, id, box, name) { }
-        public bool ReadOnly { get => ((WF.TextBox)Ctl).ReadOnly; set => ((WF.TextBox)Ctl).ReadOnly = value; }
     }
 
     public class MultiLineEdit : SingleLineEdit

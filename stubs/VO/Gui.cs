@@ -69,6 +69,16 @@ namespace VO
         }
     }
 
+    /// <summary>An AppWindow (a data window) ends with EndWindow.</summary>
+    public class AppWindow : Window
+    {
+        public virtual ObvaRo.__Usual EndWindow(params ObvaRo.__Usual[] x)
+        {
+            Close();
+            return ObvaRo.__Usual._NIL;
+        }
+    }
+
     /// <summary>A window that belongs to another window.</summary>
     public class DialogWindow : Window
     {

@@ -1,7 +1,5 @@
-// Replacement for the VO list view (ListView, ListViewColumn, ListViewItem) on a WinForms ListView
-// in details view: columns named by symbols, items holding a value for each column.
-using System;
-using System.Collections.Generic;
+// Replacement for the VO ListView, ListViewColumn and ListViewItem on a WinForms ListView in
+// details view: columns named by symbols, items holding a value per column symbol.
 using System.Linq;
 using ObvaRo;
 using WF = System.Windows.Forms;
@@ -15,32 +13,31 @@ namespace VO
 
     public class ListViewItem
     {
-        private readonly Dictionary<string, __Usual> _hodnoty = new Dictionary<string, __Usual>(StringComparer.OrdinalIgnoreCase);
-        public __Usual GetValue(__Usual sym) => _hodnoty.TryGetValue(sym.ToString(), out __Usual v) ? v : __Usual._NIL;
-        public void SetValue(__Usual value, __Usual sym) => _hodnoty[sym.ToString()] = value;
+        internal readonly System.Collections.Generic.Dictionary<string, __Usual> Hodnoty = new System.Collections.Generic.Dictionary<string, __Usual>();
+        public void SetValue(__Usual value, __Usual sym) => Hodnoty[sym.ToString().ToUpperInvariant()] = value;
+        public __Usual GetValue(__Usual sym) => Hodnoty.TryGetValue(sym.ToString().ToUpperInvariant(), out __Usual v) ? v : __Usual._NIL;
     }
 
-    public class ListView : Control
+    public class ListView : TextControl
     {
-        public readonly List<ListViewColumn> Columns = new List<ListViewColumn>();
-
         public ListView(object owner, int id, string name = null)
-            : base(owner, id, new WF.ListView { View = WF.View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false, Width = 700, Height = 150 }, name) { }
+            : base(owner, id, new WF.ListView { View = WF.View.Details, FullRowSelect = true, HideSelection = false, MultiSelect = false, Width = 700, Height = 150 }, name) { }
 
-        public WF.ListView Zoznam => (WF.ListView)Ctl;
-        public override __Usual Value { get => __Usual._NIL; set { } }
+        private WF.ListView Lv => (WF.ListView)Ctl;
+        public Color TextBackgroundColor { set => Lv.BackColor = value.Value; }
+        public Color BackgroundColor { set => Lv.BackColor = value.Value; }
 
-        /// <summary>A column; its width is in characters (0 hides it).</summary>
-        public void AddColumn(ListViewColumn c)
+        public void AddColumn(ListViewColumn c) =>
+            Lv.Columns.Add(new WF.ColumnHeader { Name = c.NameSym.ToString().ToUpperInvariant(), Text = c.Caption.ToString(), Width = (int)c.Width * 8, TextAlign = c.Alignment == 1 ? WF.HorizontalAlignment.Right : WF.HorizontalAlignment.Left });
+
+        public void AddItem(ListViewItem i)
         {
-            Columns.Add(c);
-            Zoznam.Columns.Add(c.Caption.ToString(), (int)c.Width * 8);
+            var riadok = new WF.ListViewItem(Lv.Columns.Cast<WF.ColumnHeader>().Select(c => i.GetValue(c.Name).IsNil ? "" : i.GetValue(c.Name).ToString().Trim()).ToArray()) { Tag = i };
+            Lv.Items.Add(riadok);
         }
 
-        public void AddItem(ListViewItem i) =>
-            Zoznam.Items.Add(new WF.ListViewItem(Columns.Select(c => i.GetValue(c.NameSym)).Select(v => v.IsNil ? "" : v.ToString().Trim()).ToArray()) { Tag = i });
+        public void DeleteAll() => Lv.Items.Clear();
 
-        public void DeleteAll() => Zoznam.Items.Clear();
-        public ListViewItem GetSelectedItem() => Zoznam.SelectedItems.Count == 0 ? null : (ListViewItem)Zoznam.SelectedItems[0].Tag;
+        public ListViewItem GetSelectedItem() => Lv.SelectedItems.Count == 0 ? null : (ListViewItem)Lv.SelectedItems[0].Tag;
     }
 }

@@ -41,7 +41,7 @@ namespace RalviLor
             for (; !oSel.EoF; oSel.Skip())
             {
                 var oPolozka = new VO.ListViewItem();
-                foreach (var oStlpec in oZoznam.Columns) oPolozka.SetValue(oSel.FIELDGET(oStlpec.NameSym), oStlpec.NameSym);
+                for (int i = 1; i <= oSel.FCOUNT; i++) oPolozka.SetValue(oSel.FIELDGET(i), oSel.FieldName(i));
                 oZoznam.AddItem(oPolozka);
             }
             return true;

@@ -26,6 +26,7 @@ namespace RalviLor
         private static readonly Dictionary<string, string[]> aCaseFormat = new Dictionary<string, string[]>
         {
             ["ZMLUVY"] = new[] { "ContractWindow", "FillContract", "UpdZmluvy" },
+            ["BIOODPADY"] = new[] { "W_BioOdpady", "NaplnBioOdpady", "UpdBioOdpady" },
         };
 
         /// <summary>
