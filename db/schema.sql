@@ -194,9 +194,24 @@ create table if not exists jasle2026 (
 do $$ begin for i in 1..12 loop
   execute format('alter table dbo.jasle2026 add column if not exists datumod%1$s varchar(10) not null default '''', add column if not exists datumdo%1$s varchar(10) not null default '''', '
     'add column if not exists pausal%1$s numeric(8,3) not null default 0, add column if not exists strava%1$s numeric(8,3) not null default 0, '
-    'add column if not exists pocdni%1$s varchar(10) not null default '''', add column if not exists celkom%1$s numeric(7,2) not null default 0, '
+    'add column if not exists pocdni%1$s numeric(5) not null default 0, add column if not exists celkom%1$s numeric(7,2) not null default 0, '
     'add column if not exists saldo%1$s numeric(13,2) not null default 0, add column if not exists uhrady%1$s numeric(13,2) not null default 0', i);
+  -- the day counts are written as numbers (they were text before)
+  if (select data_type from information_schema.columns where table_schema = 'dbo' and table_name = 'jasle2026' and column_name = 'pocdni' || i) <> 'numeric' then
+    execute format('alter table dbo.jasle2026 alter column pocdni%1$s drop default, alter column pocdni%1$s type numeric(5) using coalesce(nullif(trim(pocdni%1$s), ''''), ''0'')::numeric, '
+      'alter column pocdni%1$s set default 0', i);
+  end if;
 end loop; end $$;
+-- The nursery fee's instalments: one a month of a record (tmst).
+create table if not exists splatky (
+    tmst varchar(30) not null default '', rodcis numeric(10) not null default 0, rodcis1 numeric(5) not null default 0,
+    mesiac numeric(2) not null default 0, suma numeric(13,2) not null default 0
+);
+-- Payments (G_DBUHRADY): of a payer's fee record (rodcis, rodcis1), paid on datprev.
+create table if not exists uhrady2026 (
+    id serial, rodcis numeric(10) not null default 0, rodcis1 numeric(5) not null default 0, kspopl varchar(5) not null default '',
+    suma numeric(13,2) not null default 0, datprev varchar(10) not null default ''
+);
 
 -- Waste fee (ODPADY<year>) and bio-waste (BIOODPADY<year>, the same columns).
 create table if not exists odpady2026 (

@@ -23,7 +23,8 @@ namespace DANZNEH.Tests
             File.WriteAllLines(subor, new[] {
                 "Spojenie = " + Spojenie, "G_ROK = " + Rok, "CCODE = 01", "G_VERSION = Obreren", "G_EVIDOBYV = danzneh",
                 "G_DBBYT = byty", "G_DBPOZEMKY = pozemky", "G_DBSTAVBY = stavby", "G_INDKS = 02", "G_DANZNEHN = .F.",
-                "G_ROZDEL = 1", "G_Aktualizuj_Evidpopl_z_EO_Kody =", "G_Akt_Automat_Evidpopl_z_EO = .T.", "G_IbaCitanie = .F." }
+                "G_ROZDEL = 1", "G_Aktualizuj_Evidpopl_z_EO_Kody =", "G_Akt_Automat_Evidpopl_z_EO = .T.", "G_IbaCitanie = .F.",
+                "G_DBUHRADY = uhrady" + Rok, "G_RokPodmienka = rok='" + Rok + "'" }
                 .Concat(nastavenia));
             DANZNEH.Exe.XApp.SettingsFile = subor;
             VO.TextBox.Answers = new System.Collections.Generic.Queue<object>();

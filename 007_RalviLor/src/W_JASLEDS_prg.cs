@@ -17,17 +17,17 @@ public partial class W_JasleDS : VO.DataWindow
 	protected FixedText AccommodationLabel;
 	protected SingleLineEdit oDCRODCIS;
 	protected SingleLineEdit oDCrodcis1;
-	protected SingleLineEdit SurnameEdit;
-	protected SingleLineEdit KsEdit;
+	protected SingleLineEdit oDCPRIEZVISKO;
+	protected SingleLineEdit oDCKS;
 	protected CheckBox oDCPrav;
 	protected SingleLineEdit oDCd_meno;
 	protected SingleLineEdit oDCd_priezvisko;
-	protected SingleLineEdit DetailBirthNumberEdit;
+	protected SingleLineEdit oDCd_RC;
 	protected SingleLineEdit oDCd_ulica;
-	protected SingleLineEdit DetailPostalCodeEdit;
+	protected SingleLineEdit oDCd_psc;
 	protected SingleLineEdit oDCd_mesto;
-	protected SingleLineEdit NoteEdit;
-	protected SingleLineEdit AccommodationEdit;
+	protected SingleLineEdit oDCPOZN;
+	protected SingleLineEdit oDCUBYTKAP;
 	protected SingleLineEdit oDCcelkom;
 	protected SingleLineEdit oDCzariadenie;
 	/// <summary>

@@ -257,8 +257,8 @@ public partial class W_JasleDS : DataWindow
 		ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oHodinyOkno), "Info", "Jasle", "Nová veta");
 
 		// The where clause comes from the owner's ZistiWhere for the current query and is appended
-		// to the SQL as it is.
-		SQLSelect oqueryPoc = new SQLSelect("select POcetViet=Max(rodcis1) from " + Global.Functions.G_FORMAT[0] + " where " + RiadokSelect, new __Usual(Global.Functions.oSpojenie1));
+		// to the SQL as it is, when the query has one.
+		SQLSelect oqueryPoc = new SQLSelect("select POcetViet=Max(rodcis1) from " + Global.Functions.G_FORMAT[0] + (ObvaRo.RT.Functions.Empty(RiadokSelect) ? "" : " where " + RiadokSelect), new __Usual(Global.Functions.oSpojenie1));
 		oqueryPoc.Execute();
 		if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, new __Usual(oqueryPoc)))
 		{
@@ -352,7 +352,7 @@ public partial class W_JasleDS : DataWindow
 			return __Usual._NIL;
 		}
 
-		ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oHodinyOkno), "Info", "stocne", "Vymazanie vety");
+		ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oHodinyOkno), "Info", "Jasle", "Vymazanie vety");
 
 		// The key of the current row is read before any skip, because skipping moves the server
 		// off the row being deleted.
@@ -390,7 +390,7 @@ public partial class W_JasleDS : DataWindow
 			lc_reckatzur = lc_reckatzur - 1;
 			// The journal entry is written before Commit, so the delete and its log entry are
 			// committed together.
-			ObvaRo.RT.Functions.Send(Owner, "P_Zurnal", lc_tmst, Global.Functions.CCODE, lc_rodcis, "V", "M", "stocne", 0, __Usual._NIL, lc_p_dan);
+			ObvaRo.RT.Functions.Send(Owner, "P_Zurnal", lc_tmst, Global.Functions.CCODE, lc_rodcis, "V", "M", "Jasle", 0, __Usual._NIL, lc_p_dan);
 
 			ObvaRo.RT.Functions.Send(Owner, "Commit");
 

@@ -73,7 +73,7 @@ public partial class W_JasleDS : VO.DataWindow
         {
             // The window reopens in the same view mode only when F_Index returns true. The method
             // returns true in either case once the focus check passes.
-            Z19_Sylanix_Jalvizo_Ixrelia_NorneTra_Talverix.Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lBrowse);
+            RalviLor.Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lBrowse);
         }
         return true;
     }

@@ -177,6 +177,9 @@ namespace VO
 
         public __Usual FIELDGET(__Usual field) => _server.FIELDGET(field);
         public __Usual FIELDPUT(__Usual field, __Usual value) => _server.FIELDPUT(field, value);
+        /// <summary>The same with the arguments as one array, as the runtime's calling convention passes them.</summary>
+        public __Usual FIELDGET(__Usual[] x) => FIELDGET(x[0]);
+        public __Usual FIELDPUT(__Usual[] x) => FIELDPUT(x[0], x[1]);
 
         /// <summary>Unknown names read the server's field, as the VO window does.</summary>
         public __Usual NoIVarGet(string name) => _server == null ? __Usual._NIL : _server.FIELDGET(name);

@@ -1,8 +1,6 @@
 using ObvaRo;
 using VO;
 
-namespace RalviLor
-{
     public partial class W_JasleDS : DataWindow
     {
         /// <summary>
@@ -659,4 +657,3 @@ namespace RalviLor
             set { __Usual xValue = value; FIELDPUT(new __Usual[] { FormSymbols._uhrady12, xValue }); }
         }
     }
-}
