@@ -91,7 +91,7 @@ public partial class W_JasleDS : DataWindow
         PostInit(new __Usual(oOwner), nId, oServer, uExtra);
     }
 
-    private SingleLineEdit[] Celkom => new[] { oDCcelkom1, oDCcelkom2, oDCcelkom3, oDCcelkom4, oDCcelkom5, oDCcelkom6, oDCcelkom7, oDCcelkom8, oDCcelkom9, oDCcelkom10, oDCcelkom11, oDCcelkom12 };
+    private SingleLineEdit[] MesacneCelkom => new[] { oDCcelkom1, oDCcelkom2, oDCcelkom3, oDCcelkom4, oDCcelkom5, oDCcelkom6, oDCcelkom7, oDCcelkom8, oDCcelkom9, oDCcelkom10, oDCcelkom11, oDCcelkom12 };
 
     /// <summary>The browse window's caption: its [name], the record and the count, the filter and the order.</summary>
     public virtual __Usual StavRiadok(params __Usual[] x)
@@ -154,7 +154,9 @@ public partial class W_JasleDS : DataWindow
             int nMesiac = ObvaRo.RT.Functions.Val(ObvaRo.RT.Functions.SubStr(oSel.FIELDGET("datprev"), 4, 2));
             if (nMesiac >= 1 && nMesiac <= 12) nUhrady[nMesiac - 1] += (double)oSel.FIELDGET("suma");
         }
-        SingleLineEdit[] aUhrady = { oDCuhrady1, oDCuhrady2, oDCuhrady3, oDCuhrady4, oDCuhrady5, oDCuhrady6, oDCuhrady7, oDCuhrady8, oDCuhrady9, oDCuhrady10, oDCuhrady11, oDCuhrady12 }, aSaldo = { oDCsaldo1, oDCsaldo2, oDCsaldo3, oDCsaldo4, oDCsaldo5, oDCsaldo6, oDCsaldo7, oDCsaldo8, oDCsaldo9, oDCsaldo10, oDCsaldo11, oDCsaldo12 }, aCelkom = Celkom;
+        SingleLineEdit[] aUhrady = { oDCuhrady1, oDCuhrady2, oDCuhrady3, oDCuhrady4, oDCuhrady5, oDCuhrady6, oDCuhrady7, oDCuhrady8, oDCuhrady9, oDCuhrady10, oDCuhrady11, oDCuhrady12 },
+            aSaldo = { oDCsaldo1, oDCsaldo2, oDCsaldo3, oDCsaldo4, oDCsaldo5, oDCsaldo6, oDCsaldo7, oDCsaldo8, oDCsaldo9, oDCsaldo10, oDCsaldo11, oDCsaldo12 },
+            aCelkom = MesacneCelkom;
         for (int i = 0; i < 12; i++)
         {
             aUhrady[i].Value = nUhrady[i];
@@ -169,7 +171,7 @@ public partial class W_JasleDS : DataWindow
         var oShell = (OknaPriStarte.ShellOkno)Owner;
         string cTmst = ObvaRo.RT.Functions.IVarGet(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server"), "tmst").ToString().Trim();
         bool lOk = oShell.StmtExecPar("delete from splatky where tmst=@p0", cTmst);
-        SingleLineEdit[] aCelkom = Celkom;
+        SingleLineEdit[] aCelkom = MesacneCelkom;
         for (int i = 0; i < 12 && lOk; i++)
             if ((double)aCelkom[i].Value != 0)
                 lOk = oShell.StmtExecPar("insert into splatky(tmst,rodcis,rodcis1,mesiac,suma) values(@p0,@p1,@p2,@p3,@p4)", cTmst,
