@@ -27,7 +27,7 @@ namespace DANZNEH.Tests
                 "G_IR_Work = .T.", "G_TYP_WS = 016", "G_OPBK = 1", "GCISPRISTUP = cispristup", "G_POSTA_DATABAZA = danzneh", "G_NEZNAMY_0 = 999990",
                 "G_DBPES = PES" + Rok,
                 "G_RB_TEAM = .F.",
-                "G_IRSP2 = .F.", "G_DBUHRADY = uhrady" }
+                "G_IRSP2 = .F.", "G_DBUHRADY = uhrady" + Rok, "G_RokPodmienka = rok='" + Rok + "'" }
                 .Concat(nastavenia));
             DANZNEH.Exe.XApp.SettingsFile = subor;
             // Every start begins from the globals' declared values, as a new process would.

@@ -1,24 +1,22 @@
-using System.Text;
 using ObvaRo;
-using static Global.Functions;
+using VO;
 
-/// <summary>The payments dialog: the payments (table G_DBUHRADY) of a fee record's payer, one a line.</summary>
-public class DlgUhrady : InfoPanel
+/// <summary>The payments dialog: the payments (G_DBUHRADY) of a payer's fee record in a grid.</summary>
+public class DlgUhrady : DataWindow
 {
-    public DlgUhrady(params __Usual[] x) : base(__Usual.ToObject(x[0])) { }
-
-    public void NaplnView(__Usual nRodcis, __Usual nRodcis1)
+    public DlgUhrady(params __Usual[] x) : base(x.Length > 0 ? __Usual.ToObject(x[0]) : null)
     {
-        var oSel = new VO.SQLSelect("select * from " + G_DBUHRADY + " where rodcis=@p0", oSpojenie1, (double)nRodcis);
-        oSel.Execute();
-        UtilityFunctions.Functions.ShowSelError_xide(true, false, oSel);
-        var oText = new StringBuilder();
-        for (int n = 1; n <= oSel.FCOUNT; n++) oText.Append(oSel.FieldName(n)).Append('\t');
-        for (; !oSel.EoF; oSel.Skip())
-        {
-            oText.AppendLine();
-            for (int n = 1; n <= oSel.FCOUNT; n++) oText.Append(oSel.FIELDGET(n).ToString()).Append('\t');
-        }
-        Napln("Úhrady " + nRodcis + "/" + nRodcis1, oText.ToString());
+        Caption = "Úhrady";
+    }
+
+    public __Usual NaplnView(__Usual nRodcis, __Usual nRodcis1)
+    {
+        var oServer = new SQLSelect("select datprev,suma,kspopl from " + Global.Functions.G_DBUHRADY + " where rodcis=@p0 and rodcis1=@p1 order by id",
+            Global.Functions.oSpojenie1, (long)nRodcis, (long)nRodcis1);
+        oServer.Execute();
+        Use(oServer);
+        ViewAs(FormSymbols._browseview);
+        Caption = "Úhrady " + ObvaRo.Core.Functions.AllTrim(nRodcis) + "/" + ObvaRo.Core.Functions.AllTrim(nRodcis1);
+        return true;
     }
 }
