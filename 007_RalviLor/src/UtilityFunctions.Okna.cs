@@ -29,6 +29,9 @@ namespace UtilityFunctions
             return true;
         }
 
+        /// <summary>SP4_ReOpenPoplatokOkno with the arguments as one array.</summary>
+        static public __Usual SP4_ReOpenPoplatokOkno(__Usual[] a) => SP4_ReOpenPoplatokOkno(a[0], a[1], a[2], a[3], a[4], a[5]);
+
         /// <summary>Leaves the fee window.</summary>
         static public __Usual F_Návrat(__Usual pPocet, __Usual oOkno)
         {

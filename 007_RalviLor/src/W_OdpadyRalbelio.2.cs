@@ -321,10 +321,6 @@ public partial class W_OdpadyRalbelio : DataWindow
             RateEdit.Value = aktSadzba;
             QuantityEdit.Value = mnozstvo;
             oDCpocet.Value = pocet;
-            // oDCpocetb receives the day count here, and the "d" kind and the "f" fallback read it
-            // back as a multiplier on the next recalculation.
-            oDCpocetb.Value = nPocMes;
-            Rate1Edit.Value = pocetb;
             oDCpoplatok.Value = PoplatokNadoby;
             oDCpoplnadoba.Value = nadoba;
             oDCpopluloz.Value = uloz;

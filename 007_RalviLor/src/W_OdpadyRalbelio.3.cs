@@ -114,7 +114,7 @@ public partial class W_OdpadyRalbelio : DataWindow
         {
             if (lSetPocet)
             {
-                RT.__InternalSend(Owner, "P_Zurnal", RT.IVarGet(__Usual.ToObject(pServer), "tmst"), Global.Functions.CCODE, oDCRODCIS.Value, "U", "M", "odpady", TaxEdit.Value, __Usual._NIL, RT.IVarGet(__Usual.ToObject(pServer), "_dan"));
+                RT.__InternalSend(Owner, "P_Zurnal", RT.IVarGet(__Usual.ToObject(pServer), "tmst"), Global.Functions.CCODE, oDCRODCIS.Value, "U", "M", "odpady", TaxEdit.Value, __Usual._NIL, RT.IVarGet(__Usual.ToObject(pServer), "p_dan"));
             }
             BolaZmena = false;
         }

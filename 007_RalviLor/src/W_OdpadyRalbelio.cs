@@ -145,7 +145,7 @@ public partial class W_OdpadyRalbelio : VO.DataWindow
             oDCpoceta.Value = IVarGet(server, "poceta");
             oDCpocetb.Value = IVarGet(server, "pocetb");
             ContainerTypeEdit.Value = ObvaRo.Core.Functions.AllTrim((string)IVarGet(server, "druhnadoby"));
-            oDCkorekcia.Value = IVarGet(server, "korekcia");
+            oDCkorekcia.Value = __Usual.__InexactEquals(IVarGet(server, "korekcia"), ".T.");
             oDCpoplnadoba.Value = IVarGet(server, "poplnadoba");
             oDCpopluloz.Value = IVarGet(server, "popluloz");
             oDCpoplatok.Value = IVarGet(server, "poplatok");

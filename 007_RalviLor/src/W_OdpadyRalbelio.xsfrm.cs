@@ -19,9 +19,9 @@ public partial class W_OdpadyRalbelio : VO.DataWindow {
     [ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
    public virtual ObvaRo.__Usual _Späť([System.Runtime.CompilerServices.CompilerGenerated()] params ObvaRo.__Usual[] x)
     {
-        // Stepping back is refused when the browser's server is positioned on its last record
-        // (RECNO equal to RECCOUNT), so the method returns before saving or moving.
-        if (ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECNO") == ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECCOUNT")) {
+        // Stepping back is refused when the browser's server is positioned on its first record,
+        // so the method returns before saving or moving.
+        if (ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECNO") == 1) {
             return ObvaRo.__Usual._NIL;
         }
         ObvaRo.RT.Functions.Send(Global.Functions.oHodinyOkno, "Info", "     <<", " ");
@@ -238,10 +238,9 @@ public partial class W_OdpadyRalbelio : VO.DataWindow {
         // the reopened window can start in the same view.
         ObvaRo.__Usual iTmpValomok = (ObvaRo.__Usual)((ObvaRo.__Symbol)CurrentView == FormSymbols._browseview);
         if (! ObvaRo.RT.Functions.Empty(FirstNameEdit.Value)) {
-            // For the year 2011 the list table has no year suffix; every other year uses
-            // odpady_zoznam plus G_ROK. Payers are kept whose list holds a surname containing the
+            // Payers are kept whose list (odpady_zoznam plus G_ROK) holds a surname containing the
             // entered text.
-            Global.Functions.UnicavoFilter = "tmst IN (select vla_tmst from odpady_zoznam" + (ObvaRo.RT.Functions.__StringEquals(Global.Functions.G_ROK, "2011") ? "" : Global.Functions.G_ROK) + " where priezv like '%" + SqlText((string)FirstNameEdit.Value) + "%')";
+            Global.Functions.UnicavoFilter = "tmst IN (select vla_tmst from odpady_zoznam" + Global.Functions.G_ROK + " where priezv like '%" + SqlText((string)FirstNameEdit.Value) + "%')";
         }
         // The window is closed before the payer window is reopened, so the global filter applies
         // to the new instance; with an empty name field, UnicavoFilter keeps its current value.

@@ -53,6 +53,7 @@ namespace VO
         public void Disable() => Ctl.Enabled = false;
         public void SetFocus() => Ctl.Focus();
         public bool IsVisible() => Ctl.Visible;
+        public bool ReadOnly { get => Ctl is WF.TextBoxBase t ? t.ReadOnly : !Ctl.Enabled; set { if (Ctl is WF.TextBoxBase t) t.ReadOnly = value; else Ctl.Enabled = !value; } }
     }
 
     public class TextControl : Control
@@ -159,6 +160,9 @@ namespace VO
         public readonly string[] Commands;
 
         public Menu(params string[] commands) { Commands = commands; }
+
+        /// <summary>The items here are the commands, with no ids: an item given by id stays as it is.</summary>
+        public void DisableItem(int nId) { }
 
         /// <summary>The path a command name gives: Rôzne_Nová_veta is Rôzne > Nová veta, Užívateľ__1 is Užívateľ > 1, _Tlač is Tlač.</summary>
         public static string[] Path(string command)

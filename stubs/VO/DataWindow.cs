@@ -141,6 +141,7 @@ namespace VO
         /// <summary>Shows the server's current state: the grid's rows and the form's field values.</summary>
         protected void Obnov()
         {
+            if (_server == null) Pomenuj();
             if (_server == null || _plnim) return;
             _plnim = true;
             try

@@ -37,8 +37,11 @@ namespace VO
         }
     }
 
+    /// <summary>A window of the program (the base the code casts a window to).</summary>
+    public class Window : Form { }
+
     /// <summary>A window that belongs to another window.</summary>
-    public class DialogWindow : Form
+    public class DialogWindow : Window
     {
         public new readonly object Owner;
 

@@ -96,6 +96,7 @@ namespace VO
     {
         protected DataServer(string sql, object conn, object[] values) : base(sql, conn, values) { }
         public abstract bool EoF { get; }
+        public abstract bool BoF { get; }
         public abstract int RecNo { get; }
         public abstract __Usual FIELDGET(object field);
         public abstract bool Close();
@@ -143,7 +144,7 @@ namespace VO
         public string Name => Regex.Match(SQLString ?? "", @"\bfrom\s+([\w.\[\]]+)", RegexOptions.IgnoreCase).Groups[1].Value.Replace("[", "").Replace("]", "");
 
         public override bool EoF => _pos >= _rows.Count;
-        public bool BoF => _bof;
+        public override bool BoF => _bof;
         public int RECNO => _pos + 1;
         public int RECCOUNT => _rows.Count;
         public override int RecNo => RECNO;
