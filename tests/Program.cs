@@ -19,7 +19,7 @@ namespace DANZNEH.Tests
         /// <summary>Starts the program as Main does, runs inside once the shell is up, then closes the shell.</summary>
         public static void Spusti(Action inside, params string[] nastavenia)
         {
-            string subor = Path.Combine(Path.GetTempPath(), "danzneh-test.ini");
+            string subor = Path.Combine(Path.GetTempPath(), "danzneh-test-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".ini");
             File.WriteAllLines(subor, new[] {
                 "Spojenie = " + Spojenie, "G_ROK = " + Rok, "CCODE = 01", "G_VERSION = Obreren", "G_EVIDOBYV = danzneh",
                 "G_DBBYT = byty", "G_DBPOZEMKY = pozemky", "G_DBSTAVBY = stavby", "G_INDKS = 02", "G_DANZNEHN = .F.",

@@ -158,7 +158,7 @@ namespace ObvaRo.RT
         public static __Usual IVarGet(object o, string name)
         {
             o = Target(o, name);
-            var mi = o.GetType().GetMember(name, MemberTypes.Field | MemberTypes.Property, All).FirstOrDefault();
+            var mi = Clen(o, name);
             if (mi == null) return Call(o, Has(o, "NoIVarGet") ? "NoIVarGet" : "FIELDGET", new object[] { name });
             return new __Usual(__Usual.Normalize(mi is FieldInfo f ? f.GetValue(o) : ((PropertyInfo)mi).GetValue(o)));
         }
@@ -166,12 +166,18 @@ namespace ObvaRo.RT
         public static __Usual IVarPut(object o, string name, object value)
         {
             o = Target(o, name);
-            var mi = o.GetType().GetMember(name, MemberTypes.Field | MemberTypes.Property, All).FirstOrDefault();
+            var mi = Clen(o, name);
             if (mi is FieldInfo f) f.SetValue(o, ToType(value, f.FieldType));
             else if (mi is PropertyInfo p) p.SetValue(o, ToType(value, p.PropertyType));
             else Call(o, Has(o, "NoIVarPut") ? "NoIVarPut" : "FIELDPUT", new[] { name, value });
             return new __Usual(__Usual.Normalize(value));
         }
+
+        /// <summary>The field or property of that name, the one the most derived class declares (a "new" member hides the base's).</summary>
+        private static MemberInfo Clen(object o, string name) =>
+            o.GetType().GetMember(name, MemberTypes.Field | MemberTypes.Property, All).OrderByDescending(m => Hlbka(m.DeclaringType)).FirstOrDefault();
+
+        private static int Hlbka(Type t) => t == null ? 0 : 1 + Hlbka(t.BaseType);
 
         private const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase | BindingFlags.FlattenHierarchy;
 

@@ -151,6 +151,7 @@ namespace VO
                 var nazvy = Enumerable.Range(1, _server.FCOUNT).Select(i => _server.FieldName(i)).ToList();
                 var stlpce = Browser.Columns.Count > 0 ? Browser.Columns.Select(c => c.Name).ToList() : nazvy;
                 var g = Browser.Grid;
+                int nStlpec = g.CurrentCell?.ColumnIndex ?? 0;
                 g.Rows.Clear();
                 g.Columns.Clear();
                 foreach (string s in stlpce) g.Columns.Add(s, Browser.Columns.FirstOrDefault(c => c.Name == s)?.Caption ?? s);
@@ -160,7 +161,7 @@ namespace VO
                     g.Rows.Add(stlpce.Select(s => (object)_server.FIELDGET(s).ToString()).ToArray());
                 }
                 _server.Goto(recno);
-                if (recno >= 1 && recno <= pocet) g.CurrentCell = g.Rows[recno - 1].Cells[0];
+                if (recno >= 1 && recno <= pocet) g.CurrentCell = g.Rows[recno - 1].Cells[System.Math.Min(nStlpec, g.ColumnCount - 1)];
                 foreach (Control c in _controls.Where(c => c.Name != null && nazvy.Any(n => string.Equals(n, c.Name, StringComparison.OrdinalIgnoreCase))))
                     c.Value = _server.FIELDGET(c.Name);
             }

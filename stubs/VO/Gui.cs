@@ -23,6 +23,14 @@ namespace VO
         public virtual void Start() { }
 
         public void Exec(Form shell) => Application.Run(shell);
+
+        /// <summary>Starts a command line (a program and its arguments): 33 when it started, as WinExec gives, 2 when there is no such program.</summary>
+        public int Run(string cPrikaz)
+        {
+            string[] a = cPrikaz.Trim().Split(new[] { ' ' }, 2);
+            try { System.Diagnostics.Process.Start(a[0], a.Length > 1 ? a[1] : "")?.Dispose(); return 33; }
+            catch (System.ComponentModel.Win32Exception) { return 2; }
+        }
     }
 
     /// <summary>The program's main window: the owner of the windows it opens.</summary>
