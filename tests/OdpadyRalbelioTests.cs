@@ -111,11 +111,11 @@ namespace DANZNEH.Tests
 
         [Theory]
         [InlineData("domacnost", 3, "01.01", "31.12", 0, 99)]
-        [InlineData("domacnost", 2, "01.03", "31.03", 0, 5.6)]
+        [InlineData("domacnost", 3, "01.03", "31.03", 0, 8.4)]
         [InlineData("domacnost", 2, "", "", 0, 66)]
         [InlineData("chata", 2, "", "", 10, 27)]
         [InlineData("nadoba", 2, "", "", 0, 12)]
-        [InlineData("prechodny", 3, "01.03", "10.03", 0, 2.71)]
+        [InlineData("prechodny", 3, "01.03", "07.03", 0, 1.89)]
         [InlineData("firma", 0, "", "", 0, 130)]
         [InlineData("neznamy", 1, "", "", 0, -1)]
         public void FeeByKindAndPeriodTruncatedToCents(string typ, int pocet, string od, string @do, double pokuty, double dan)
