@@ -16,7 +16,7 @@ public class VyplnOkno
 
     public void SetText(string cText) => cPole = cText;
 
-    public void show()
+    public void Show()
     {
         var oVyraz = new InputBox(oOwner, "Vyplň " + cPole, "Výraz, &premenná, (text) alebo Euro");
         if (oVyraz.Show() != TextBox.BOXREPLYOKAY) return;

@@ -53,7 +53,7 @@ namespace VO
         public void Disable() => Ctl.Enabled = false;
         public void SetFocus() => Ctl.Focus();
         public bool IsVisible() => Ctl.Visible;
-        public bool ReadOnly { get => Ctl is WF.TextBoxBase t && t.ReadOnly; set { if (Ctl is WF.TextBoxBase t) t.ReadOnly = value; } }
+        public bool ReadOnly { get => Ctl is WF.TextBoxBase t ? t.ReadOnly : !Ctl.Enabled; set { if (Ctl is WF.TextBoxBase t) t.ReadOnly = value; else Ctl.Enabled = !value; } }
     }
 
     public class TextControl : Control
@@ -161,7 +161,7 @@ namespace VO
 
         public Menu(params string[] commands) { Commands = commands; }
 
-        /// <summary>Greys out an item given by its resource id: the items here are made from command names and carry no ids, so none is found.</summary>
+        /// <summary>The items here are the commands, with no ids: an item given by id stays as it is.</summary>
         public void DisableItem(__Usual nId) { }
 
         /// <summary>The path a command name gives: Rôzne_Nová_veta is Rôzne > Nová veta, Užívateľ__1 is Užívateľ > 1, _Tlač is Tlač.</summary>
