@@ -264,9 +264,6 @@ public partial class W_OdpadyTalverix : DataWindow
             oDCulava.Value         = ulava;
             oDCzvysp_dan.Value     = EuroOdsekni(zvysp_dan);
             oDCzvyspok.Value       = zvyspok;
-            // This writes back the value pokuty had on entry, so it overwrites the povin_pl
-            // written to the same field a few lines above.
-            oDCpokuty.Value        = pokuty;
             oDCuhrpok.Value        = uhrpok;
             oDCuhrp_dan.Value      = uhrp_dan;
             oDCspolu.Value         = spolu;
@@ -453,7 +450,7 @@ public partial class W_OdpadyTalverix : DataWindow
 
         NaplnZoznam(oDCtmst.Value);
 
-        HideShow();
+        if (Val(G_ROK) < 2024) HideShow(); else HideShow2024();
 
         return __Usual._NIL;
     }
@@ -469,7 +466,7 @@ public partial class W_OdpadyTalverix : DataWindow
         // example, if the maximum is 57, the new record gets 58. A selection error aborts the
         // method before anything is inserted.
         badr = Send(Owner, "ZistiWhere", IVarGet(__Usual.ToObject(Server), "SQLString"));
-        oSelect = new SQLSelect("select PocetViet=Max(rodcis1) from " + G_FORMAT[0] + " where " + badr, new __Usual(oSpojenie1));
+        oSelect = new SQLSelect("select PocetViet=Max(rodcis1) from " + G_FORMAT[0] + (Len(badr) > 0 ? " where " + badr : ""), new __Usual(oSpojenie1));
         oSelect.Execute();
         if (!(bool)ShowSelError_xide(false, false, new __Usual(oSelect)))
         {
@@ -482,7 +479,7 @@ public partial class W_OdpadyTalverix : DataWindow
 
             Send(new __Usual(oHodinyOkno), "Info", "Odpady", "Nová veta");
             Send(Owner, "ZistiIdentUdaje", IVarGet(__Usual.ToObject(Server), "ks"));
-            an = (string)RalviLor.Functions.InsOdpadyTalverix(pocetviet);
+            an = (string)RalviLor.Functions.InsOdpadyObreren(pocetviet);
             // An empty return from the insert counts as failure and rolls the transaction back.
             // Any other return is used as the key the window reopens on.
             if (Len(an) == 0)

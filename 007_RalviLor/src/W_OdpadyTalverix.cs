@@ -183,10 +183,9 @@ public partial class W_OdpadyTalverix : DataWindow
         bool lJeArchiv = (__Symbol)CurrentView == FormSymbols._browseview;
         if (!ObvaRo.RT.Functions.Empty(oDCpriezv1.Value))
         {
-            // The 2011 list table has no year suffix, while other years append G_ROK. LIKE with
-            // '%' on both sides matches the surname anywhere in the field. An empty surname leaves
-            // UnicavoFilter as it was.
-            Gfunkcie.UnicavoFilter = "tmst IN (select vla_tmst from odpady_zoznam" + (Gfunkcie.G_ROK == "2011" ? "" : Gfunkcie.G_ROK) + " where priezv like '%" + QuoteSql((string)oDCpriezv1.Value) + "%')";
+            // LIKE with '%' on both sides matches the surname anywhere in the field. An empty
+            // surname leaves UnicavoFilter as it was.
+            Gfunkcie.UnicavoFilter = "tmst IN (select vla_tmst from odpady_zoznam" + Gfunkcie.G_ROK + " where priezv like '%" + QuoteSql((string)oDCpriezv1.Value) + "%')";
         }
         // The window is closed and opened again so that the new filter takes effect.
         this.EndWindow();

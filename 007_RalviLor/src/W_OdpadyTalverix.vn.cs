@@ -141,7 +141,7 @@ public partial class W_OdpadyTalverix : DataWindow
         oDCpoceta.Value = Rt.IVarGet(source, "poceta");
         oDCpocetb.Value = Rt.IVarGet(source, "pocetb");
         oDCdruhnadoby.Value = Core.AllTrim((string)Rt.IVarGet(source, "druhnadoby"));
-        oDCkorekcia.Value = Rt.IVarGet(source, "korekcia");
+        oDCkorekcia.Value = __Usual.__InexactEquals(Rt.IVarGet(source, "korekcia"), ".T.");
         oDCpoplnadoba.Value = Rt.IVarGet(source, "poplnadoba");
         oDCpopluloz.Value = Rt.IVarGet(source, "popluloz");
         oDCpoplatok.Value = Rt.IVarGet(source, "poplatok");
@@ -154,7 +154,7 @@ public partial class W_OdpadyTalverix : DataWindow
     public virtual __Usual NaplnZoznam(params __Usual[] x)
     {
         __Usual ptmst = x != null && x.Length >= 1 ? x[0] : __Usual._NIL;
-        Z19_SolsaDex_Talverix.Functions.NaplnZoznam(ptmst, oDCZoznamView);
+        RalviLor.Functions.NaplnZoznam(ptmst, oDCZoznamView);
         // This returns true, unlike the other methods, which return NIL.
         return true;
     }
@@ -285,8 +285,8 @@ public partial class W_OdpadyTalverix : DataWindow
         }
 
         // This runs in both modes, so the labels always match the fee type, even in the browse
-        // branch where nothing was loaded.
-        HideShow();
+        // branch where nothing was loaded; from 2024 in the layout of that year.
+        if (Rt.Val(Global.Functions.G_ROK) < 2024) HideShow(); else HideShow2024();
         return __Usual._NIL;
     }
 }

@@ -29,6 +29,8 @@ namespace VO
 
         public WF.ListView Zoznam => (WF.ListView)Ctl;
         public override __Usual Value { get => __Usual._NIL; set { } }
+        public Color TextBackgroundColor { set => Zoznam.BackColor = value.Value; }
+        public Color BackgroundColor { set => Zoznam.BackColor = value.Value; }
 
         /// <summary>A column; its width is in characters (0 hides it).</summary>
         public void AddColumn(ListViewColumn c)

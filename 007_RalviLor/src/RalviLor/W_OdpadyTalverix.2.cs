@@ -4,8 +4,6 @@ using Core = ObvaRo.Core.Functions;
 using Glob = Global.Functions;
 using Util = UtilityFunctions.Functions;
 
-namespace RalviLor
-{
     public partial class W_OdpadyTalverix : VO.DataWindow
     {
         public virtual __Usual KopiaZaznamu(params __Usual[] x)
@@ -193,4 +191,3 @@ namespace RalviLor
             RT.Send(this.Owner, "commit");
         }
     }
-}

@@ -1,8 +1,6 @@
 using VO;
 using ObvaRo;
 
-namespace RalviLor
-{
     public partial class W_OdpadyTalverix : DataWindow
     {
         [ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -87,7 +85,7 @@ namespace RalviLor
             __Usual BezDialogu = args != null && args.Length > 2 ? args[2] : __Usual._NIL;
             __Float odan, onplnex;
             int oRod;
-            string celkpat = "";
+            string celkpat = (string)(Global.Functions.G_FORMAT[0] + "- celkový prepočet");
             string vsetky = "";
             string vypis;
             int pocz, pocv;
@@ -99,7 +97,6 @@ namespace RalviLor
             // A single format object is created once. It is then refilled for each row through
             // "napln".
             __Usual ocaseformat = RalviLor.Functions.F2_CaseFormat(Global.Functions.G_FORMAT[0], "init");
-            celkpat = (string)(Global.Functions.G_FORMAT[0] + "- celkový prepočet");
             if (IsSet(BezDialogu))
             {
                 vsetky = "Vsetky";
@@ -129,7 +126,7 @@ namespace RalviLor
             }
             pocv = 0;
             pocz = (int)oSQL.RecCount;
-            object testoczak = new TestOznam(new __Usual(Global.Functions.oShellOkno));
+            object testoczak = new InfOznam(new __Usual(Global.Functions.oShellOkno));
             ObvaRo.RT.Functions.__InternalSend(new __Usual(testoczak), "Info", new __Usual[] { ObvaRo.RT.Functions.Str(pocv, 6) + "/" + ObvaRo.RT.Functions.Str(pocz, 6), celkpat });
             ObvaRo.RT.Functions.__InternalSend(new __Usual(testoczak), "show", new __Usual[0]);
             while (!oSQL.EoF)
@@ -195,7 +192,7 @@ namespace RalviLor
                 UtilityFunctions.Functions.OZT("Kontrola", "Bez závad");
                 return __Usual._NIL;
             }
-            if (!IsSet(IbaKontrola))
+            if (!IsSet(BezDialogu))
             {
                 UtilityFunctions.Functions.ZobrazCezWrite(vypis);
             }
@@ -208,4 +205,3 @@ namespace RalviLor
             return __Usual.__InexactNotEquals(value, __Usual._NIL) && (bool)value;
         }
     }
-}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Linq;
+using ObvaRo;
+using static Global.Functions;
+
+namespace RalviLor
+{
+    public static partial class Functions
+    {
+        /// <summary>Per format (without the year): the window that computes its rows (for waste the variant G_VERSION names), and that window's fill and save methods.</summary>
+        private static readonly Dictionary<string, string[]> aCaseFormat = new Dictionary<string, string[]>
+        {
+            ["ODPADY"] = new[] { "W_Odpady", "NaplnOdpady", "UpdOdpady" },
+        };
+
+        /// <summary>
+        /// The bulk recalculation's window for a format: "init" makes it (not shown), "napln" fills it from
+        /// the select's current row, "update" writes that row from it.
+        /// </summary>
+        public static __Usual F2_CaseFormat(params __Usual[] x)
+        {
+            string[] a = aCaseFormat[((string)x[0]).ToUpperInvariant().TrimEnd("0123456789".ToCharArray())];
+            string cAkcia = ((string)x[1]).ToLowerInvariant();
+            if (cAkcia == "init")
+                return new __Usual(System.Activator.CreateInstance(typeof(Functions).Assembly.GetTypes().First(t => t.Name == a[0] + (a[0] == "W_Odpady" ? G_VERSION : "")),
+                    new __Usual(oShellOkno), __Usual._NIL, __Usual._NIL, __Usual._NIL));
+            return ObvaRo.RT.Functions.Send(x[2], cAkcia == "napln" ? a[1] : a[2], x[3]);
+        }
+    }
+}
