@@ -22,11 +22,12 @@ namespace RalviLor
             return cTmst;
         }
 
-        /// <summary>Per format (without the year): the window that computes its rows, and that window's fill and save methods.</summary>
+        /// <summary>Per format (without the year): the window that computes its rows (for waste the variant G_VERSION names), and that window's fill and save methods.</summary>
         private static readonly Dictionary<string, string[]> aCaseFormat = new Dictionary<string, string[]>
         {
             ["ZMLUVY"] = new[] { "ContractWindow", "FillContract", "UpdZmluvy" },
             ["BIOODPADY"] = new[] { "W_BioOdpady", "NaplnBioOdpady", "UpdBioOdpady" },
+            ["ODPADY"] = new[] { "W_Odpady", "NaplnOdpady", "UpdOdpady" },
         };
 
         /// <summary>
@@ -38,7 +39,7 @@ namespace RalviLor
             string[] a = aCaseFormat[((string)x[0]).ToUpperInvariant().TrimEnd("0123456789".ToCharArray())];
             string cAkcia = ((string)x[1]).ToLowerInvariant();
             if (cAkcia == "init")
-                return new __Usual(System.Activator.CreateInstance(typeof(Functions).Assembly.GetTypes().First(t => t.Name == a[0]),
+                return new __Usual(System.Activator.CreateInstance(typeof(Functions).Assembly.GetTypes().First(t => t.Name == a[0] + (a[0] == "W_Odpady" ? G_VERSION : "")),
                     new __Usual(oShellOkno), __Usual._NIL, __Usual._NIL, __Usual._NIL));
             return ObvaRo.RT.Functions.Send(x[2], cAkcia == "napln" ? a[1] : a[2], x[3]);
         }
