@@ -132,7 +132,7 @@ public partial class W_OdpadyIxrelia : VO.DataWindow
 			{
 				if (lDan == true)
 				{
-					Send(this.Owner, "P_Zurnal", IVarGet(__Usual.ToObject(ppointer), "tmst"), CCODE, oDCRODCIS.Value, "U", "M", "odpady", TaxBox.Value, __Usual._NIL, IVarGet(__Usual.ToObject(ppointer), "_dan"));
+					Send(this.Owner, "P_Zurnal", IVarGet(__Usual.ToObject(ppointer), "tmst"), CCODE, oDCRODCIS.Value, "U", "M", "odpady", TaxBox.Value, __Usual._NIL, IVarGet(__Usual.ToObject(ppointer), "p_dan"));
 				}
 				BolaZmena = false;
 			}

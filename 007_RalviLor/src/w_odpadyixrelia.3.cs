@@ -29,14 +29,13 @@ public partial class W_OdpadyIxrelia : DataWindow
 		string vstup = "", cString2 = "", vystup = "", c = "";
 		pocet_chyb = 0;
 
+		vstup = (string)(G_FORMAT[0] + "- celkový prepočet");
 		vystup = vstup + "   " + DToC(Today()) + "   " + Time() + "\r\n\r\n";
 		vystup = vystup + "   VS          Pôv.daň         Nová daň          Rozdiel Dátum oslob. Osl.suma\r\n\r\n";
 
 		p_dan = 0; new_dan = 0;
 
 		oS = __Usual.ToObject(F2_CaseFormat(G_FORMAT[0], "init"));
-
-		vstup = (string)(G_FORMAT[0] + "- celkový prepočet");
 
 		// Without the dialog every record is processed and the report window is never shown.
 		if (!IsNil(BezDialogu) && (bool)BezDialogu)
@@ -70,7 +69,7 @@ public partial class W_OdpadyIxrelia : DataWindow
 		int crec, cpoc;
 		cpoc = 0;
 		crec = (int)s.RecCount;
-		o = new TestOznam(oShellOkno);
+		o = new InfOznam(oShellOkno);
 		Send(o, "Info", Str(cpoc, 6) + "/" + Str(crec, 6), vstup);
 		Send(o, "show");
 		while (!(bool)s.EoF)
