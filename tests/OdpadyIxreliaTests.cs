@@ -179,7 +179,7 @@ namespace DANZNEH.Tests
         {
             Vloz();
             Sql("delete from dbo.evidobyv where rodcis='9850019999'; insert into dbo.evidobyv(rodcis,pobyt,priezvisko,meno,datum_nar,trv_ulica,trv_cislo_or,trv_cislo_or1,trv_cislo_sup,trv_cislo_bytu) "
-              + $"values('9850019999','T','Ixarová','Mária','01.02.1990','Hlavná',12,'',5,'0'); update dbo.odpady{Rok} set ulica='Hlavná 12',supcis='5',cbytu='0' where rodcis=985001");
+              + $"values('9850019999','T','Ixarová','Mária','01.02.1990','Ixrelská',12,'',5,'0'); update dbo.odpady{Rok} set ulica='Ixrelská 12',supcis='5',cbytu='0' where rodcis=985001");
             Spust(() =>
             {
                 var okno = Otvor();
