@@ -21,7 +21,6 @@ namespace ObvaRo
         public object Value => _v;
         public bool IsNil => _v == null;
         public bool IsString => _v is string;
-        public bool IsNumeric => _v is long || _v is double;
 
         public static object ToObject(__Usual u) => u._v;
         /// <summary>The conversion from any object: ObvaRo.targets makes it the implicit operator in Stubs.dll.</summary>

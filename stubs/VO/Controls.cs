@@ -52,7 +52,6 @@ namespace VO
         public void Enable() => Ctl.Enabled = true;
         public void Disable() => Ctl.Enabled = false;
         public void SetFocus() => Ctl.Focus();
-        public bool IsVisible() => Ctl.Visible;
         public bool ReadOnly { get => Ctl is WF.TextBoxBase t ? t.ReadOnly : !Ctl.Enabled; set { if (Ctl is WF.TextBoxBase t) t.ReadOnly = value; else Ctl.Enabled = !value; } }
     }
 
@@ -138,7 +137,6 @@ namespace VO
 
         public void AddItem(__Usual text) => Box.Items.Add(text.ToString());
         public void DeleteAll() => Box.Items.Clear();
-        public int CurrentItemNo => Box.SelectedIndex + 1;
     }
 
     /// <summary>A column of a window's browse view, showing the server field of its name.</summary>

@@ -36,12 +36,10 @@ namespace VO
 
         /// <summary>
         /// Stand-in for running a Windows editor (write, notepad) on a text file: the command is
-        /// kept in Spustene and the file shown in a window; 33 is a started program's answer.
+        /// shown in a window; 33 is a started program's answer.
         /// </summary>
-        public static readonly List<string> Spustene = new List<string>();
         public int Run(string cCommand)
         {
-            Spustene.Add(cCommand);
             string cSubor = cCommand.Substring(cCommand.IndexOf(' ') + 1).Trim();
             var f = new Form { Text = cSubor, Width = 800, Height = 500 };
             f.Controls.Add(new System.Windows.Forms.TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill,
