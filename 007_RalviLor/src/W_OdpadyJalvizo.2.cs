@@ -5,6 +5,8 @@ using static ObvaRo.Core.Functions;
 using static ObvaRo.RT.Functions;
 using static Global.Functions;
 
+namespace RalviLor;
+
 public partial class W_OdpadyJalvizo : DataWindow
 {
 	public virtual __Usual Rôzne_Vymaž_vetu(params __Usual[] x)

@@ -5,6 +5,8 @@ using Core = ObvaRo.Core.Functions;
 using RT = ObvaRo.RT.Functions;
 using Util = UtilityFunctions.Functions;
 
+namespace RalviLor;
+
 public partial class W_OdpadyJalvizo : VO.DataWindow
 {
     [ClipperCallingConvention(new string[] { })]
@@ -176,11 +178,6 @@ public partial class W_OdpadyJalvizo : VO.DataWindow
     private static string NumberText(int value)
     {
         return Core.AllTrim(RT.Str((__Usual)value));
-    }
-
-    private static string SqlText(string value)
-    {
-        return (value ?? string.Empty).Replace("'", "''");
     }
 
     private bool HasField(string name)

@@ -6,6 +6,8 @@ using ObvaRo.RDD.Enums;
 using VO;
 #pragma warning disable 1573
 
+namespace RalviLor;
+
 public partial class W_OdpadyJalvizo : DataWindow
 {
     private static __Usual ToUsual(object value) {

@@ -10,6 +10,7 @@ namespace VO
     {
         public readonly System.Drawing.Color Value;
         public Color(int r, int g, int b) { Value = System.Drawing.Color.FromArgb(r, g, b); }
+        public static implicit operator Color(ObvaRo.__Usual u) => (Color)ObvaRo.__Usual.ToObject(u);
 
         /// <summary>One of the eight named colours: 0 black, 1 blue, 2 green, 3 cyan, 4 red, 5 magenta, 6 yellow, 7 white.</summary>
         public Color(int n) { Value = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(new[] { 0, 0xFF, 0x8000, 0xFFFF, 0xFF0000, 0xFF00FF, 0xFFFF00, 0xFFFFFF }[n & 7])); }

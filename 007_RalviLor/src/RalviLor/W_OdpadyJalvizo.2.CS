@@ -262,7 +262,7 @@ namespace RalviLor
                 {
                     Update += "'";
                 }
-                Update += PokNieVysl;
+                Update += (string)uTyp == "C" ? PokNieVysl.Replace("'", "''") : PokNieVysl;
                 if ((string)uTyp == "C")
                 {
                     Update += "'";

@@ -150,7 +150,7 @@ namespace RalviLor
 			{
 				pocetdni = 0;
 			}
-			else if (RT.SubStr(RT.DToC((__Date)FromDate.Value), 1, 5) == "01.01." && RT.SubStr(RT.DToC((__Date)ToDate.Value), 1, 5) == "31.12.")
+			else if (RT.SubStr(RT.DToC((__Date)FromDate.Value), 1, 6) == "01.01." && RT.SubStr(RT.DToC((__Date)ToDate.Value), 1, 6) == "31.12.")
 			{
 				pocetdni = DOKONCE_ROK;
 			}
@@ -343,7 +343,7 @@ namespace RalviLor
 			// získam nové poradové číslo
 			cSelect = RT.Send(Owner, "ZistiWhere", RT.IVarGet(__Usual.ToObject(Server), "SQLString"));
 			// The next number is the largest rodcis1 under the owner's current filter plus one.
-			oSel = new SQLSelect("select PocetViet=Max(rodcis1) from " + (string)Global.Functions.G_FORMAT[0] + " where " + (string)cSelect, new __Usual(Global.Functions.oSpojenie1));
+			oSel = new SQLSelect("select PocetViet=Max(rodcis1) from " + (string)Global.Functions.G_FORMAT[0] + (RT.Len(cSelect) != 0 ? " where " + (string)cSelect : ""), new __Usual(Global.Functions.oSpojenie1));
 			oSel.Execute();
 			if ((bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, new __Usual(oSel)))
 			{
