@@ -14,15 +14,8 @@ namespace RalviLor
         /// <summary>The columns of the entry fields in the order btnPridat, btnOK and btnNuluj take them.</summary>
         private static readonly string[] aZoznamOsoba = { "priezv", "meno", "datnar", "ulica", "rc", "datumod1", "datumdo1", "zapocitaj", "poznamka" };
 
-        /// <summary>Runs a statement with values @p0, @p1, ... in the shell's transaction (opened when none is); false on error (shown).</summary>
-        public static bool VykonajSQL(string cSql, params object[] aHodnoty)
-        {
-            var oSpoj = (VO.SQLConnection)oSpojenie1;
-            if (oSpoj.Transaction == null) oSpoj.Transaction = oSpoj.Connection.BeginTransaction();
-            var oStmt = new VO.SQLStatement(cSql, oSpoj, aHodnoty);
-            oStmt.Execute();
-            return UtilityFunctions.Functions.ShowSelError_xide(true, false, oStmt);
-        }
+        /// <summary>Runs a statement with values @p0, @p1, ... in the shell's transaction; false on error (shown).</summary>
+        public static bool VykonajSQL(string cSql, params object[] aHodnoty) => ((OknaPriStarte.ShellOkno)oShellOkno).StmtExecPar(cSql, aHodnoty);
 
         private static bool ZoznamZapis(string cSql, params object[] aHodnoty)
         {
