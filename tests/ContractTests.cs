@@ -50,7 +50,6 @@ namespace DANZNEH.Tests
             return Application.OpenForms.OfType<ContractWindow>().Single(w => w.Caption == "[Zmluvy-oprava]" && w.Owner == Global.Functions.oShellOkno);
         }
 
-        static void Odpovede(params object[] a) { foreach (object o in a) VO.TextBox.Answers.Enqueue(o); }
 
         static object Pole(string stlpec, int rodcis) => Hodnota($"select {stlpec} from {Tabulka} where rodcis={rodcis}");
 

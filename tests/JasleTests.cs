@@ -33,7 +33,6 @@ namespace DANZNEH.Tests
         }
 
         static W_JasleDS Oprava() => Application.OpenForms.OfType<W_JasleDS>().Last(w => w.Caption == "[Jasle-oprava]");
-        static void Odpovede(params object[] a) { foreach (var o in a) VO.TextBox.Answers.Enqueue(o); }
         static object Pole(string stlpec, string kde = "rodcis=968001") => Hodnota($"select {stlpec} from {T} where {kde}");
 
         [Fact]

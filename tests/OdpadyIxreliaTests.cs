@@ -47,9 +47,6 @@ namespace DANZNEH.Tests
             return Application.OpenForms.OfType<W_OdpadyIxrelia>().Last(w => w.Caption.StartsWith("[Odpady-oprava]"));
         }
 
-        static void Na(W_OdpadyIxrelia okno, int riadok, string stlpec) => okno.Browser.Grid.CurrentCell = okno.Browser.Grid.Rows[riadok].Cells[stlpec];
-        static string Text(object okno, string meno) => Ovladac(okno, meno).TextValue.ToString();
-        static void Odpovede(params object[] a) { foreach (object o in a) VO.TextBox.Answers.Enqueue(o); }
         static W_OdpadyIxrelia Aktualne => (W_OdpadyIxrelia)Global.Functions.oAktualneOkno;
 
         [Fact]

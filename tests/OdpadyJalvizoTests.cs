@@ -50,9 +50,6 @@ namespace DANZNEH.Tests
             return Application.OpenForms.OfType<W_OdpadyJalvizo>().Last(w => w.Caption == "[Odpady-oprava]");
         }
 
-        static void Na(W_OdpadyJalvizo okno, int riadok, string stlpec) => okno.Browser.Grid.CurrentCell = okno.Browser.Grid.Rows[riadok].Cells[stlpec];
-        static string Text(object okno, string meno) => Ovladac(okno, meno).TextValue.ToString();
-        static void Odpovede(params object[] a) { foreach (object o in a) VO.TextBox.Answers.Enqueue(o); }
         static int DniRoka => DateTime.IsLeapYear(Rok) ? 366 : 365;
 
         [Fact]

@@ -49,9 +49,6 @@ namespace DANZNEH.Tests
             return Application.OpenForms.OfType<W_OdpadyObreren>().Last(w => w.Caption == "[Odpady-oprava]");
         }
 
-        static void Na(W_OdpadyObreren okno, int riadok, string stlpec) => okno.Browser.Grid.CurrentCell = okno.Browser.Grid.Rows[riadok].Cells[stlpec];
-        static string Text(object okno, string meno) => Ovladac(okno, meno).TextValue.ToString();
-        static void Odpovede(params object[] a) { foreach (object o in a) VO.TextBox.Answers.Enqueue(o); }
 
         [Fact]
         public void MenuOpensTheRowsInBrowseViewDoubleClickShowsTheFormAndNavigationMoves()

@@ -67,6 +67,15 @@ namespace DANZNEH.Tests
         public static VO.Control Ovladac(object okno, string meno) =>
             (VO.Control)okno.GetType().GetField(meno, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(okno);
 
+        /// <summary>The answers the boxes and prompts to come take, in order.</summary>
+        public static void Odpovede(params object[] a) { foreach (object o in a) VO.TextBox.Answers.Enqueue(o); }
+
+        /// <summary>A control's text by the name its window declares it under.</summary>
+        public static string Text(object okno, string meno) => Ovladac(okno, meno).TextValue.ToString();
+
+        /// <summary>Puts the browse view's cursor on a row and column.</summary>
+        public static void Na(VO.DataWindow okno, int riadok, string stlpec) => okno.Browser.Grid.CurrentCell = okno.Browser.Grid.Rows[riadok].Cells[stlpec];
+
         public static void Sql(string sql)
         {
             using (var c = new NpgsqlConnection(Spojenie))
