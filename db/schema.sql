@@ -158,16 +158,16 @@ create table if not exists stocne2026 (
     tmst varchar(30) not null default '', rodcis numeric(10) not null, dico varchar(20) not null default '', priezvisko varchar(100) not null default '',
     ks varchar(5) not null default '', prav varchar(3) not null default '.F.', rodcis1 numeric(5) not null default 0, pozn varchar(250) not null default '',
     datvyst varchar(10) not null default '', splatnost varchar(11) not null default '',
-    mnozstvo numeric(13,3) not null default 0, jedcena numeric(13,3) not null default 0, p_dan numeric(13,2) not null default 0,
+    mnozstvo numeric(13,3) not null default 0, jedcena numeric(13,4) not null default 0, p_dan numeric(13,2) not null default 0,
     obdobie2od varchar(10) not null default '', obdobie1 varchar(30) not null default '',
     pocstav1 numeric(13,3) not null default 0, uhrp_dan numeric(13,2) not null default 0, spolu numeric(13,2) not null default 0,
     zvysp_dan numeric(13,2) not null default 0, pokuty numeric(13,2) not null default 0, konstav1 numeric(13,3) not null default 0,
-    obdobie2do varchar(10) not null default '', uhrpok numeric(13,2) not null default 0, jedcena1 numeric(13,3) not null default 0,
+    obdobie2do varchar(10) not null default '', uhrpok numeric(13,2) not null default 0, jedcena1 numeric(13,4) not null default 0,
     p_dan1 numeric(13,3) not null default 0, zvyspok numeric(13,2) not null default 0, pocstav numeric(13,3) not null default 0,
     mnozstvo1 numeric(13,2) not null default 0, konstav numeric(13,3) not null default 0, p_dan2 numeric(13,2) not null default 0,
     obdobie1od varchar(30) not null default '', obdobie1do varchar(30) not null default '', bvs1 varchar(100) not null default '',
     obdobie3od varchar(30) not null default '', obdobie3do varchar(10) not null default '', stav varchar(30) not null default '',
-    pocstav2 numeric(13,3) not null default 0, mnozstvo2 numeric(13,3) not null default 0, jedcena2 numeric(13,3) not null default 0,
+    pocstav2 numeric(13,3) not null default 0, mnozstvo2 numeric(13,3) not null default 0, jedcena2 numeric(13,4) not null default 0,
     konstav2 numeric(13,3) not null default 0, p_dan3 numeric(13,2) not null default 0, obdobie varchar(30) not null default '',
     om varchar(30) not null default ''
 );
@@ -177,6 +177,12 @@ do $$ declare t text; p text[]; begin
     foreach p slice 1 in array array[['obdobie1od', 'obdobie2od'], ['obdobie1do', 'obdobie2do'], ['pocstav', 'pocstav1'], ['konstav', 'konstav1'], ['mnozstvo1', 'p_dan1']] loop
       execute format('alter table %1$I rename %2$I to x_; alter table %1$I rename %3$I to %2$I; alter table %1$I rename x_ to %3$I', t, p[1], p[2]);
     end loop;
+  end loop;
+end $$;
+-- Rates with the four decimals the code writes, also in tables made before.
+do $$ declare t text; begin
+  for t in select table_name from information_schema.columns where table_schema = 'dbo' and table_name ~ '^stocne\d{4}$' and column_name = 'jedcena' and numeric_scale = 3 loop
+    execute format('alter table %I alter jedcena type numeric(13,4), alter jedcena1 type numeric(13,4), alter jedcena2 type numeric(13,4)', t);
   end loop;
 end $$;
 create table if not exists stocne2024 (like stocne2026 including defaults);

@@ -297,8 +297,10 @@ namespace DANZNEH.Tests
                 Na(okno, 931001);
                 okno.Užívateľ__4();
                 okno.Užívateľ__5();
-            });
-            Assert.Equal("01.07.2024-30.09.2024 100.000-130.000 30.000*1.072=32.15 OK", Stlpec("obdobie1od || '-' || obdobie1do || ' ' || pocstav || '-' || konstav || ' ' || mnozstvo || '*' || jedcena || '=' || p_dan || ' ' || obdobie", "rodcis=931001 and rodcis1=2"));
+                okno.Užívateľ__2();
+            }, "G_TEMP_TLAC = " + Path.Combine(Path.GetTempPath(), "danzneh-tlac"));
+            Assert.DoesNotContain("32.15", File.ReadAllText(Path.Combine(Path.GetTempPath(), "danzneh-tlac", "zostava.txt")));
+            Assert.Equal("01.07.2024-30.09.2024 100.000-130.000 30.000*1.0719=32.15 OK", Stlpec("obdobie1od || '-' || obdobie1do || ' ' || pocstav || '-' || konstav || ' ' || mnozstvo || '*' || jedcena || '=' || p_dan || ' ' || obdobie", "rodcis=931001 and rodcis1=2"));
             Assert.Equal("bol insert", Stlpec("bvs1", "rodcis=931001 and rodcis1=1"));
             Assert.Contains("porovnanie množstvo OK Excel:130- Stočné:130=0", File.ReadAllText(@"c:\tlac\hrmtlac\BVS_Excel_2024_1.txt"));
         }
