@@ -15,21 +15,22 @@ namespace DANZNEH.Tests
     {
         static readonly string Upvs = Path.Combine(Path.GetTempPath(), "danzneh-pes");
         static readonly string[] Nastavenia = { "GHttp_OPBK = " + Upvs, "G_XML_PRILOHA = " + Upvs + "-prilohy", "G_ROZDEL = 31", "G_TYP_WS = 016,036",
-            "G_FORMAT = PES" + Rok, "G_FORMAT_BEZ_ROK = PES", "G_DAP_GDPR =" }, RbTeam = Nastavenia.Append("G_RB_TEAM = .T.").ToArray();
+            "G_FORMAT = PES" + Rok, "G_FORMAT_BEZ_ROK = PES", "G_DAP_GDPR =", "G_CCODE_podmienka = kod='T16'" }, RbTeam = Nastavenia.Append("G_RB_TEAM = .T.").ToArray();
         const string Odosielatel = "rc://sk/7061011236_mala", Osoba = "<IdentifikacneUdaje><DruhOsoby>FO</DruhOsoby><Osoba><Meno>Eva</Meno><Priezvisko>Malá</Priezvisko></Osoba></IdentifikacneUdaje>";
 
-        /// <summary>The taxpayer 916001 of the e-desk Odosielatel, its dogs with the tags given, and the filing T16 of that type and form.</summary>
+        /// <summary>The taxpayer 916001 of the e-desk Odosielatel, its dogs with the tags given, and the filing T16 of that type and form, assigned to a referent of this office.</summary>
         static void Vloz(string typ, string formular, params string[] znamky)
         {
             if (Directory.Exists(Upvs)) Directory.Delete(Upvs, true);
             Sql($"delete from dbo.evidpopl where rodcis between 916001 and 916009; delete from dbo.e_skratka{Rok} where rodcis between 916001 and 916009; "
               + $"delete from dbo.pes{Rok} where rodcis between 916001 and 916009; delete from dbo.sub_pes{Rok} where rodcis between 916001 and 916009; "
-              + "delete from dbo.zurnal where rodcis between 916001 and 916009; "
+              + "delete from dbo.zurnal where rodcis between 916001 and 916009; delete from dbo.kody where kod like 'T16%'; delete from dbo.r_zaznam where evc_zaznam_rok=916001; "
+              + $"insert into dbo.kody(kod,kod_posta,podmienka) values ('T16','','[T16A]'),('T16A','pmala',''); insert into dbo.r_zaznam(pridelene_komu,rok_dennik,evc_zaznam_rok) values ('PMala',{Rok},916001); "
               + $"insert into dbo.evidpopl(tmst,rodcis,priezvisko,meno,rc,idgovis) values ('t916001',916001,'Malá','Eva','7061011236','{Odosielatel}'); "
               + $"insert into dbo.e_skratka{Rok} values (916001,'02',31)");
             foreach (string z in znamky) Sql($"insert into dbo.sub_pes{Rok}(rodcis,porcis,znamka) values (916001,1,'{z}')");
             Directory.CreateDirectory(Path.Combine(Upvs, "T16"));
-            File.WriteAllText(Path.Combine(Upvs, "T16", "sprava.xml"), $"<Sprava><MessageType>{typ}</MessageType><SenderID>{Odosielatel}</SenderID>"
+            File.WriteAllText(Path.Combine(Upvs, "T16", "sprava.xml"), $"<Sprava><MessageType>{typ}</MessageType><SenderID>{Odosielatel}</SenderID><RegistryRecordNumber>916001</RegistryRecordNumber>"
                 + $"<ReceiptDate>{Rok}-12-01T10:15:00</ReceiptDate><Formular>{formular}</Formular></Sprava>");
         }
 
@@ -66,6 +67,20 @@ namespace DANZNEH.Tests
             Assert.Equal($"{tmst} 1 bígl 01.03.2024 T16 016", Pes("tmst,porcis,druh,drzanie_od,id_upvs,typ_ws", "T16A"));
             Assert.Equal($"{tmst} 2 Dunčo dva psy", Pes("tmst,porcis,meno_psa,ucel", "T16B"));
             Assert.Equal(2L, Hodnota($"select count(*) from dbo.zurnal where rodcis=916001 and tmst='{tmst}'"));
+        }
+
+        [Fact]
+        public void AFilingTakenInIsListedAsExistingAndTakingItInAgainWritesNothing()
+        {
+            Vloz("016", DanZaPsa("priznanie", Rok, "<Pes><EvidencneCislo>T16A</EvidencneCislo></Pes>"));
+            Spusti(() =>
+            {
+                Assert.Equal(916001.0, (double)Nacitaj());
+                Assert.True(Nacitaj().IsNil);
+                Assert.Equal("Upozornenie: Podanie už existuje", VO.TextBox.Shown.Last());
+            }, RbTeam);
+            Assert.Equal("1 1 1", Hodnota($"select concat_ws(' ',(select count(*) from dbo.pes{Rok} where rodcis=916001),(select count(*) from dbo.sub_pes{Rok} where rodcis=916001),"
+                + "(select count(*) from dbo.zurnal where rodcis=916001))"));
         }
 
         [Fact]

@@ -97,7 +97,7 @@ namespace DANZNEH.Tests
             Assert.Equal("Nováková Jana Hlavná 12 345 91701 Trnava Slovensko 8555051234 " + Novakova,
                 Hodnota("select concat_ws(' ',priezvisko,meno,ulica,cislo,psc,mesto,stat,rc,idgovis) from dbo.evidpopl where rodcis=915002"));
             Assert.Equal("jana@example.sk", Hodnota("select e.email from dbo.email e join dbo.evidpopl p using (tmst) where p.rodcis=915002"));
-            Assert.Equal("Dlhý Peter", Hodnota("select z.meno || ' ' || z.priezvisko from dbo.zastupca z join dbo.evidpopl p using (tmst) where p.rodcis=915002"));
+            Assert.Equal("Peter Dlhý", Hodnota("select z.meno || ' ' || z.priezvisko from dbo.zastupca z join dbo.evidpopl p using (tmst) where p.rodcis=915002"));
             Assert.Equal(31, Hodnota($"select rozdel from dbo.e_skratka{Rok} where rodcis=915002 and ks='02'"));
         }
 

@@ -182,8 +182,8 @@ namespace Z06_OPBK
 					}
 				}
 			}
-			mZastupcaMeno = ValueOf(aZastupcaValues, 6);
-			mZastupcaPriezvisko = ValueOf(aZastupcaValues, 7);
+			mZastupcaMeno = ValueOf(aZastupcaValues, 7);
+			mZastupcaPriezvisko = ValueOf(aZastupcaValues, 6);
 			// The representative row is written only when a first name is present. A surname alone
 			// is ignored.
 			if (!(ObvaRo.RT.Functions.Empty(mZastupcaMeno))) {

@@ -100,7 +100,7 @@ namespace Z06_OPBK
 
         private static string Riadky(__Array a) => string.Concat(a.Where(x => !ObvaRo.RT.Functions.Empty(x[1])).Select(x => x[0] + ": " + x[1] + "\r\n"));
 
-        /// <summary>Takes in the chosen new filing and writes it to its agenda, then reads the lists again.</summary>
+        /// <summary>Takes in the chosen new filing (only one of status N) and writes it to its agenda, then reads the lists again.</summary>
         public virtual __Usual btnNacitajPodanie(params __Usual[] a) => Nacitaj(Functions.NacitajPodanie);
 
         /// <summary>Takes in the chosen new filing without writing it to an agenda, then reads the lists again.</summary>
@@ -110,6 +110,11 @@ namespace Z06_OPBK
         {
             __Array r = Riadok(oDCbBrowser1, auData1);
             if (r == null) return __Usual._NIL;
+            if (r[9] != "N")
+            {
+                UtilityFunctions.Functions.OZT("Upozornenie", r[5]);
+                return __Usual._NIL;
+            }
             __Usual nRodcis = fPrevezmi(r);
             Functions.NaplnauData1_Upvs();
             Functions.NaplnauData2Upvs_RB_TEAM();
