@@ -196,7 +196,7 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
-        public void UpdateFromTheRegisterReplacesThePersonsOfTheAddressAndTheStreetListOnlyShows()
+        public void UpdateFromTheCorrectionFormReplacesThePersonsOfTheAddressAndTheStreetListOnlyShows()
         {
             Vloz();
             Sql($"update {Tabulka} set supcis='12', od1='01.01.{Rok}' where rodcis=947001; insert into {Zoznam}(vla_tmst,priezv) values('b947001','Starý');"
@@ -209,7 +209,7 @@ namespace DANZNEH.Tests
                 okno.btnAktualizuj1();
                 Assert.Contains(VO.TextBox.Shown, t => t.StartsWith("Zoznam s pobytom na ulici Biová 1") && t.Contains("Iný"));
                 VO.TextBox.Answers.Enqueue(VO.TextBox.BOXREPLYYES);
-                okno.btnAktualizuj();
+                Oprava(okno, 947001).btnAktualizuj();
                 Assert.Equal($"Bielik Adam 9470010001 Biová 1 01.01.{Rok}|Bieliková Eva 9470010002 Biová 1 01.01.{Rok}",
                     Hodnota($"select string_agg(priezv||' '||meno||' '||rc||' '||ulica||' '||datumod1, '|' order by priezv) from {Zoznam} where vla_tmst='b947001'"));
             }, Koef);

@@ -172,7 +172,7 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
-        public void UpdateFromTheRegisterRebuildsTheListAndTheSurnameFilterFindsTheRow()
+        public void UpdateFromTheCorrectionFormRebuildsTheListAndTheSurnameFilterFindsTheRow()
         {
             Vloz();
             Sql("delete from dbo.evidobyv where rodcis='9850019999'; insert into dbo.evidobyv(rodcis,pobyt,priezvisko,meno,datum_nar,trv_ulica,trv_cislo_or,trv_cislo_or1,trv_cislo_sup,trv_cislo_bytu) "
@@ -181,9 +181,11 @@ namespace DANZNEH.Tests
             {
                 var okno = Otvor();
                 okno.Rôzne_Obraz();
+                okno.btnAktualizuj1();
+                Assert.Contains(VO.TextBox.Shown, t => t.StartsWith("Zoznam s pobytom na ulici Ixrelská 12") && t.Contains("Ixarová"));
+                var forma = Forma(okno);
                 Odpovede(Ano);
-                okno.btnAktualizuj();
-                var forma = Forma(Aktualne);
+                forma.btnAktualizuj();
                 Ovladac(forma, "oDCpriezv1").Value = "Ixar";
                 forma.btnFilter();
                 Assert.Equal("Ixarová", Aktualne.Browser.Grid.Rows.Cast<DataGridViewRow>().Single().Cells["priezvisko"].Value);

@@ -94,12 +94,13 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
-        public void EditRecalculatesOnLeavingAFieldAndOkSavesWithTheOldAndNewFeeInTheJournal()
+        public void EditOffersTheTariffsWasteTypesRecalculatesOnLeavingAFieldAndOkSavesWithTheOldAndNewFeeInTheJournal()
         {
             Vloz();
             Spust(() =>
             {
                 var forma = Oprava(Otvor(), 973002);
+                Assert.Equal("domacnost chata nadoba prechodny firma", string.Join(" ", ((VO.ComboBox)Ovladac(forma, "oDCtyp_odpad")).Box.Items.Cast<object>()));
                 Ovladac(forma, "oDCpocet").Value = 4;
                 forma.PreValidate();
                 forma.OK();
@@ -240,7 +241,7 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
-        public void UpdateFromTheResidentsRegisterReplacesTheRowsPersons()
+        public void UpdateFromTheCorrectionFormReplacesTheRowsPersonsAndTheStreetButtonListsThem()
         {
             Vloz();
             Sql("delete from dbo.evidobyv where rodcis like '973001%'; insert into dbo.evidobyv(rodcis,pobyt,priezvisko,meno,trv_ulica,trv_cislo_or,trv_cislo_sup,trv_cislo_bytu)"
@@ -248,10 +249,12 @@ namespace DANZNEH.Tests
             Spust(() =>
             {
                 var okno = Otvor();
-                Na(okno, 973001);
+                var forma = Oprava(okno, 973001);
                 okno.Rôzne_Obraz();
+                okno.btnAktualizuj1();
+                Assert.Contains(VO.TextBox.Shown, t => t.StartsWith("Zoznam s pobytom na ulici Ralbelská 5") && t.Contains("Iný"));
                 VO.TextBox.Answers.Enqueue(Ano);
-                okno.btnAktualizuj();
+                forma.btnAktualizuj();
                 Assert.Equal("Kováč Peter 01.01" + R + ",Kováčová Eva 01.01" + R, Hodnota($"select string_agg(priezv||' '||meno||' '||datumod1,',' order by priezv) from {Z} where vla_tmst='r973001'"));
             });
         }

@@ -282,7 +282,7 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
-        public void UpdateFromTheRegisterReplacesThePersonsOfTheDwellingAndTheStreetButtonListsThem()
+        public void UpdateFromTheCorrectionFormReplacesThePersonsOfTheDwellingAndTheStreetButtonListsThem()
         {
             Vloz();
             Sql("delete from dbo.evidobyv where rodcis='9120019999'; insert into dbo.evidobyv(rodcis,pobyt,priezvisko,meno,datum_nar,trv_ulica,trv_cislo_or,trv_cislo_sup,trv_cislo_bytu) "
@@ -291,9 +291,9 @@ namespace DANZNEH.Tests
             {
                 var okno = Otvor();
                 okno.Rôzne_Obraz();
-                Odpovede(Ano);
-                okno.btnAktualizuj();
                 okno.btnAktualizuj1();
+                Odpovede(Ano);
+                Forma(okno).btnAktualizuj();
                 Assert.Contains(VO.TextBox.Shown, t => t.StartsWith("Zoznam s pobytom na ulici Hlavná 12: T Talvarová Mária"));
             });
             Assert.Equal("Mária A", Hodnota($"select meno||' '||zapocitaj from dbo.odpady_zoznam{Rok} where vla_tmst='t912001'"));

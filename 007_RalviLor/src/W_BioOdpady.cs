@@ -71,8 +71,8 @@ public partial class W_BioOdpady : VO.DataWindow
 
         // The record number is taken before any database change so the fee window can be reopened
         // on the same record afterwards.
-        primarybuffer = (int)ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(Server), "RECNO");
-        tmst = (string)ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(Server), "tmst");
+        primarybuffer = (int)ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECNO");
+        tmst = (string)ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "tmst");
         // The street field must hold the street and orientation number joined by one space,
         // because the query compares it with rtrim(trv_ulica)+' '+rtrim(TRV_CISLO_or).
         bUlica = ObvaRo.Core.Functions.AllTrim((string)oDCulica.Value);
@@ -188,7 +188,7 @@ public partial class W_BioOdpady : VO.DataWindow
             }
             // The fee window is reopened on the saved record number, even when the user declined
             // the update, so the display is refreshed either way.
-            UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(new ObvaRo.__Usual[] { primarybuffer, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, new ObvaRo.__Usual((object)this) });
+            UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(new ObvaRo.__Usual[] { primarybuffer, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, new ObvaRo.__Usual(oAktBrowser) });
         }
         else
         {

@@ -131,9 +131,9 @@ public partial class W_OdpadyIxrelia : VO.DataWindow
         {
             cDo = RT.DToC((__Date)ValidToBox.Value);
         }
-        int nRecNo = (int)RT.IVarGet(__Usual.ToObject(Server), "RECNO");
+        int nRecNo = (int)RT.IVarGet(__Usual.ToObject(RT.IVarGet(oAktBrowser, "server")), "RECNO");
 
-        string cTmst = (string)RT.IVarGet(__Usual.ToObject(Server), "tmst");
+        string cTmst = (string)RT.IVarGet(__Usual.ToObject(RT.IVarGet(oAktBrowser, "server")), "tmst");
         string cUli = Core.AllTrim((string)oDCulica.Value);
         string cSup = Core.AllTrim((string)oDCsupcis.Value);
         string cByt = Core.AllTrim((string)ApartmentNumberBox.Value);
@@ -235,7 +235,7 @@ public partial class W_OdpadyIxrelia : VO.DataWindow
             }
             // The window is reopened at the saved record number so the position is kept even when
             // the user declines the update.
-            UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(nRecNo, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, this);
+            UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(nRecNo, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(oAktBrowser));
         }
         else
         {

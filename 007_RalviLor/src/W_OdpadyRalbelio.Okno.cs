@@ -119,6 +119,9 @@ public partial class W_OdpadyRalbelio : DataWindow
             PersonalNumberEdit, oDCulica1, oDCFixedTextDatumOd1, oDCdatumod1, oDCFixedTextDatumDo1, oDCdatumdo1, oDCFixedTextZap1, oDCzapocitaj,
             oDCtxtPoznamka, RemarkEdit, oDCidzoznam, oCCbtnPridat, oCCbtnUpravit, oCCbtnVymazat, oCCbtnNuluj, oCCbtnOK, oCCbtnOpustit })
             c.Hide();
+        if (Glob.G_A_POPIS != null) foreach (__Usual cTyp in Glob.G_A_POPIS) oDCtyp_odpad.AddItem(cTyp);
+        // A browse window steps through its own server; the correction form gets its browser in PostInit.
+        oAktBrowser = this;
         if (!oServer.IsNil) Use(oServer);
         PostInit(new __Usual(oOwner), nId, oServer, uExtra);
     }

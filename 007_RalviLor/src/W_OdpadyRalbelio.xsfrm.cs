@@ -100,9 +100,9 @@ public partial class W_OdpadyRalbelio : VO.DataWindow {
         }
         // The current record number is saved before any SQL runs, because SP4_ReOpenPoplatokOkno
         // needs it to return the reopened window to the same payer.
-        lnAt_rec = (int)ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(this.Server), "RECNO");
+        lnAt_rec = (int)ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECNO");
         // parametre
-        cTmst = (string)ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(this.Server), "tmst");
+        cTmst = (string)ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "tmst");
         cUlica = ObvaRo.Core.Functions.AllTrim((string)oDCulica.Value);
         cSupcis = ObvaRo.Core.Functions.AllTrim((string)oDCsupcis.Value);
         cBytu = ObvaRo.Core.Functions.AllTrim((string)ApartmentEdit.Value);
@@ -202,7 +202,7 @@ public partial class W_OdpadyRalbelio : VO.DataWindow {
                 }
                 // The payer window is reopened on the saved record even when the user declines the
                 // question, so the view is refreshed in both cases.
-                UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(new ObvaRo.__Usual[] {lnAt_rec, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, this});
+                UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(new ObvaRo.__Usual[] {lnAt_rec, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, new ObvaRo.__Usual(oAktBrowser)});
             }
             else {
                 UtilityFunctions.Functions.OZT(new ObvaRo.__Usual[] {"Zoznam s pobytom na ulici " + cUlica, cZoznam});

@@ -110,6 +110,8 @@ public partial class W_OdpadyTalverix : DataWindow
         if (G_A_POPIS != null) foreach (__Usual cTyp in G_A_POPIS) oDCtyp_odpad.AddItem(cTyp);
         oDCtyp_odpad.Disable();
         oDCkorekcia.Disable();
+        // A browse window steps through its own server; the correction form gets its browser in PostInit.
+        oAktBrowser = this;
         if (!oServer.IsNil) Use(oServer);
         PostInit(new __Usual(oOwner), nId, oServer, uExtra);
     }

@@ -52,8 +52,8 @@ public partial class W_OdpadyTalverix : DataWindow
         }
         // The record number and tmst are read before any query so the window can reopen on the
         // same fee and the list rows stay tied to it.
-        recNo = (int)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "RECNO");
-        cmstOdpadyZoznam = (string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "tmst");
+        recNo = (int)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECNO");
+        cmstOdpadyZoznam = (string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "tmst");
         cUlica = ObvaRo.Core.Functions.AllTrim((string)oDCulica.Value);
         cSupCis = ObvaRo.Core.Functions.AllTrim((string)oDCsupcis.Value);
         cCisByt = ObvaRo.Core.Functions.AllTrim((string)oDCcbytu.Value);
@@ -160,7 +160,7 @@ public partial class W_OdpadyTalverix : DataWindow
                 ObvaRo.RT.Functions.Send(new __Usual(Gfunkcie.oShellOkno), "Commit");
             }
             // The window is reopened on the saved record number so the refreshed list is shown.
-            Ufunkcie.SP4_ReOpenPoplatokOkno(recNo, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
+            Ufunkcie.SP4_ReOpenPoplatokOkno(recNo, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(oAktBrowser));
         }
         else
         {
