@@ -30,7 +30,7 @@ namespace DANZNEH.Tests
         {
             Global.Functions.UnicavoFilter = filter;
             Global.Functions.SQL_BYORDER = "rodcis";
-            Menu("Poplatky > Bioodpady");
+            Poplatok("Poplatky > Bioodpady");
             return (W_BioOdpady)Global.Functions.oAktualneOkno;
         }
 
@@ -216,7 +216,7 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
-        public void FilterBySurnameOfAPersonReopensTheWindowOnTheRowsThatListHim()
+        public void FilterBySurnameOfAPersonReopensTheWindowOnTheRowsThatListHimAndAnotherFeeWindowStartsWithoutIt()
         {
             Vloz();
             Sql($"insert into {Zoznam}(vla_tmst,priezv) values('b947002','Kováčová')");
@@ -228,6 +228,9 @@ namespace DANZNEH.Tests
                 var okno = (W_BioOdpady)Global.Functions.oAktualneOkno;
                 Assert.Equal(1, okno.Browser.Grid.Rows.Count);
                 Assert.Equal("947002", okno.Browser.Grid.Rows[0].Cells["rodcis"].Value.ToString());
+                okno._Návrat();
+                Menu("Poplatky > Stočné");
+                Assert.Equal("select * from STOCNE" + Rok + " order by tmst", ((VO.SQLSelect)ObvaRo.__Usual.ToObject(((W_Stocne)Global.Functions.oAktualneOkno).Server)).SQLString);
             }, Koef);
         }
 

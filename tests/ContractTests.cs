@@ -37,7 +37,7 @@ namespace DANZNEH.Tests
 
         static ContractWindow Otvor(int rodcis = 940001)
         {
-            Menu("Poplatky > Zmluvy");
+            Poplatok("Poplatky > Zmluvy");
             var okno = (ContractWindow)Global.Functions.oAktualneOkno;
             var grid = okno.Browser.Grid;
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["rodcis"].Value.ToString() == rodcis.ToString()).Cells[0];

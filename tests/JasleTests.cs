@@ -120,7 +120,7 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
-        public void OkSavesTheFormWithAJournalRowAndTheMonthlyInstalments()
+        public void OkSavesTheFormWithAJournalRowAndTheMonthlyInstalmentsAndTheWindowStaysOnThePayer()
         {
             Vloz();
             Spusti(() =>
@@ -141,6 +141,7 @@ namespace DANZNEH.Tests
                 Assert.Equal(56m, Hodnota("select nova from dbo.zurnal where rodcis=968001 and akcia='U' and tabulka='Jasle'"));
                 Assert.Equal("1:50.00 3:6.00", Hodnota("select string_agg(mesiac||':'||suma, ' ' order by mesiac) from dbo.splatky where tmst='t968001'"));
                 Assert.False(forma.Visible);
+                Assert.Equal("968001", ((VO.SQLSelect)__Usual.ToObject(okno.Server)).FIELDGET("rodcis").ToString());
             });
         }
 
@@ -211,18 +212,18 @@ namespace DANZNEH.Tests
         public void PenaltiesCountOnlyTheYearsAndKindsRowsAndANewOneOpensThePenaltyWindow()
         {
             Vloz();
-            Sql($"insert into dbo.pokuty(rodcis,rodcis1,rok,ks) values (968001,1,'2000','02'),(968001,1,'{Rok}','99')");
+            Sql($"insert into dbo.pokuty(rodcis,rodcis1,rok,ks) values (968002,1,'2000','02'),(968002,1,'{Rok}','99')");
             Spusti(() =>
             {
-                Otvor(968001).Užívateľ__5();
-                Assert.Contains(VO.TextBox.Shown, s => s.Contains("Poplatník nemá pokutu"));
-                Otvor(968001).Užívateľ__4();
-                Assert.Equal(1L, Hodnota($"select count(*) from dbo.pokuty where rodcis=968001 and rodcis1=1 and rok='{Rok}' and ks='02'"));
+                Otvor(968002).Užívateľ__5();
+                Assert.Contains(VO.TextBox.Shown, s => s.Contains("968002: Poplatník nemá pokutu"));
+                Otvor(968002).Užívateľ__4();
+                Assert.Equal(1L, Hodnota($"select count(*) from dbo.pokuty where rodcis=968002 and rodcis1=1 and rok='{Rok}' and ks='02'"));
                 var pokuty = Application.OpenForms.OfType<OknaPriStarte.PomSQLOkno>().Single();
                 Assert.Equal(3, pokuty.Browser.Grid.Rows.Count);
                 pokuty.Close();
                 VO.TextBox.Shown.Clear();
-                Otvor(968001).Užívateľ__5();
+                Otvor(968002).Užívateľ__5();
                 Assert.Single(Application.OpenForms.OfType<OknaPriStarte.PomSQLOkno>());
                 Assert.DoesNotContain(VO.TextBox.Shown, s => s.Contains("nemá pokutu"));
             });

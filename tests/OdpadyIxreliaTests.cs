@@ -37,7 +37,7 @@ namespace DANZNEH.Tests
 
         static W_OdpadyIxrelia Otvor()
         {
-            Menu("Poplatky > Odpady");
+            Poplatok("Poplatky > Odpady");
             return (W_OdpadyIxrelia)Global.Functions.oAktualneOkno;
         }
 

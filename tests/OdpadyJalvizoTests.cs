@@ -40,7 +40,7 @@ namespace DANZNEH.Tests
 
         static W_OdpadyJalvizo Otvor()
         {
-            Menu("Poplatky > Odpady");
+            Poplatok("Poplatky > Odpady");
             return (W_OdpadyJalvizo)Global.Functions.oAktualneOkno;
         }
 

@@ -39,7 +39,7 @@ namespace DANZNEH.Tests
 
         static W_OdpadyObreren Otvor()
         {
-            Menu("Poplatky > Odpady");
+            Poplatok("Poplatky > Odpady");
             return (W_OdpadyObreren)Global.Functions.oAktualneOkno;
         }
 

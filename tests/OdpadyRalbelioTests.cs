@@ -38,7 +38,7 @@ namespace DANZNEH.Tests
 
         static W_OdpadyRalbelio Otvor()
         {
-            Menu("Poplatky > Odpady");
+            Poplatok("Poplatky > Odpady");
             return (W_OdpadyRalbelio)Global.Functions.oAktualneOkno;
         }
 

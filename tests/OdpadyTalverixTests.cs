@@ -43,7 +43,7 @@ namespace DANZNEH.Tests
 
         static W_OdpadyTalverix Otvor()
         {
-            Menu("Poplatky > Odpady");
+            Poplatok("Poplatky > Odpady");
             return (W_OdpadyTalverix)Global.Functions.oAktualneOkno;
         }
 

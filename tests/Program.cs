@@ -63,6 +63,21 @@ namespace DANZNEH.Tests
             item.PerformClick();
         }
 
+        /// <summary>
+        /// A fee window from the shell's menu (which starts without a filter and order), then on the
+        /// filter and order the test set, reopened as the window's Filter and Index commands do.
+        /// </summary>
+        public static object Poplatok(string cesta)
+        {
+            string filter = Global.Functions.UnicavoFilter, poradie = Global.Functions.SQL_BYORDER;
+            Menu(cesta);
+            if (filter.Length + poradie.Length == 0) return Global.Functions.oAktualneOkno;
+            Global.Functions.UnicavoFilter = filter;
+            Global.Functions.SQL_BYORDER = poradie;
+            RalviLor.Functions.F_OpenPoplatokOkno(ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, true, ObvaRo.__Usual._NIL, true);
+            return Global.Functions.oAktualneOkno;
+        }
+
         /// <summary>A window's control by the name its class declares it under.</summary>
         public static VO.Control Ovladac(object okno, string meno) =>
             (VO.Control)okno.GetType().GetField(meno, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(okno);

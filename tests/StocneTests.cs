@@ -50,7 +50,7 @@ namespace DANZNEH.Tests
 
         static W_Stocne Otvor()
         {
-            Menu("Poplatky > Stočné");
+            Poplatok("Poplatky > Stočné");
             return (W_Stocne)Global.Functions.oAktualneOkno;
         }
 
@@ -64,6 +64,7 @@ namespace DANZNEH.Tests
         public void MenuOpensTheYearsRowsInBrowseViewAndDoubleClickShowsTheCurrentRowInFormView()
         {
             Vloz();
+            Sql($"update {Tabulka} set prav='.T.' where tmst='t931002'");
             Spust(() =>
             {
                 var okno = Otvor();
@@ -74,6 +75,7 @@ namespace DANZNEH.Tests
                 Assert.Equal("FORMVIEW", okno.CurrentView.Name);
                 Assert.Equal("Malý", Ovladac(okno, "SurnameEdit").TextValue.ToString());
                 Assert.Equal(4.0, (double)Ovladac(okno, "oDCmnozstvo").Value);
+                Assert.True((bool)Ovladac(okno, "oDCPrav").Value);
                 okno.MouseButtonDoubleClick();
                 Assert.Equal("BROWSEVIEW", okno.CurrentView.Name);
             });
@@ -212,17 +214,20 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
-        public void DeleteRemovesTheRowWithAJournalRowOfTheTableAndStandsOnTheNextRow()
+        public void DeleteRemovesTheRowWithAJournalRowOfTheTableAndStandsOnTheNextRowWithTheCaptionsCount()
         {
             Vloz();
             Spust(() =>
             {
                 var okno = Otvor();
+                Na(okno, 931002);
+                Assert.Contains("Veta:2/2", okno.Caption);
                 Na(okno, 931001);
                 string dalsia = okno.Browser.Grid.Rows[okno.Browser.Grid.CurrentRow.Index + 1].Cells["tmst"].Value.ToString();
                 VO.TextBox.Answers.Enqueue(VO.TextBox.BOXREPLYYES);
                 okno.Rôzne_Vymaž_vetu();
                 Assert.Equal(dalsia, Server(okno).FIELDGET("tmst").ToString());
+                Assert.Contains("Veta:1/1", okno.Caption);
             });
             Assert.Equal(0L, Stlpec("count(*)", "tmst='t931001'"));
             Assert.Equal("STOCNE" + Rok, Hodnota("select tabulka from dbo.zurnal where rodcis=931001 and akcia='V'"));
@@ -278,6 +283,7 @@ namespace DANZNEH.Tests
                 var okno = Otvor();
                 Na(okno, 931001);
                 okno.Užívateľ__3();
+                Assert.Contains("StavOd:100", Application.OpenForms.Cast<Form>().Last(f => f.Text.EndsWith("BVS1_uzivatel3.txt")).Controls[0].Text);
                 okno.Užívateľ__4();
                 Assert.Equal("Upozornenie: Zápis excelu je povolený iba v aktuálnom roku", VO.TextBox.Shown.Last());
             }, "G_ROK = 2023");

@@ -37,7 +37,7 @@ namespace DANZNEH.Tests
 
         static W_Verej Otvor()
         {
-            Menu("Poplatky > Verejné priestranstvo");
+            Poplatok("Poplatky > Verejné priestranstvo");
             return (W_Verej)Global.Functions.oAktualneOkno;
         }
 

@@ -6,7 +6,7 @@ namespace OknaPriStarte
 {
     public partial class ShellOkno
     {
-        /// <summary>The fee windows: each entry sets the format (the year's table) and opens its window.</summary>
+        /// <summary>The fee windows: each entry sets the format (the year's table) and opens its window, without the filter and order another window left.</summary>
         private ToolStripMenuItem PoplatkyMenu()
         {
             var oPoplatky = new ToolStripMenuItem("Poplatky");
@@ -20,6 +20,7 @@ namespace OknaPriStarte
         {
             G_FORMAT_BEZ_ROK = new __Array(new __Usual[] { cFormat });
             G_FORMAT = new __Array(new __Usual[] { cFormat + G_ROK });
+            UnicavoFilter = SQL_BYORDER = "";
             RalviLor.Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, true);
         }
 

@@ -11,7 +11,7 @@ namespace UtilityFunctions
 
         /// <summary>
         /// Reads the window's selection again and stands on the row with tmst cTmst, or with rodcis
-        /// (and rodcis1), or on record nRecno, or where it stood.
+        /// (and rodcis1), or on record nRecno, or where it stood; the window's row state (caption) follows.
         /// </summary>
         static public __Usual SP4_ReOpenPoplatokOkno(__Usual nRecno, __Usual cTmst, __Usual nRodcis, __Usual nRodcis1, __Usual nP_dan, __Usual oOkno)
         {
@@ -26,6 +26,7 @@ namespace UtilityFunctions
                                     : oServer.FIELDGET("tmst").ToString().Trim() == cTmst.ToString().Trim()) break;
                 }
             oServer.Goto(System.Math.Max(1, System.Math.Min(nPos, oServer.RECCOUNT)));
+            ((DataWindow)__Usual.ToObject(oOkno)).ObnovStavRiadok();
             return true;
         }
 

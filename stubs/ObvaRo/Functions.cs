@@ -253,16 +253,22 @@ namespace ObvaRo.Core
         }
 
         public static string Time() => DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
-        public static bool File(string path) => System.IO.File.Exists(path);
+        public static bool File(string path) => System.IO.File.Exists(Cesta(path));
         public static bool FErase(string path)
         {
-            if (!System.IO.File.Exists(path)) return false;
-            System.IO.File.Delete(path);
+            if (!System.IO.File.Exists(Cesta(path))) return false;
+            System.IO.File.Delete(Cesta(path));
             return true;
         }
+
+        /// <summary>
+        /// A path as this file system names it: off Windows its backslashes become slashes, as
+        /// MONO_IOMAP writes c:\x\y.txt, while Mono's File.Exists and File.Delete miss it so written.
+        /// </summary>
+        internal static string Cesta(string path) => System.IO.Path.DirectorySeparatorChar == '/' ? (path ?? "").Replace('\\', '/') : path;
         public static bool MemoWrit(string path, string text)
         {
-            System.IO.File.WriteAllText(path, text ?? "", System.Text.Encoding.Default);
+            System.IO.File.WriteAllText(Cesta(path), text ?? "", System.Text.Encoding.Default);
             return true;
         }
 

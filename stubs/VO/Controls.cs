@@ -125,7 +125,7 @@ namespace VO
         public override __Usual Value
         {
             get => ((WF.CheckBox)Ctl).Checked;
-            set => ((WF.CheckBox)Ctl).Checked = (bool)value;
+            set => ((WF.CheckBox)Ctl).Checked = __Usual.ToObject(value) is string s ? s.Trim().ToUpperInvariant() == ".T." : (bool)value;
         }
     }
 

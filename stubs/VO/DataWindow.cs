@@ -64,9 +64,12 @@ namespace VO
             Controls.Add(Browser.Grid);
             Browser.Grid.Visible = false;
             Browser.Grid.CellDoubleClick += (s, e) => MouseButtonDoubleClick();
+            // A row the user chose becomes the server's record, and the window's row state (StavRiadok) follows it.
             Browser.Grid.SelectionChanged += (s, e) =>
             {
-                if (!_plnim && _server != null && Browser.Grid.CurrentRow != null) _server.Goto(Browser.Grid.CurrentRow.Index + 1);
+                if (_plnim || _zatvaram || _server == null || Browser.Grid.CurrentRow == null) return;
+                _server.Goto(Browser.Grid.CurrentRow.Index + 1);
+                ObnovStavRiadok();
             };
             FormPanel.DoubleClick += (s, e) => MouseButtonDoubleClick();
         }
@@ -100,6 +103,13 @@ namespace VO
         {
             if (m.Msg == 0x0010) _zatvaram = true;
             base.WndProc(ref m);
+        }
+
+        /// <summary>A server keeps its record when its window ends, whatever the closing grid selects.</summary>
+        protected override void OnFormClosing(WF.FormClosingEventArgs e)
+        {
+            _zatvaram = true;
+            base.OnFormClosing(e);
         }
 
         /// <summary>Showing creates the grid, which selects its first row: the server keeps its record.</summary>
@@ -200,6 +210,12 @@ namespace VO
                 if (f.GetValue(this) is Control c && c.Name == null)
                     c.Name = f.Name.StartsWith("oDC") || f.Name.StartsWith("oCC") ? f.Name.Substring(3) : f.Name;
             foreach (var p in _popisy) p.Value.Text = p.Key.Name?.ToLowerInvariant();
+        }
+
+        /// <summary>Runs the window's row-state method StavRiadok (its caption's "Veta:n/m"), where it has one.</summary>
+        public void ObnovStavRiadok()
+        {
+            if (GetType().GetMethod("StavRiadok", BindingFlags.Instance | BindingFlags.Public) != null) ObvaRo.RT.Functions.Send(this, "StavRiadok");
         }
 
         public __Usual FIELDGET(__Usual field) => _server.FIELDGET(field);

@@ -44,7 +44,7 @@ namespace VO
             string cSubor = cCommand.Substring(cCommand.IndexOf(' ') + 1).Trim();
             var f = new Form { Text = cSubor, Width = 800, Height = 500 };
             f.Controls.Add(new System.Windows.Forms.TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill,
-                WordWrap = false, Text = System.IO.File.Exists(cSubor) ? System.IO.File.ReadAllText(cSubor) : "" });
+                WordWrap = false, Text = ObvaRo.Core.Functions.File(cSubor) ? System.IO.File.ReadAllText(cSubor) : "" });
             f.Show();
             return 33;
         }

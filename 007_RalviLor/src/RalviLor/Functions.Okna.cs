@@ -9,8 +9,9 @@ namespace RalviLor
         /// <summary>
         /// Opens the fee window of the current format (G_FORMAT_BEZ_ROK[0]; for waste the variant that
         /// G_VERSION names) over "select * from G_FORMAT[0]" with the filter (UnicavoFilter) and
-        /// order (SQL_BYORDER) in force, in browse view unless the fifth argument is false. The
-        /// window open before is closed.
+        /// order (SQL_BYORDER, else the key tmst, so that the rows keep one order from one reading to
+        /// the next) in force, in browse view unless the fifth argument is false. The window open
+        /// before is closed.
         /// </summary>
         public static __Usual F_OpenPoplatokOkno(params __Usual[] x)
         {
@@ -20,7 +21,7 @@ namespace RalviLor
                 : cFormat == "ODPADY" ? "W_Odpady" + G_VERSION : cFormat == "VEREJDK" ? "W_Verej" : "ContractWindow";
             var oTyp = typeof(Functions).Assembly.GetTypes().First(t => t.Name == cTrieda);
             string cSQL = "select * from " + G_FORMAT[0] + (UnicavoFilter.Length > 0 ? " where " + UnicavoFilter : "")
-                + (SQL_BYORDER.Length > 0 ? " order by " + SQL_BYORDER : "");
+                + " order by " + (SQL_BYORDER.Length > 0 ? SQL_BYORDER : "tmst");
             var oServer = new VO.SQLSelect(cSQL, oSpojenie1);
             oServer.Execute();
             if (!UtilityFunctions.Functions.ShowSelError_xide(true, false, oServer)) return false;
