@@ -266,6 +266,7 @@ namespace ObvaRo.Core
         /// MONO_IOMAP writes c:\x\y.txt, while Mono's File.Exists and File.Delete miss it so written.
         /// </summary>
         internal static string Cesta(string path) => System.IO.Path.DirectorySeparatorChar == '/' ? (path ?? "").Replace('\\', '/') : path;
+
         public static bool MemoWrit(string path, string text)
         {
             System.IO.File.WriteAllText(Cesta(path), text ?? "", System.Text.Encoding.Default);

@@ -25,14 +25,12 @@ namespace VO
     {
         public readonly WF.Control Ctl;
         public readonly object Owner;
-        public readonly int ControlID;
         public string Name;
 
         protected Control(object owner, int id, WF.Control ctl, string name)
         {
             if (owner is __Usual u) owner = __Usual.ToObject(u);
             Owner = owner;
-            ControlID = id;
             Ctl = ctl;
             Name = name;
             if (owner is DataWindow w) w.AddControl(this);

@@ -98,18 +98,14 @@ namespace VO
 
         public static implicit operator __Usual(DataWindow w) => new __Usual(w);
 
-        /// <summary>Mono validates every field when a window closes: that is no leaving of a field, so no PreValidate.</summary>
+        /// <summary>
+        /// Mono validates every field when a window closes: that is no leaving of a field, so no
+        /// PreValidate; and the server keeps its record, whatever the closing grid selects.
+        /// </summary>
         protected override void WndProc(ref WF.Message m)
         {
             if (m.Msg == 0x0010) _zatvaram = true;
             base.WndProc(ref m);
-        }
-
-        /// <summary>A server keeps its record when its window ends, whatever the closing grid selects.</summary>
-        protected override void OnFormClosing(WF.FormClosingEventArgs e)
-        {
-            _zatvaram = true;
-            base.OnFormClosing(e);
         }
 
         /// <summary>Showing creates the grid, which selects its first row: the server keeps its record.</summary>
