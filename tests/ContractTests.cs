@@ -99,6 +99,22 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
+        public void NewContractOfAnUnknownPayerWritesNothingAndOpensNoForm()
+        {
+            Vloz();
+            object riadky = Hodnota($"select count(*) from {Tabulka}"), zurnal = Hodnota("select count(*) from dbo.zurnal");
+            SpustiVyber(() =>
+            {
+                VO.TextBox.Answers.Enqueue("999999");
+                Otvor().Rôzne_Nová_veta();
+                Assert.Contains("999999 nie je v evidencii", VO.TextBox.Shown.Last());
+                Assert.DoesNotContain(Application.OpenForms.OfType<ContractWindow>(), w => w.Caption == "[Zmluvy-oprava]");
+            });
+            Assert.Equal(riadky, Hodnota($"select count(*) from {Tabulka}"));
+            Assert.Equal(zurnal, Hodnota("select count(*) from dbo.zurnal"));
+        }
+
+        [Fact]
         public void EditRecalculatesNamesTheKindAndOkSavesWithItsJournalRow()
         {
             Vloz();

@@ -189,7 +189,7 @@ namespace VO
                 for (int i = 1; i <= pocet; i++)
                 {
                     _server.Goto(i);
-                    g.Rows.Add(stlpce.Select(s => (object)_server.FIELDGET(s).ToString()).ToArray());
+                    g.Rows.Add(stlpce.Select(s => _server.FIELDGET(s)).Select(v => (object)(v.IsNil ? "" : v.ToString())).ToArray());
                 }
                 _server.Goto(recno);
                 if (recno >= 1 && recno <= pocet) g.CurrentCell = g.Rows[recno - 1].Cells[System.Math.Min(nStlpec, g.Columns.Count - 1)];

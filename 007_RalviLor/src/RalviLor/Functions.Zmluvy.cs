@@ -9,10 +9,11 @@ namespace RalviLor
     {
         /// <summary>
         /// Inserts a new contract under number nRodcis1 for the payer that the shell's ZistiIdentUdaje set
-        /// (G_RODCIS, G_PRIEZV, G_PRAV, G_KSYMBOL), with its journal row; its tmst, or "" when the insert failed.
+        /// (G_RODCIS, G_PRIEZV, G_PRAV, G_KSYMBOL), with its journal row; its tmst, or "" when there is no payer or the insert failed.
         /// </summary>
         public static __Usual InsZmluvy(__Usual nRodcis1)
         {
+            if (G_RODCIS == 0) return "";
             string cTmst = UtilityFunctions.Functions.ZistiTimeStamp();
             var oStmt = new VO.SQLStatement("insert into " + G_FORMAT[0] + "(tmst,rodcis,rodcis1,priezvisko,ks,prav) values(@p0,@p1,@p2,@p3,@p4,@p5)",
                 oSpojenie1, cTmst, G_RODCIS, (long)nRodcis1, G_PRIEZV, G_KSYMBOL, G_PRAV);
