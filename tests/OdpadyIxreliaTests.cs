@@ -113,13 +113,14 @@ namespace DANZNEH.Tests
         {
             Vloz();
             Sql("insert into dbo.evidpopl(rodcis,priezvisko,prav,ulica) values(985005,'Ixová','.F.','Hlavná 1')");
+            long nMax = Convert.ToInt64(Hodnota($"select max(rodcis1) from dbo.odpady{Rok}")) + 1;
             Spust(() =>
             {
                 Odpovede("985005");
                 Otvor().Rôzne_Nová_veta();
                 Assert.Equal("Ixová", Text(Application.OpenForms.OfType<W_OdpadyIxrelia>().Last(w => w.Caption.StartsWith("[Odpady-oprava]")), "SurnameBox"));
             }, "UnicavoFilter =");
-            Assert.Equal("Ixová Hlavná 1", Hodnota($"select priezvisko||' '||ulica from dbo.odpady{Rok} where rodcis=985005"));
+            Assert.Equal($"Ixová Hlavná 1 {nMax}", Hodnota($"select priezvisko||' '||ulica||' '||rodcis1 from dbo.odpady{Rok} where rodcis=985005"));
         }
 
         [Fact]

@@ -128,7 +128,7 @@ public partial class W_OdpadyIxrelia : DataWindow
     public virtual __Usual Rôzne_Nová_veta(params __Usual[] x)
     {
         string cWhere = (string)RT.Send(Owner, "ZistiWhere", RT.IVarGet(__Usual.ToObject(Server), "SQLString"));
-        int nVeta = (int)(double)Util.SelectValueNumeric(G_FORMAT[0], "max(rodcis1)", cWhere) + 1;
+        int nVeta = (int)(double)Util.SelectValueNumeric(G_FORMAT[0], "max(rodcis1)", cWhere.Length > 0 ? cWhere : "1=1") + 1;
         RT.Send(Owner, "ZistiIdentUdaje", RT.IVarGet(__Usual.ToObject(Server), "ks"));
         string cTmst = RalviLor.Functions.InsOdpadyObreren(nVeta);
         if (cTmst.Length == 0)
