@@ -9,6 +9,17 @@ namespace UtilityFunctions
     {
         private static SQLSelect Server(__Usual oOkno) => (SQLSelect)__Usual.ToObject(((DataWindow)__Usual.ToObject(oOkno)).Server);
 
+        /// <summary>A fee window's StavRiadok: the caption of the browse window x[0] (else oOkno): its [name], the record and the count, the filter and the order.</summary>
+        static public __Usual StavRiadok(DataWindow oOkno, __Usual[] x)
+        {
+            if (x.Length > 0 && !x[0].IsNil) oOkno = (DataWindow)__Usual.ToObject(x[0]);
+            var oServer = Server(oOkno);
+            string cCapt = oOkno.Caption;
+            oOkno.Caption = cCapt.Substring(0, cCapt.IndexOf(']') + 1) + "  Veta:" + oServer.RECNO + "/" + oServer.RECCOUNT
+                + (UnicavoFilter.Length > 0 ? " Filter:" + UnicavoFilter : "") + (SQL_BYORDER.Length > 0 ? " Index:" + SQL_BYORDER : "");
+            return __Usual._NIL;
+        }
+
         /// <summary>
         /// Reads the window's selection again and stands on the row with tmst cTmst, or with rodcis
         /// (and rodcis1), or on record nRecno, or where it stood; the window's row state (caption) follows.

@@ -113,16 +113,8 @@ public partial class W_BioOdpady : DataWindow
         PostInit(new __Usual(oOwner), nId, oServer, uExtra);
     }
 
-    /// <summary>The browse window's caption: its [name], the record and the count, the filter and the order.</summary>
-    public virtual __Usual StavRiadok(params __Usual[] x)
-    {
-        DataWindow oOkno = x.Length > 0 && !x[0].IsNil ? (DataWindow)__Usual.ToObject(x[0]) : this;
-        var oServer = (SQLSelect)__Usual.ToObject(oOkno.Server);
-        string cCapt = oOkno.Caption;
-        oOkno.Caption = cCapt.Substring(0, cCapt.IndexOf(']') + 1) + "  Veta:" + oServer.RECNO + "/" + oServer.RECCOUNT
-            + (UnicavoFilter.Length > 0 ? " Filter:" + UnicavoFilter : "") + (SQL_BYORDER.Length > 0 ? " Index:" + SQL_BYORDER : "");
-        return __Usual._NIL;
-    }
+    /// <summary>The browse window's caption (UtilityFunctions.Functions.StavRiadok).</summary>
+    public virtual __Usual StavRiadok(params __Usual[] x) => UtilityFunctions.Functions.StavRiadok(this, x);
 
     public virtual __Usual Rôzne_Obraz(params __Usual[] x)
     {

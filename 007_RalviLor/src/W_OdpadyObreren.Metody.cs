@@ -134,7 +134,7 @@ public partial class W_OdpadyObreren : DataWindow
     public virtual __Usual Rôzne_Nová_veta(params __Usual[] x)
     {
         string cWhere = (string)RT.Send(Owner, "ZistiWhere", RT.IVarGet(__Usual.ToObject(Server), "SQLString"));
-        var oSel = new SQLSelect("select PocetViet=Max(rodcis1) from " + G_FORMAT[0] + (cWhere.Length > 0 ? " where " + cWhere : ""), oSpojenie1, PodmFilter);
+        var oSel = new SQLSelect("select PocetViet=Max(rodcis1) from " + G_FORMAT[0] + (cWhere.Length > 0 ? " where " + cWhere : ""), oSpojenie1);
         oSel.Execute();
         if (!Util.ShowSelError_xide(false, false, oSel)) return __Usual._NIL;
         int nVeta = (int)oSel.FIELDGET(FormSymbols._pocetviet) + 1;
@@ -179,52 +179,8 @@ public partial class W_OdpadyObreren : DataWindow
         return this;
     }
 
-    /// <summary>
-    /// Recalculates every row of pstring (this hidden edit form loads, recalculates and saves each), journals each changed tax
-    /// and lists the changes; with IbaKontrola it only lists them. The dialog chooses all rows or the changed ones.
-    /// </summary>
-    public virtual __Usual CelkPrepocet(params __Usual[] x)
-    {
-        bool lKontrola = x.Length > 1 && !x[1].IsNil && (bool)x[1], lBezDialogu = x.Length > 2 && !x[2].IsNil && (bool)x[2];
-        string cNadpis = G_FORMAT[0] + "- celkový prepočet", cVolba = "Vsetky";
-        if (!lBezDialogu)
-        {
-            var oDialog = new DialogPrepocet(this, G_FORMAT[0]);
-            if (lKontrola) oDialog.IbaKontrola();
-            oDialog.Show();
-            if (oDialog.eDialogprepocet == "Navrat") return __Usual._NIL;
-            cVolba = oDialog.eDialogprepocet;
-        }
-        var oSel = new SQLSelect(x[0], oSpojenie1);
-        oSel.Execute();
-        if (!Util.ShowSelError_xide(false, false, oSel)) return __Usual._NIL;
-        var oOznam = new InfOznam(oShellOkno);
-        string cVypis = cNadpis + "   " + RT.DToC(RT.Today()) + "   " + Core.Time() + "\r\n\r\n   VS          Pôv.daň         Nová daň          Rozdiel\r\n\r\n";
-        int nZmien = 0;
-        for (int nVeta = 1; !oSel.EoF; oSel.Skip(), nVeta++)
-        {
-            if (nVeta % 20 == 1) oOznam.info(RT.Str(nVeta, 6) + "/" + RT.Str(oSel.RecCount, 6), cNadpis);
-            NaplnOdpady(oSel);
-            __Usual nStara = oSel.FIELDGET("p_dan"), nNova = PrepocetDane(lKontrola ? true : __Usual._NIL);
-            if (RT.Str(nStara, 15, 2) == RT.Str(nNova, 15, 2) && cVolba != "Vsetky") continue;
-            if (!lKontrola)
-            {
-                UpdOdpady(oSel);
-                RT.Send(Owner, "P_Zurnal", oSel.FIELDGET("tmst"), CCODE, oSel.FIELDGET("rodcis"), "U", "M", G_FORMAT[0], nNova, __Usual._NIL, nStara);
-                RT.Send(Owner, "Commit");
-            }
-            if (!G_PRIVILEG)
-            {
-                nZmien++;
-                cVypis += RT.Str(oSel.FIELDGET("rodcis"), 7) + "  " + RT.Str(nStara, 15, 2) + "  " + RT.Str(nNova, 15, 2) + "  " + RT.Str(nStara - nNova, 15, 2) + "\r\n";
-            }
-        }
-        oSel.Close();
-        oOznam.EndWindow();
-        if (nZmien == 0) Util.OZT("Kontrola", "Bez závad");
-        else if (!lBezDialogu) Util.ZobrazCezWrite(cVypis);
-        return __Usual._NIL;
-    }
+    /// <summary>Recalculates every row of the select x[0] in this hidden edit form (RalviLor.Functions.CelkPrepocetOdpady).</summary>
+    public virtual __Usual CelkPrepocet(params __Usual[] x) => RalviLor.Functions.CelkPrepocetOdpady(this, x);
 
     public virtual __Usual _Index(params __Usual[] x)
     {

@@ -144,16 +144,8 @@ public partial class W_OdpadyObreren : DataWindow
         return __Usual._NIL;
     }
 
-    /// <summary>The browse window's caption: its [name], the record and the count, the filter and the order.</summary>
-    public virtual __Usual StavRiadok(params __Usual[] x)
-    {
-        DataWindow oOkno = x.Length > 0 && !x[0].IsNil ? (DataWindow)__Usual.ToObject(x[0]) : this;
-        var oServer = (SQLSelect)__Usual.ToObject(oOkno.Server);
-        string cCapt = oOkno.Caption;
-        oOkno.Caption = cCapt.Substring(0, cCapt.IndexOf(']') + 1) + "  Veta:" + oServer.RECNO + "/" + oServer.RECCOUNT
-            + (UnicavoFilter.Length > 0 ? " Filter:" + UnicavoFilter : "") + (SQL_BYORDER.Length > 0 ? " Index:" + SQL_BYORDER : "");
-        return __Usual._NIL;
-    }
+    /// <summary>The browse window's caption (UtilityFunctions.Functions.StavRiadok).</summary>
+    public virtual __Usual StavRiadok(params __Usual[] x) => UtilityFunctions.Functions.StavRiadok(this, x);
 
     public virtual __Usual btnPridat(params __Usual[] x) => RalviLor.Functions.btnPridat(oDCZoznamView, oDCpriezv1, oDCmeno1, oDCdatnar1, oDCulica1, oDCrc, oDCdatumod1, oDCdatumdo1, oDCzapocitaj, oDCpoznamka, oDCtmst);
     public virtual __Usual btnUpravit(params __Usual[] x) => RalviLor.Functions.btnUpravit(oDCZoznamView, oDCidzoznam, oDCpriezv1, oDCmeno1, oDCrc, oDCdatumod1, oDCdatumdo1, oDCzapocitaj, oDCdatnar1, oDCulica1, oDCpoznamka, oCCbtnPridat, oCCbtnVymazat, oCCbtnUpravit, oCCbtnOK, oCCbtnOpustit);

@@ -126,16 +126,8 @@ public partial class W_OdpadyRalbelio : DataWindow
         PostInit(new __Usual(oOwner), nId, oServer, uExtra);
     }
 
-    /// <summary>The browse window's caption: its [name], the record and the count, the filter and the order.</summary>
-    public virtual __Usual StavRiadok(params __Usual[] x)
-    {
-        DataWindow oOkno = x.Length > 0 && !x[0].IsNil ? (DataWindow)__Usual.ToObject(x[0]) : this;
-        var oServer = (SQLSelect)oOkno.Server;
-        string cCapt = oOkno.Caption;
-        oOkno.Caption = cCapt.Substring(0, cCapt.IndexOf(']') + 1) + "  Veta:" + oServer.RECNO + "/" + oServer.RECCOUNT
-            + (Glob.UnicavoFilter.Length > 0 ? " Filter:" + Glob.UnicavoFilter : "") + (Glob.SQL_BYORDER.Length > 0 ? " Index:" + Glob.SQL_BYORDER : "");
-        return __Usual._NIL;
-    }
+    /// <summary>The browse window's caption (UtilityFunctions.Functions.StavRiadok).</summary>
+    public virtual __Usual StavRiadok(params __Usual[] x) => UtilityFunctions.Functions.StavRiadok(this, x);
 
     public override __Usual MouseButtonDoubleClick(params __Usual[] x) => CurrentView == FormSymbols._browseview ? Rôzne_Obraz() : Rôzne_Riadok();
 
@@ -217,7 +209,7 @@ public partial class W_OdpadyRalbelio : DataWindow
     public virtual __Usual Rôzne_Nová_veta(params __Usual[] x)
     {
         string cWhere = (string)RT.Send(Owner, "ZistiWhere", RT.IVarGet(Server, "SQLString"));
-        var oSel = new SQLSelect("select PocetViet=Max(rodcis1) from " + Glob.G_FORMAT[0] + (cWhere.Length > 0 ? " where " + cWhere : ""), Glob.oSpojenie1, Glob.PodmFilter);
+        var oSel = new SQLSelect("select PocetViet=Max(rodcis1) from " + Glob.G_FORMAT[0] + (cWhere.Length > 0 ? " where " + cWhere : ""), Glob.oSpojenie1);
         oSel.Execute();
         if (!Util.ShowSelError_xide(false, false, oSel)) return __Usual._NIL;
         int nRodcis1 = oSel.FIELDGET(FormSymbols._pocetviet) + 1;
@@ -289,7 +281,7 @@ public partial class W_OdpadyRalbelio : DataWindow
             : "convert(int,(" + cPole + "/30.126)*" + k + (oVypln.E_Zaokruhlenie == "H" ? "+1" : "") + ")/" + k + ".00");
         string cWhere = (string)RT.Send(Owner, "ZistiWhere", RT.IVarGet(Server, "SQLString"));
         if (cWhere.Length > 0) cSql += " where " + cWhere;
-        if (!RalviLor.Functions.VykonajSQL(cSql, Glob.PodmFilter))
+        if (!RalviLor.Functions.VykonajSQL(cSql))
         {
             RT.Send(Owner, "Rollback");
             RT.Send(Owner, "WarningMessage", "Chybný výraz", cSql);
@@ -324,52 +316,6 @@ public partial class W_OdpadyRalbelio : DataWindow
         return __Usual._NIL;
     }
 
-    /// <summary>
-    /// Recalculates the fee of each row of the select pstring on this window's fields (as the edit form does) and saves each
-    /// changed row (every row when the dialog says "Vsetky") with its journal row; with IbaKontrola only lists the differences.
-    /// </summary>
-    public virtual __Usual CelkPrepocet(params __Usual[] x)
-    {
-        __Usual IbaKontrola = x.Length > 1 ? x[1] : __Usual._NIL;
-        bool lKontrola = !IbaKontrola.IsNil && (bool)IbaKontrola, lDialog = x.Length < 3 || x[2].IsNil || !(bool)x[2];
-        string cNadpis = Glob.G_FORMAT[0] + "- celkový prepočet", cVolba = "Vsetky";
-        string cVystup = cNadpis + "   " + RT.DToC(RT.Today()) + "   " + Core.Time() + "\r\n\r\n   VS          Pôv.daň         Nová daň          Rozdiel\r\n\r\n";
-        int nChyb = 0, nPoc = 0;
-        if (lDialog)
-        {
-            var oDialog = new DialogPrepocet(this, Glob.G_FORMAT[0]);
-            if (lKontrola) oDialog.IbaKontrola();
-            oDialog.Show();
-            if (oDialog.eDialogprepocet == "Navrat") return __Usual._NIL;
-            cVolba = oDialog.eDialogprepocet;
-        }
-        var s = new SQLSelect(x[0], Glob.oSpojenie1, Glob.PodmFilter);
-        s.Execute();
-        if (!Util.ShowSelError_xide(false, false, s)) return __Usual._NIL;
-        var oOznam = new InfOznam(Glob.oShellOkno);
-        for (; !s.EoF; s.Skip())
-        {
-            if (++nPoc % 20 == 1) oOznam.info(cNadpis, RT.Str(nPoc, 6) + "/" + RT.Str(s.RecCount, 6));
-            __Usual nVS = s.FIELDGET("rodcis"), nDan = s.FIELDGET("p_dan");
-            NaplnOdpady(s);
-            __Usual nNova = PrepocetDane(IbaKontrola);
-            if (RT.Str(nDan, 15, 2) == RT.Str(nNova, 15, 2) && cVolba != "Vsetky") continue;
-            if (!lKontrola)
-            {
-                UpdOdpady(s);
-                RT.Send(Owner, "P_Zurnal", s.FIELDGET("tmst"), Glob.CCODE, nVS, "U", "M", Glob.G_FORMAT[0], nNova, __Usual._NIL, nDan);
-                RT.Send(Owner, "Commit");
-            }
-            // Privileged users get no list of the changes.
-            if (!Glob.G_PRIVILEG)
-            {
-                nChyb++;
-                cVystup += RT.Str(nVS, 7) + "  " + RT.Str(nDan, 15, 2) + "  " + RT.Str(nNova, 15, 2) + "  " + RT.Str(nDan - nNova, 15, 2) + "\r\n";
-            }
-        }
-        oOznam.EndWindow();
-        if (nChyb == 0) Util.OZT("Kontrola", "Bez závad");
-        else if (lDialog) Util.ZobrazCezWrite(cVystup);
-        return __Usual._NIL;
-    }
+    /// <summary>Recalculates every row of the select x[0] in this hidden edit form (RalviLor.Functions.CelkPrepocetOdpady).</summary>
+    public virtual __Usual CelkPrepocet(params __Usual[] x) => RalviLor.Functions.CelkPrepocetOdpady(this, x);
 }

@@ -64,17 +64,8 @@ public partial class W_Stocne : DataWindow
         return __Usual._NIL;
     }
 
-    /// <summary>The browse window's caption: its [name], the record and the count, the filter and the order.</summary>
-    public virtual __Usual StavRiadok(params __Usual[] x)
-    {
-        DataWindow oOkno = x.Length > 0 && !x[0].IsNil ? (DataWindow)__Usual.ToObject(x[0]) : this;
-        var oServer = (SQLSelect)__Usual.ToObject(oOkno.Server);
-        string cCapt = oOkno.Caption;
-        oOkno.Caption = cCapt.Substring(0, cCapt.IndexOf(']') + 1) + "  Veta:" + oServer.RECNO + "/" + oServer.RECCOUNT
-            + (Global.Functions.UnicavoFilter.Length > 0 ? " Filter:" + Global.Functions.UnicavoFilter : "")
-            + (Global.Functions.SQL_BYORDER.Length > 0 ? " Index:" + Global.Functions.SQL_BYORDER : "");
-        return __Usual._NIL;
-    }
+    /// <summary>The browse window's caption (UtilityFunctions.Functions.StavRiadok).</summary>
+    public virtual __Usual StavRiadok(params __Usual[] x) => UtilityFunctions.Functions.StavRiadok(this, x);
 
     public virtual __Usual Rôzne_Obraz(params __Usual[] x)
     {
@@ -164,27 +155,5 @@ public partial class W_Stocne : DataWindow
     }
 
     /// <summary>Moves the current fee record to another payer, who must be in evidpopl with the current ks.</summary>
-    public virtual __Usual PoplZmenaVlastnika(params __Usual[] x)
-    {
-        var oDialog = new Dialog(this);
-        oDialog.Show();
-        if (ObvaRo.RT.Functions.Empty(oDialog.P_RODCIS)) return __Usual._NIL;
-        var oSel = new SQLSelect("select priezvisko,prav from evidpopl where rodcis=@p0 and rodcis in (select rodcis from " + Global.Functions.G_DBESKRATKA
-            + " where ks=@p1)", Global.Functions.oSpojenie1, (long)oDialog.P_RODCIS, (string)Global.Functions.G_INDKS[0]);
-        if (!oSel.Execute() || oSel.EoF)
-        {
-            ObvaRo.RT.Functions.Send(Owner, "WarningMessage", oDialog.P_RODCIS.ToString(), "Var.symbol neexistuje v poplatku" + Global.Functions.G_FORMAT[0]);
-            return __Usual._NIL;
-        }
-        var oServer = (SQLSelect)__Usual.ToObject(Server);
-        string cTmst = oServer.FIELDGET("tmst").ToString();
-        if (!new SQLStatement("update " + Global.Functions.G_FORMAT[0] + " set rodcis=@p0,priezvisko=@p1,prav=@p2,rodcis1=(select coalesce(max(rodcis1)+1,0) from "
-            + Global.Functions.G_FORMAT[0] + " where rodcis=@p0) where tmst=@p3", Global.Functions.oSpojenie1, (long)oDialog.P_RODCIS, (string)oSel.FIELDGET("priezvisko"),
-            (string)oSel.FIELDGET("prav"), cTmst).Execute())
-            return false;
-        ObvaRo.RT.Functions.Send(Owner, "P_Zurnal", cTmst, Global.Functions.CCODE, oServer.FIELDGET("rodcis"), "U", "Z", Global.Functions.G_FORMAT[0], oDialog.P_RODCIS);
-        ObvaRo.RT.Functions.Send(Owner, "Commit");
-        UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, cTmst, __Usual._NIL, __Usual._NIL, __Usual._NIL, this);
-        return true;
-    }
+    public virtual __Usual PoplZmenaVlastnika(params __Usual[] x) => RalviLor.Functions.PoplZmenaVlastnika(this);
 }

@@ -83,11 +83,7 @@ public partial class W_Verej : DataWindow
     /// <summary>Runs a statement with its values (@p0, ...) in the shell's transaction; on an error shows it, rolls back and gives false.</summary>
     private bool Prikaz(string cSQL, params object[] aHodnoty)
     {
-        var oSpoj = (SQLConnection)oSpojenie1;
-        if (oSpoj.Transaction == null) oSpoj.Transaction = oSpoj.Connection.BeginTransaction();
-        var oStmt = new SQLStatement(cSQL, oSpoj, aHodnoty);
-        oStmt.Execute();
-        if (Util.ShowSelError_xide(true, false, oStmt)) return true;
+        if (RalviLor.Functions.VykonajSQL(cSQL, aHodnoty)) return true;
         RT.Send(Owner, "Rollback");
         return false;
     }
@@ -256,27 +252,7 @@ public partial class W_Verej : DataWindow
     }
 
     /// <summary>Moves the current record to another payer, who must be in evidpopl with the current ks.</summary>
-    public virtual __Usual PoplZmenaVlastnika(params __Usual[] x)
-    {
-        var oDialog = new Dialog(this);
-        oDialog.Show();
-        if (RT.Empty(oDialog.P_RODCIS)) return __Usual._NIL;
-        var oSel = new SQLSelect("select priezvisko,prav from evidpopl where rodcis=@p0 and rodcis in (select rodcis from " + G_DBESKRATKA
-            + " where ks=@p1)", oSpojenie1, (double)oDialog.P_RODCIS, (string)G_INDKS[0]);
-        if (!oSel.Execute() || oSel.EoF)
-        {
-            RT.Send(Owner, "WarningMessage", oDialog.P_RODCIS.ToString(), "Var.symbol neexistuje v poplatku" + G_FORMAT[0]);
-            return __Usual._NIL;
-        }
-        string cTmst = (string)Riadok.FIELDGET("tmst");
-        if (!Prikaz("update " + G_FORMAT[0] + " set rodcis=@p0,priezvisko=@p1,prav=@p2,rodcis1=(select coalesce(max(rodcis1)+1,0) from " + G_FORMAT[0]
-            + " where rodcis=@p0) where tmst=@p3", (double)oDialog.P_RODCIS, (string)oSel.FIELDGET("priezvisko"), (string)oSel.FIELDGET("prav"), cTmst))
-            return false;
-        RT.Send(Owner, "P_Zurnal", cTmst, CCODE, Riadok.FIELDGET("rodcis"), "U", "Z", G_FORMAT[0], oDialog.P_RODCIS);
-        RT.Send(Owner, "Commit");
-        Util.SP4_ReOpenPoplatokOkno(__Usual._NIL, cTmst, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
-        return true;
-    }
+    public virtual __Usual PoplZmenaVlastnika(params __Usual[] x) => RalviLor.Functions.PoplZmenaVlastnika(this);
 
     /// <summary>In form view sort, search and filter take the focused field; these are no fields.</summary>
     private bool PoleNenastavene(string cCo)

@@ -1,6 +1,7 @@
 using System.Linq;
 using ObvaRo;
 using static Global.Functions;
+using RT = ObvaRo.RT.Functions;
 
 namespace RalviLor
 {
@@ -114,6 +115,55 @@ namespace RalviLor
             string cTmst = UtilityFunctions.Functions.ZistiTimeStamp();
             return G_RODCIS != 0 && VykonajSQL("insert into " + G_FORMAT[0] + "(tmst,rodcis,rodcis1,priezvisko,ks,prav,ulica) values(@p0,@p1,@p2,@p3,@p4,@p5,@p6)",
                 cTmst, (long)G_RODCIS, (long)nRodcis1, G_PRIEZV, GAktualneKS, G_PRAV, G_ULICA) ? cTmst : "";
+        }
+
+        /// <summary>
+        /// A waste window's CelkPrepocet (x: the select, IbaKontrola, BezDialogu): each row of the select goes into the hidden edit
+        /// form oOkno (NaplnOdpady), PrepocetDane gives its new tax, and a changed row (every row when the dialog says "Vsetky") is
+        /// saved (UpdOdpady) with its journal row; with IbaKontrola the differences are only listed.
+        /// </summary>
+        public static __Usual CelkPrepocetOdpady(VO.DataWindow oOkno, __Usual[] x)
+        {
+            bool lKontrola = x.Length > 1 && !x[1].IsNil && (bool)x[1], lBezDialogu = x.Length > 2 && !x[2].IsNil && (bool)x[2];
+            string cNadpis = G_FORMAT[0] + "- celkový prepočet", cVolba = "Vsetky";
+            if (!lBezDialogu)
+            {
+                var oDialog = new DialogPrepocet(oOkno, G_FORMAT[0]);
+                if (lKontrola) oDialog.IbaKontrola();
+                oDialog.Show();
+                if (oDialog.eDialogprepocet == "Navrat") return __Usual._NIL;
+                cVolba = oDialog.eDialogprepocet;
+            }
+            var oSel = new VO.SQLSelect(x[0], oSpojenie1);
+            oSel.Execute();
+            if (!UtilityFunctions.Functions.ShowSelError_xide(false, false, oSel)) return __Usual._NIL;
+            var oOznam = new InfOznam(oShellOkno);
+            string cVypis = cNadpis + "   " + RT.DToC(RT.Today()) + "   " + ObvaRo.Core.Functions.Time() + "\r\n\r\n   VS          Pôv.daň         Nová daň          Rozdiel\r\n\r\n";
+            int nZmien = 0;
+            for (int nVeta = 1; !oSel.EoF; oSel.Skip(), nVeta++)
+            {
+                if (nVeta % 20 == 1) oOznam.info(RT.Str(nVeta, 6) + "/" + RT.Str(oSel.RecCount, 6), cNadpis);
+                RT.Send(oOkno, "NaplnOdpady", oSel);
+                __Usual nStara = oSel.FIELDGET("p_dan"), nNova = RT.Send(oOkno, "PrepocetDane", lKontrola ? true : __Usual._NIL);
+                if (RT.Str(nStara, 15, 2) == RT.Str(nNova, 15, 2) && cVolba != "Vsetky") continue;
+                if (!lKontrola)
+                {
+                    RT.Send(oOkno, "UpdOdpady", oSel);
+                    RT.Send(oShellOkno, "P_Zurnal", oSel.FIELDGET("tmst"), CCODE, oSel.FIELDGET("rodcis"), "U", "M", G_FORMAT[0], nNova, __Usual._NIL, nStara);
+                    RT.Send(oShellOkno, "Commit");
+                }
+                // Privileged users get no list of the changes.
+                if (!G_PRIVILEG)
+                {
+                    nZmien++;
+                    cVypis += RT.Str(oSel.FIELDGET("rodcis"), 7) + "  " + RT.Str(nStara, 15, 2) + "  " + RT.Str(nNova, 15, 2) + "  " + RT.Str(nStara - nNova, 15, 2) + "\r\n";
+                }
+            }
+            oSel.Close();
+            oOznam.EndWindow();
+            if (nZmien == 0) UtilityFunctions.Functions.OZT("Kontrola", "Bez závad");
+            else if (!lBezDialogu) UtilityFunctions.Functions.ZobrazCezWrite(cVypis);
+            return __Usual._NIL;
         }
     }
 }

@@ -13,12 +13,9 @@ namespace RalviLor
         /// </summary>
         public static __Usual InsZmluvy(__Usual nRodcis1)
         {
-            if (G_RODCIS == 0) return "";
             string cTmst = UtilityFunctions.Functions.ZistiTimeStamp();
-            var oStmt = new VO.SQLStatement("insert into " + G_FORMAT[0] + "(tmst,rodcis,rodcis1,priezvisko,ks,prav) values(@p0,@p1,@p2,@p3,@p4,@p5)",
-                oSpojenie1, cTmst, G_RODCIS, (long)nRodcis1, G_PRIEZV, G_KSYMBOL, G_PRAV);
-            oStmt.Execute();
-            if (!UtilityFunctions.Functions.ShowSelError_xide(true, false, oStmt)) return "";
+            if (G_RODCIS == 0 || !VykonajSQL("insert into " + G_FORMAT[0] + "(tmst,rodcis,rodcis1,priezvisko,ks,prav) values(@p0,@p1,@p2,@p3,@p4,@p5)",
+                cTmst, G_RODCIS, (long)nRodcis1, G_PRIEZV, G_KSYMBOL, G_PRAV)) return "";
             ObvaRo.RT.Functions.Send(oShellOkno, "P_Zurnal", cTmst, CCODE, G_RODCIS, "N", "M", "zmluvy", 0, __Usual._NIL, 0);
             return cTmst;
         }

@@ -137,16 +137,8 @@ namespace RalviLor
             return __Usual._NIL;
         }
 
-        /// <summary>The browse window's caption: its [name], the record and the count, the filter and the order.</summary>
-        public virtual __Usual StavRiadok(params __Usual[] x)
-        {
-            DataWindow oOkno = x.Length > 0 && !x[0].IsNil ? (DataWindow)__Usual.ToObject(x[0]) : this;
-            var oServer = (SQLSelect)__Usual.ToObject(oOkno.Server);
-            string cCapt = oOkno.Caption;
-            oOkno.Caption = cCapt.Substring(0, cCapt.IndexOf(']') + 1) + "  Veta:" + oServer.RECNO + "/" + oServer.RECCOUNT
-                + (UnicavoFilter.Length > 0 ? " Filter:" + UnicavoFilter : "") + (SQL_BYORDER.Length > 0 ? " Index:" + SQL_BYORDER : "");
-            return __Usual._NIL;
-        }
+        /// <summary>The browse window's caption (UtilityFunctions.Functions.StavRiadok).</summary>
+        public virtual __Usual StavRiadok(params __Usual[] x) => UtilityFunctions.Functions.StavRiadok(this, x);
 
         public override __Usual OK(params __Usual[] x)
         {
@@ -172,53 +164,7 @@ namespace RalviLor
             return __Usual._NIL;
         }
 
-        /// <summary>
-        /// Recalculates each row of the select x[0] in this (hidden) edit form and saves the changed ones (all with "Vsetky") with
-        /// their journal rows; with x[1] (IbaKontrola) it only lists the differences; with x[2] (BezDialogu) it asks nothing.
-        /// </summary>
-        public virtual __Usual CelkPrepocet(params __Usual[] x)
-        {
-            __Usual IbaKontrola = x.Length > 1 ? x[1] : __Usual._NIL;
-            bool lKontrola = !IbaKontrola.IsNil && (bool)IbaKontrola, lDialog = x.Length < 3 || x[2].IsNil || !(bool)x[2];
-            string cNadpis = G_FORMAT[0] + "- celkový prepočet", cVolba = "Vsetky";
-            string cVypis = cNadpis + "   " + RT.DToC(RT.Today()) + "   " + Core.Time() + "\r\n\r\n   VS          Pôv.daň         Nová daň          Rozdiel\r\n\r\n";
-            int nZmien = 0, nVeta = 0;
-            if (lDialog)
-            {
-                var oDialog = new DialogPrepocet(this, G_FORMAT[0]);
-                if (lKontrola) oDialog.IbaKontrola();
-                oDialog.Show();
-                if (oDialog.eDialogprepocet == "Navrat") return __Usual._NIL;
-                cVolba = oDialog.eDialogprepocet;
-            }
-            var oSel = new SQLSelect(x[0], oSpojenie1);
-            oSel.Execute();
-            if (!Util.ShowSelError_xide(false, false, oSel)) return __Usual._NIL;
-            var oOznam = new InfOznam(oShellOkno);
-            for (; !oSel.EoF; oSel.Skip())
-            {
-                if (++nVeta % 20 == 1) oOznam.info(cNadpis, RT.Str(nVeta, 6) + "/" + RT.Str(oSel.RecCount, 6));
-                __Usual nVS = oSel.FIELDGET("rodcis"), nStara = oSel.FIELDGET("p_dan");
-                NaplnOdpady(oSel);
-                __Usual nNova = PrepocetDane(IbaKontrola);
-                if (RT.Str(nStara, 15, 2) == RT.Str(nNova, 15, 2) && cVolba != "Vsetky") continue;
-                if (!lKontrola)
-                {
-                    UpdOdpady(oSel);
-                    RT.Send(Owner, "P_Zurnal", oSel.FIELDGET("tmst"), CCODE, nVS, "U", "M", G_FORMAT[0], nNova, __Usual._NIL, nStara);
-                    RT.Send(Owner, "Commit");
-                }
-                if (!G_PRIVILEG)
-                {
-                    nZmien++;
-                    cVypis += RT.Str(nVS, 7) + "  " + RT.Str(nStara, 15, 2) + "  " + RT.Str(nNova, 15, 2) + "  " + RT.Str(nStara - nNova, 15, 2) + "\r\n";
-                }
-            }
-            oSel.Close();
-            oOznam.EndWindow();
-            if (nZmien == 0) Util.OZT("Kontrola", "Bez závad");
-            else if (lDialog) Util.ZobrazCezWrite(cVypis);
-            return __Usual._NIL;
-        }
+        /// <summary>Recalculates every row of the select x[0] in this hidden edit form (RalviLor.Functions.CelkPrepocetOdpady).</summary>
+        public virtual __Usual CelkPrepocet(params __Usual[] x) => RalviLor.Functions.CelkPrepocetOdpady(this, x);
     }
 }
