@@ -28,7 +28,7 @@ namespace DANZNEH.Tests
             Spusti(() =>
             {
                 Assert.IsType<OknaPriStarte.ShellOkno>(Global.Functions.oShellOkno);
-                Assert.True(((VO.SQLConnection)Global.Functions.oSpojenie1).Connected);
+                Assert.Equal(System.Data.ConnectionState.Open, ((VO.SQLConnection)Global.Functions.oSpojenie1).Connection.State);
                 Assert.Equal(Rok.ToString(), Global.Functions.G_ROK);
                 Assert.Equal(Rok, ObvaRo.RT.Functions.Year(Global.Functions.GToDay));
                 Assert.Equal("02", (string)Global.Functions.G_INDKS[0]);

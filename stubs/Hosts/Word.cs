@@ -4,7 +4,6 @@ namespace Microsoft.Office.Interop.Word
 {
     public interface Application
     {
-        Documents Documents { get; }
     }
 
     public interface Documents

@@ -169,7 +169,7 @@ namespace ObvaRo.RT
             var mi = Clen(o, name);
             if (mi is FieldInfo f) f.SetValue(o, ToType(value, f.FieldType));
             else if (mi is PropertyInfo p) p.SetValue(o, ToType(value, p.PropertyType));
-            else Call(o, Has(o, "NoIVarPut") ? "NoIVarPut" : "FIELDPUT", new[] { name, value });
+            else Call(o, "FIELDPUT", new[] { name, value });
             return new __Usual(__Usual.Normalize(value));
         }
 

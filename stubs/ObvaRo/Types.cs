@@ -18,7 +18,6 @@ namespace ObvaRo
 
         public static readonly __Usual _NIL = default(__Usual);
 
-        public object Value => _v;
         public bool IsNil => _v == null;
         public bool IsString => _v is string;
 
@@ -56,7 +55,6 @@ namespace ObvaRo
         public static implicit operator __Usual(uint i) => new __Usual((long)i);
         public static implicit operator __Usual(long i) => new __Usual(i);
         public static implicit operator __Usual(double d) => new __Usual(d);
-        public static implicit operator __Usual(decimal d) => new __Usual((double)d);
         public static implicit operator __Usual(__Float f) => new __Usual(f.Value);
         public static implicit operator __Usual(__Date d) => new __Usual(d);
         public static implicit operator __Usual(__Symbol s) => new __Usual(s);
@@ -66,12 +64,9 @@ namespace ObvaRo
         public static explicit operator bool(__Usual u) => u._v is bool b ? b : u._v != null && !(u._v is string) && Convert.ToDouble(Normalize(u._v), CultureInfo.InvariantCulture) != 0;
         public static explicit operator double(__Usual u) => ToDouble(u._v);
         public static implicit operator int(__Usual u) => (int)Math.Round(ToDouble(u._v));
-        public static explicit operator uint(__Usual u) => (uint)Math.Round(ToDouble(u._v));
         public static explicit operator long(__Usual u) => (long)Math.Round(ToDouble(u._v));
-        public static explicit operator decimal(__Usual u) => (decimal)ToDouble(u._v);
         public static explicit operator __Float(__Usual u) => new __Float(ToDouble(u._v));
         public static explicit operator __Date(__Usual u) => u._v is __Date d ? d : default(__Date);
-        public static explicit operator __Symbol(__Usual u) => u._v is __Symbol s ? s : u._v == null ? null : new __Symbol(u.ToString());
         public static explicit operator __Array(__Usual u) => u._v as __Array;
 
         internal static double ToDouble(object o)
@@ -172,7 +167,6 @@ namespace ObvaRo
         public static __Float operator +(__Float a, __Float b) => new __Float(a.Value + b.Value);
         public static __Float operator -(__Float a, __Float b) => new __Float(a.Value - b.Value);
         public static __Float operator *(__Float a, __Float b) => new __Float(a.Value * b.Value);
-        public static __Float operator /(__Float a, __Float b) => new __Float(a.Value / b.Value);
         public static bool operator ==(__Float a, __Float b) => a.Value == b.Value;
         public static bool operator !=(__Float a, __Float b) => a.Value != b.Value;
         public override bool Equals(object obj) => obj is __Float f && f.Value == Value;
@@ -190,12 +184,9 @@ namespace ObvaRo
         public bool IsEmpty => _d == null;
         public DateTime Value => _d ?? DateTime.MinValue;
         public static __Date operator +(__Date d, int days) => d.IsEmpty ? d : new __Date(d.Value.AddDays(days));
-        public static __Date operator -(__Date d, int days) => d + -days;
         public static int operator -(__Date a, __Date b) => (int)(a.Value - b.Value).TotalDays;
         public static bool operator <(__Date a, __Date b) => a.Value < b.Value;
         public static bool operator >(__Date a, __Date b) => a.Value > b.Value;
-        public static bool operator <=(__Date a, __Date b) => a.Value <= b.Value;
-        public static bool operator >=(__Date a, __Date b) => a.Value >= b.Value;
         public static bool operator ==(__Date a, __Date b) => a._d == b._d;
         public static bool operator !=(__Date a, __Date b) => a._d != b._d;
         public override bool Equals(object obj) => obj is __Date d && d._d == _d;
@@ -208,7 +199,6 @@ namespace ObvaRo
     {
         public readonly string Name;
         public __Symbol(string name) { Name = (name ?? "").ToUpperInvariant(); }
-        public static implicit operator string(__Symbol s) => s?.Name;
         public static bool operator ==(__Symbol a, __Symbol b) => ReferenceEquals(a, b) || (!(a is null) && !(b is null) && a.Name == b.Name);
         public static bool operator !=(__Symbol a, __Symbol b) => !(a == b);
         public override bool Equals(object obj) => obj is __Symbol s && s.Name == Name;
@@ -269,8 +259,7 @@ namespace ObvaRo.Internal
     [AttributeUsage(AttributeTargets.All)]
     public sealed class DialectAttribute : Attribute
     {
-        public DialectAttribute(ObvaRoDialect dialect) { Dialect = dialect; }
-        public ObvaRoDialect Dialect { get; }
+        public DialectAttribute(ObvaRoDialect dialect) { }
     }
 
     /// <summary>Strings handed to native calls: allocated here, freed together after the call.</summary>
@@ -294,8 +283,7 @@ namespace ObvaRo.Internal
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
     public sealed class ClipperCallingConventionAttribute : Attribute
     {
-        public ClipperCallingConventionAttribute(string[] names) { Names = names; }
-        public string[] Names { get; }
+        public ClipperCallingConventionAttribute(string[] names) { }
     }
 }
 

@@ -49,7 +49,6 @@ namespace VO
         public void Hide() => Ctl.Visible = false;
         public void Enable() => Ctl.Enabled = true;
         public void Disable() => Ctl.Enabled = false;
-        public void SetFocus() => Ctl.Focus();
         public bool ReadOnly { get => Ctl is WF.TextBoxBase t ? t.ReadOnly : !Ctl.Enabled; set { if (Ctl is WF.TextBoxBase t) t.ReadOnly = value; else Ctl.Enabled = !value; } }
     }
 
@@ -134,7 +133,6 @@ namespace VO
         public WF.ComboBox Box => (WF.ComboBox)Ctl;
 
         public void AddItem(__Usual text) => Box.Items.Add(text.ToString());
-        public void DeleteAll() => Box.Items.Clear();
     }
 
     /// <summary>A column of a window's browse view, showing the server field of its name.</summary>

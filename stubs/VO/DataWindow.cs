@@ -118,8 +118,6 @@ namespace VO
             if (value) Obnov();
         }
 
-        public string Caption { get => Text; set => Text = value; }
-
         public new object Menu
         {
             get => _menu;
@@ -223,12 +221,10 @@ namespace VO
         /// <summary>Unknown names read the server's field, as the VO window does.</summary>
         public __Usual NoIVarGet(string name) => _server == null ? __Usual._NIL : _server.FIELDGET(name);
 
-        public virtual __Usual PostInit(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual PreValidate(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual EditFocusChange(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual MouseButtonDoubleClick(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual OK(params __Usual[] x) => __Usual._NIL;
         public virtual __Usual ListBoxSelect(params __Usual[] x) => __Usual._NIL;
-        public void WarningMessage(__Usual cNadpis, __Usual cText) => new WarningBox(this, cNadpis.ToString(), cText.ToString()).Show();
     }
 }

@@ -50,10 +50,12 @@ namespace VO
         }
     }
 
-    /// <summary>The base of the windows: a warning box over the window.</summary>
+    /// <summary>The base of the windows: its caption, a warning box over the window, and PostInit for the window's own setup.</summary>
     public class Window : Form
     {
+        public string Caption { get => Text; set => Text = value; }
         public void WarningMessage(ObvaRo.__Usual cNadpis, ObvaRo.__Usual cText) => new WarningBox(this, cNadpis.ToString(), cText.ToString()).Show();
+        public virtual ObvaRo.__Usual PostInit(params ObvaRo.__Usual[] x) => ObvaRo.__Usual._NIL;
     }
 
     /// <summary>The program's main window: the owner of the windows it opens.</summary>
@@ -81,12 +83,9 @@ namespace VO
     /// <summary>A window that belongs to another window.</summary>
     public class DialogWindow : Window
     {
-        public new readonly object Owner;
-
         public DialogWindow(object owner)
         {
             if (owner is ObvaRo.__Usual u) owner = ObvaRo.__Usual.ToObject(u);
-            Owner = owner;
             if (owner is Form f && !f.IsDisposed) base.Owner = f;
         }
 
@@ -95,10 +94,8 @@ namespace VO
         protected Font oFont;
         private bool _zatvorene;
 
-        public string Caption { get => Text; set => Text = value; }
         public object Origin { set { if ((value is ObvaRo.__Usual u ? ObvaRo.__Usual.ToObject(u) : value) is Point p) { StartPosition = FormStartPosition.Manual; Location = new System.Drawing.Point(p.X, p.Y); } } }
         public void EndDialog() => Close();
-        public virtual ObvaRo.__Usual PostInit(params ObvaRo.__Usual[] x) => ObvaRo.__Usual._NIL;
 
         /// <summary>The window's closing, whether the code or the user closes it: overrides run once.</summary>
         public virtual ObvaRo.__Usual Close(params ObvaRo.__Usual[] x)

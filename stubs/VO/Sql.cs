@@ -21,7 +21,6 @@ namespace VO
             Connection.Open();
         }
 
-        public bool Connected => Connection.State == System.Data.ConnectionState.Open;
 
         /// <summary>Runs sql with values bound to @p0, @p1, ...; inside a transaction a failed
         /// statement is undone alone (savepoint), as SQL Server leaves the transaction open.</summary>
@@ -67,7 +66,6 @@ namespace VO
         protected readonly object[] Values;
         public string SQLString { get; set; }
         public string ErrInfo { get; protected set; } = "";
-        public int NumSuccessfulRows { get; protected set; }
         public __Usual Status => ErrInfo.Length == 0 ? __Usual._NIL : new __Usual(new SQLErrorInfo(ErrInfo));
 
         /// <summary>A statement over conn; values, where given, are bound to @p0, @p1, ...</summary>
@@ -86,7 +84,7 @@ namespace VO
             catch (Exception e) when (e is NpgsqlException || e is InvalidOperationException) { ErrInfo = e.Message; return false; }
         }
 
-        public virtual bool Execute() => Skus(() => NumSuccessfulRows = Conn.Run(SQLString, Values, c => c.ExecuteNonQuery()));
+        public virtual bool Execute() => Skus(() => Conn.Run(SQLString, Values, c => c.ExecuteNonQuery()));
     }
 
     /// <summary>A query whose rows are read on Execute and then walked as a cursor; FIELDPUT writes
@@ -135,7 +133,6 @@ namespace VO
                 }
                 return 0;
             }));
-            NumSuccessfulRows = _rows.Count;
             GoTop();
             return ok;
         }
@@ -169,7 +166,6 @@ namespace VO
         }
 
         public __Usual GetData(__Usual field) => FIELDGET(field);
-        public __Usual NoIVarGet(string name) => FIELDGET(name);
 
         /// <summary>Sets a field of the current row and writes it to the table: the row is found by all its read values.</summary>
         public __Usual FIELDPUT(object field, __Usual value)
@@ -227,14 +223,6 @@ namespace VO
         private void Oznam()
         {
             if (_ticho == 0) Notify?.Invoke();
-        }
-
-        /// <summary>Commits the connection's open transaction (the writes of FIELDPUT included).</summary>
-        public bool Commit()
-        {
-            Conn.Transaction?.Commit();
-            Conn.Transaction = null;
-            return true;
         }
 
         public override bool Close()
