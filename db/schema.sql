@@ -11,13 +11,12 @@ set search_path = dbo, public;
 -- SQL Server's functions and operators that the given SQL uses and PostgreSQL lacks.
 -- len(): the length without trailing blanks.
 create or replace function dbo.len(text) returns integer language sql immutable as $$ select length(rtrim($1)) $$;
--- "+" between strings, and rtrim/ltrim of a number (SQL Server converts the number to text).
+-- "+" between strings, and rtrim of a number (SQL Server converts the number to text).
 do $$ begin
   if not exists (select 1 from pg_operator where oprname = '+' and oprleft = 'text'::regtype and oprright = 'text'::regtype)
   then create operator dbo.+ (leftarg = text, rightarg = text, function = textcat); end if;
 end $$;
 create or replace function dbo.rtrim(numeric) returns text language sql immutable as $$ select $1::text $$;
-create or replace function dbo.ltrim(numeric) returns text language sql immutable as $$ select $1::text $$;
 -- convert(datetime, x, 103|104|113): the text dd.mm.yyyy (or dd/mm/yyyy), or "dd Mon yyyy hh:mi:ss:mmm".
 create or replace function dbo.cdatetime(text) returns timestamp language sql immutable as $$
   select (case when $1 ~ '[A-Za-z]' then to_timestamp($1, 'DD Mon YYYY HH24:MI:SS:MS') else to_timestamp($1, 'DD.MM.YYYY HH24:MI:SS') end)::timestamp $$;
@@ -126,7 +125,7 @@ create table if not exists sub_pes2026 (
     velrifen numeric(13,2) not null default 0, id serial
 );
 
--- E-filings: codes, access per format, fees by code, the mail registry, messages, addresses, documents.
+-- E-filings: codes, access per format, the mail registry, documents.
 create table if not exists kody (
     kod varchar(20) not null default '', kod_posta varchar(20) not null default '', podmienka varchar(250) not null default '', rozne varchar(100) not null default ''
 );
@@ -134,9 +133,6 @@ create table if not exists cispristup (
     a_rok varchar(4) not null default '', format varchar(30) not null default '', ksymbol varchar(5) not null default '', typ_ws varchar(100) not null default ''
 );
 alter table cispristup add column if not exists popis_ws varchar(100) not null default '', add column if not exists typ_rb varchar(100) not null default '';
-create table if not exists spravpop_cisel2026 (
-    tmst varchar(30) not null default '', ks varchar(10) not null default '', popis varchar(100) not null default '', poplatok numeric(13,2) not null default 0
-);
 create table if not exists r_zaznam (
     id_ex_posta varchar(100) not null default '', pridelene_komu varchar(60) not null default '', vybavuje_kto varchar(60) not null default '',
     rok_dennik numeric(4) not null default 0, evc_zaznam_rok numeric(10) not null default 0,
@@ -144,12 +140,6 @@ create table if not exists r_zaznam (
 );
 alter table r_zaznam alter column rok_dennik drop default, alter column rok_dennik type numeric(4) using nullif(rok_dennik::text, '')::numeric,
     alter column rok_dennik set default 0;
-create table if not exists r_adresy (id_zam varchar(20) not null default '', popis_zam varchar(60) not null default '');
-create table if not exists messages (
-    id numeric(10) not null, class varchar(60) not null default '', messagetype varchar(60) not null default '',
-    senderid varchar(100) not null default '', messagesubject varchar(250) not null default '', messageid varchar(100) not null default ''
-);
-create table if not exists adresar (id_adr numeric(10) not null);
 create table if not exists dms_metadata_ext (iddms numeric(10) not null, jeformular numeric(1) not null default 0);
 
 -- Sewage fee (STOCNE<year>, 43 columns in the order of the spreadsheet import's positional insert:

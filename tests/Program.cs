@@ -53,7 +53,7 @@ namespace DANZNEH.Tests
         public static void Menu(string cesta)
         {
             var shell = (OknaPriStarte.ShellOkno)Global.Functions.oShellOkno;
-            ToolStripItemCollection items = shell.oMenu.Items;
+            ToolStripItemCollection items = shell.MainMenuStrip.Items;
             ToolStripMenuItem item = null;
             foreach (string cast in cesta.Split('>'))
             {

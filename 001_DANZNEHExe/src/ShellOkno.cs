@@ -13,13 +13,12 @@ namespace OknaPriStarte
     /// </summary>
     public partial class ShellOkno : ShellWindow
     {
-        public readonly MenuStrip oMenu = new MenuStrip();
-
         public ShellOkno(object oOwner) : base(oOwner)
         {
             Text = "DANZNEH " + G_ROK + " " + G_VERSION;
             Width = 900;
             Height = 600;
+            var oMenu = new MenuStrip();
             var oPoplatnici = new ToolStripMenuItem("Poplatníci");
             oPoplatnici.DropDownItems.Add("Aktualizácia z evidencie obyvateľov", null, (s, e) => DANZNEH.Exe.Functions.AktualizujEvidpoplZEvidObyv());
             oPoplatnici.DropDownItems.Add(oHromadne);

@@ -24,7 +24,6 @@ namespace DANZNEH.Exe
             string cSpojenie = NacitajNastavenia(SettingsFile);
             GToDay = ObvaRo.RT.Functions.Today();
             oSpojenie1 = new VO.SQLConnection(cSpojenie);
-            oSpojenie = oSpojenie1;
             var oShell = new ShellOkno(this);
             oShellOkno = oShell;
             oInfoOkno = new InfOznam(oShell);

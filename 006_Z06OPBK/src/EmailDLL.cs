@@ -41,7 +41,7 @@ namespace EmailDLL
             DateTime.TryParse(H(x, "ReceiptDate"), CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d);
             var s = new Sprava
             {
-                MessageClass = H(x, "MessageClass"), MessageType = H(x, "MessageType"), SenderID = H(x, "SenderID"), Subject = H(x, "Subject"),
+                MessageType = H(x, "MessageType"), SenderID = H(x, "SenderID"), Subject = H(x, "Subject"),
                 RegistryReferent = H(x, "RegistryReferent"), RegistryRecordNumber = H(x, "RegistryRecordNumber"), ReceiptDate = new Datum(d),
                 Xml = x.Element("Formular")?.Elements().FirstOrDefault()?.ToString() ?? ""
             };
@@ -96,7 +96,7 @@ namespace EmailDLL
     /// <summary>A message of the e-desk.</summary>
     public class Sprava
     {
-        public string MessageClass, MessageType, SenderID, Subject, RegistryReferent, RegistryRecordNumber, Xml;
+        public string MessageType, SenderID, Subject, RegistryReferent, RegistryRecordNumber, Xml;
         public Datum ReceiptDate;
     }
 
