@@ -19,10 +19,10 @@ public partial class ContractWindow : DataWindow
         oDCPOV_UCEL = new SingleLineEdit(this, W_ZMLUVY_POV_UCEL);
         oDCPREDMET = new SingleLineEdit(this, W_ZMLUVY_PREDMET);
         oDCparccislo = new MultiLineEdit(this, W_ZMLUVY_PARCCISLO);
-        oDCDat_podpis = new DatumEdit(this, W_ZMLUVY_DAT_PODPIS);
-        oDCprev_prav = new DatumEdit(this, W_ZMLUVY_PREV_PRAV);
-        oDCPLATNOD = new DatumEdit(this, W_ZMLUVY_PLATNOD);
-        oDCPLATNDO = new DatumEdit(this, W_ZMLUVY_PLATNDO);
+        oDCDat_podpis = new SingleLineEdit(this, W_ZMLUVY_DAT_PODPIS);
+        oDCprev_prav = new SingleLineEdit(this, W_ZMLUVY_PREV_PRAV);
+        oDCPLATNOD = new SingleLineEdit(this, W_ZMLUVY_PLATNOD);
+        oDCPLATNDO = new SingleLineEdit(this, W_ZMLUVY_PLATNDO);
         oDCVymera = new SingleLineEdit(this, W_ZMLUVY_VYMERA);
         oDCsadzba = new SingleLineEdit(this, ContractRate);
         oDCp_dan = new SingleLineEdit(this, ContractPTax);
@@ -33,8 +33,9 @@ public partial class ContractWindow : DataWindow
         oDCPRIEZVISKO = new SingleLineEdit(this, W_ZMLUVY_PRIEZVISKO);
         oDCKs = new SingleLineEdit(this, ContractConstSymbol);
         oDCDruh = new ComboBox(this, ContractKind);
-        oDCplatzml = new DatumEdit(this, ContractPaymentAmount);
-        oDCpov_dat = new DatumEdit(this, ContractApprovalDate);
+        oDCplatzml = new SingleLineEdit(this, ContractPaymentAmount);
+        oDCpov_dat = new SingleLineEdit(this, ContractApprovalDate);
+        foreach (SingleLineEdit oDatum in new[] { oDCDat_podpis, oDCprev_prav, oDCPLATNOD, oDCPLATNDO, oDCplatzml, oDCpov_dat }) oDatum.Value = __Date.NullDate();
         oDCZPico1 = new SingleLineEdit(this, W_ZMLUVY_ZPICO1);
         oDCZPnazov1 = new SingleLineEdit(this, ContractZpName1);
         oDCZPulica1 = new SingleLineEdit(this, W_ZMLUVY_ZPULICA1);
@@ -69,18 +70,6 @@ public partial class ContractWindow : DataWindow
             Browser.AddColumn(oStlpec);
         if (!oServer.IsNil) Use(oServer);
         PostInit(new __Usual(oOwner), nId, oServer, uExtra);
-    }
-
-    /// <summary>An edit with a date field spec: a text put in (dd.mm.yyyy, as the tables keep dates) is taken as its date.</summary>
-    private class DatumEdit : SingleLineEdit
-    {
-        public DatumEdit(object oOwner, int nId) : base(oOwner, nId) { Value = __Date.NullDate(); }
-
-        public override __Usual Value
-        {
-            get => base.Value;
-            set => base.Value = value.IsString ? (__Usual)ObvaRo.RT.Functions.CToD(value) : value;
-        }
     }
 }
 

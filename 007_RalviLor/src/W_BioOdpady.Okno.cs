@@ -167,7 +167,7 @@ public partial class W_BioOdpady : DataWindow
             cTmstDalsi = oServer.FIELDGET("tmst").ToString();
             oServer.Skip(-1);
         }
-        if (!(bool)RT.Send(Owner, "StmtExec", "delete from " + G_FORMAT[0] + " where tmst='" + SqlText(cTmst) + "'"))
+        if (!RalviLor.Functions.VykonajSQL("delete from " + G_FORMAT[0] + " where tmst=@p0", cTmst))
         {
             RT.Send(Owner, "Rollback");
             return __Usual._NIL;

@@ -8,13 +8,6 @@ using Glob = Global.Functions;
 
 public partial class W_OdpadyRalbelio : DataWindow
 {
-    /// <summary>An edit with the form's date picture: its value is a date (empty when the text holds none).</summary>
-    protected class DatumEdit : SingleLineEdit
-    {
-        public DatumEdit(object oOwner, int nId, string cMeno) : base(oOwner, nId, cMeno) { }
-        public override __Usual Value { get => RT.CToD(CurrentText); set => base.Value = value; }
-    }
-
     protected SingleLineEdit oDCRODCIS, SurnameEdit, ConstantSymbolEdit, oDCulica, oDCsupcis, ApartmentEdit, oDCrodcis1, IssueDateEdit, FromEdit, ToEdit,
         KindEdit, oDCpocet, BedCapacityEdit, QuantityEdit, oDCstolicky, RateEdit, Rate1Edit, oDCpoceta, oDCpocetb, ContainerTypeEdit, oDCpoplatok,
         oDCpoplnadoba, oDCpopluloz, TaxEdit, TaxEuroEdit, PaidTaxEdit, PaidTaxEuroEdit, IncreaseTaxEdit, PaidPenaltyEdit, IncreasePenaltyEdit, oDCspolu,
@@ -44,8 +37,9 @@ public partial class W_OdpadyRalbelio : DataWindow
         ApartmentEdit = new SingleLineEdit(this, W_ODPADYRALBELIO_CBYTU, "CBYTU");
         oDCrodcis1 = new SingleLineEdit(this, W_ODPADYRALBELIO_RODCIS1);
         IssueDateEdit = new SingleLineEdit(this, W_ODPADYRALBELIO_DATVYST, "DATVYST");
-        FromEdit = new DatumEdit(this, W_ODPADYRALBELIO_OD1, "OD1");
-        ToEdit = new DatumEdit(this, W_ODPADYRALBELIO_DO1, "DO1");
+        FromEdit = new SingleLineEdit(this, W_ODPADYRALBELIO_OD1, "OD1");
+        ToEdit = new SingleLineEdit(this, W_ODPADYRALBELIO_DO1, "DO1");
+        FromEdit.Value = ToEdit.Value = __Date.NullDate();
         oDCtyp_odpad = new ComboBox(this, W_ODPADYRALBELIO_TYP_ODPAD);
         KindEdit = new SingleLineEdit(this, W_ODPADYRALBELIO_DRUH, "DRUH");
         oDCpocet = new SingleLineEdit(this, W_ODPADYRALBELIO_POCET);

@@ -7,13 +7,6 @@ using RT = ObvaRo.RT.Functions;
 
 public partial class W_OdpadyTalverix : DataWindow
 {
-    /// <summary>An edit with the form's date picture: its value is a date (empty when the text holds none).</summary>
-    protected class DatumEdit : SingleLineEdit
-    {
-        public DatumEdit(object oOwner, int nId) : base(oOwner, nId) { }
-        public override __Usual Value { get => RT.CToD(CurrentText); set => base.Value = value; }
-    }
-
     protected SingleLineEdit oDCRODCIS, oDCPRIEZVISKO, oDCKS, oDCulica, oDCsupcis, oDCcbytu, oDCrodcis1, oDCDATVYST, oDCod1, oDCdo1, oDCdruh, oDCpocet, oDClozkokap, oDCmnozstvo, oDCstolicky, oDCsadzba, oDCsadzba1, oDCP_DAN, oDCuhrp_dan, oDCzvysp_dan, oDCpokuty, oDCuhrpok, oDCzvyspok, oDCspolu, oDCpoceta, oDCpocetb, oDCpovpopl, oDCulava, oDCpoplnadoba, oDCpopluloz, oDCpoplatok, oDCdatstorno, oDCPOZN, oDCdruhnadoby, oDCtmst;
     protected SingleLineEdit oDCpriezv1, oDCmeno1, oDCdatnar1, oDCulica1, oDCrc, oDCdatumod1, oDCdatumdo1, oDCzapocitaj, oDCpoznamka, oDCidzoznam;
     protected FixedText oDCtxtpocet, oDCtxtpocvyvozov, oDCtxtSadzbaLiter, oDCFixedText22, oDCFixedText24, oDCFixedTextpriezv, oDCFixedTextmeno, oDCFixedTextdatnar, oDCtxtRC, oDCFixedTextDatumOd1, oDCFixedTextDatumDo1, oDCFixedTextZap1, oDCtxtPoznamka;
@@ -37,8 +30,9 @@ public partial class W_OdpadyTalverix : DataWindow
         oDCcbytu = new SingleLineEdit(this, W_ODPADY_CBYTU);
         oDCrodcis1 = new SingleLineEdit(this, W_ODPADY_RODCIS1);
         oDCDATVYST = new SingleLineEdit(this, W_ODPADY_DATVYST);
-        oDCod1 = new DatumEdit(this, W_ODPADY_OD1);
-        oDCdo1 = new DatumEdit(this, W_ODPADY_DO1);
+        oDCod1 = new SingleLineEdit(this, W_ODPADY_OD1);
+        oDCdo1 = new SingleLineEdit(this, W_ODPADY_DO1);
+        oDCod1.Value = oDCdo1.Value = __Date.NullDate();
         oDCtyp_odpad = new ComboBox(this, W_ODPADY_TYP_ODPAD);
         oDCdruh = new SingleLineEdit(this, W_ODPADY_DRUH);
         oDCpocet = new SingleLineEdit(this, W_ODPADY_POCET);

@@ -70,7 +70,7 @@ namespace VO
                 {
                     case long _:
                     case double _: return ObvaRo.RT.Functions.Val(t);
-                    case __Date _: return DateTime.TryParseExact(t.Trim(), "dd.MM.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d) ? new __Date(d) : __Date.NullDate();
+                    case __Date _: return ObvaRo.RT.Functions.CToD(t);
                     case bool _: return t.Trim().ToUpperInvariant() == ".T.";
                     default: return t;
                 }
