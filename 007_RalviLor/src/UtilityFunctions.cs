@@ -52,14 +52,7 @@ namespace UtilityFunctions
         }
 
         /// <summary>The first value of "select cVyraz from cTabulka where cPodmienka"; NIL when there is none.</summary>
-        static public __Usual SelectValueNumeric(string cTabulka, string cVyraz, string cPodmienka)
-        {
-            var oSel = new SQLSelect("select " + cVyraz + " from " + cTabulka + " where " + cPodmienka, oSpojenie1);
-            if (!oSel.Execute() || !ShowSelError_xide(false, false, oSel) || oSel.EoF) return __Usual._NIL;
-            __Usual u = oSel.FIELDGET(1);
-            oSel.Close();
-            return u;
-        }
+        static public __Usual SelectValueNumeric(string cTabulka, string cVyraz, string cPodmienka) => Hodnota("select " + cVyraz + " from " + cTabulka + " where " + cPodmienka);
 
         /// <summary>"update cTabulka set cSet where cPodmienka" through the shell, committed when lCommit.</summary>
         static public bool UpdateTable(string cTabulka, string cSet, string cPodmienka, bool lCommit)
