@@ -82,6 +82,18 @@ namespace DANZNEH.Tests
         }
 
         [Fact]
+        public void PropertyFormatsAheadOfTheDogTaxLeaveItsTakenInFilingsListed()
+        {
+            Vloz();
+            Sql($"insert into dbo.sub_pes{Rok}(rodcis,priezvisko,id_upvs) values (915001,'Horák','T15-9')");
+            Spusti(() =>
+            {
+                Otvor();
+                Assert.NotNull(Riadok(G.auData2, "T15-9"));
+            }, Nastavenia.Concat(new[] { "G_ROZDEL = 0", $"G_FORMAT = BYT{Rok},STAVBY{Rok},PES{Rok}", "G_FORMAT_BEZ_ROK = BYT,STAVBY,PES" }).ToArray());
+        }
+
+        [Fact]
         public void TakingInANewSendersFilingCreatesTheTaxpayerWithAddressEmailAndRepresentative()
         {
             Vloz();

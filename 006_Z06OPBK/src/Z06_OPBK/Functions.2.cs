@@ -39,6 +39,7 @@ namespace Z06_OPBK
 			// property tables, 31 PES, 24 AUTNEVYH and 23 AUTPRED. Any other value reads only the
 			// formats in the final else branch.
 			int rozdel = Global.Functions.G_ROZDEL;
+			bool propertyRead = false;
 
 			for (uint formatIndex = 1u; formatIndex <= ObvaRo.RT.Functions.Len((__Usual)Global.Functions.G_FORMAT); formatIndex = checked(formatIndex + 1u))
 			{
@@ -49,7 +50,7 @@ namespace Z06_OPBK
 				{
 					// BYT, STAVBY and POZEMKY are handled together. All three tables are read the
 					// first time any of them appears in the format list.
-					if (rozdel != 0 && rozdel != 2)
+					if (propertyRead || (rozdel != 0 && rozdel != 2))
 					{
 						continue;
 					}
@@ -105,9 +106,10 @@ namespace Z06_OPBK
 							sQLSelect.Close();
 						}
 					}
-					// This break leaves the whole format loop, so no later format in the list is
-					// read after the property group.
-					break;
+					// The property group is marked as read, so later property formats in the list
+					// are skipped while other formats are still read.
+					propertyRead = true;
+					continue;
 				}
 
 				if (__Usual.__InexactEquals(format, "PES"))
