@@ -190,15 +190,17 @@ namespace DANZNEH.Tests
             Assert.Equal("01 Jan 2026 10:00:00:001", Hodnota($"select string_agg(tmst,',') from {Dodatky} where evc=940001"));
         }
 
-        [Fact]
-        public void FillWritesTheExpressionToTheColumnOfEveryContractInTheSelection()
+        [Theory]
+        [InlineData("(Prenájom)")]
+        [InlineData("(Prenájom")]
+        public void FillWritesTheExpressionToTheColumnOfEveryContractInTheSelection(string vyraz)
         {
             Vloz();
             SpustiVyber(() =>
             {
                 var okno = Otvor();
                 okno.Browser.Grid.CurrentCell = okno.Browser.Grid.Rows[0].Cells["predmet"];
-                Odpovede("(Prenájom)", VO.TextBox.BOXREPLYYES);
+                Odpovede(vyraz, VO.TextBox.BOXREPLYYES);
                 okno.Rôzne_Vyplň();
                 Assert.NotSame(okno, Global.Functions.oAktualneOkno);
             });
@@ -220,6 +222,7 @@ namespace DANZNEH.Tests
                 okno.Rôzne_Vyplň();
             });
             Assert.Equal((decimal)vysledok, Pole("perc2", 940002));
+            Assert.Equal(0m, Pole("perc2", 940003));
         }
 
         [Fact]

@@ -211,7 +211,9 @@ public partial class ContractWindow : VO.DataWindow
 		}
 		else if (SubStr(Global.Functions.PodmVypln, 1, 1) == "(")
 		{
-			pPodmienka = SubStr(Global.Functions.PodmVypln, 2, checked(CoreFunctions.At(")", Global.Functions.PodmVypln) - 2u));
+			pPodmienka = CoreFunctions.At(")", Global.Functions.PodmVypln) > 0
+				? SubStr(Global.Functions.PodmVypln, 2, checked(CoreFunctions.At(")", Global.Functions.PodmVypln) - 2u))
+				: SubStr(Global.Functions.PodmVypln, 2);
 		}
 		else
 		{
@@ -261,15 +263,15 @@ public partial class ContractWindow : VO.DataWindow
 			{
 				if (__Usual.__InexactEquals(IVarGet(oVyplnOkno, "E_PocetMiest"), 2))
 				{
-					cSQLString += "convert(int,((" + pFieldName + "/30.126)*100)+1)/100.00";
+					cSQLString += "ceiling((" + pFieldName + "/30.126)*100)/100.00";
 				}
 				else if (__Usual.__InexactEquals(IVarGet(oVyplnOkno, "E_PocetMiest"), 3))
 				{
-					cSQLString += "convert(int,((" + pFieldName + "/30.126)*1000)+1)/1000.00";
+					cSQLString += "ceiling((" + pFieldName + "/30.126)*1000)/1000.00";
 				}
 				else if (__Usual.__InexactEquals(IVarGet(oVyplnOkno, "E_PocetMiest"), 4))
 				{
-					cSQLString += "convert(int,((" + pFieldName + "/30.126)*10000)+1)/10000.00";
+					cSQLString += "ceiling((" + pFieldName + "/30.126)*10000)/10000.00";
 				}
 			}
 		}
