@@ -202,6 +202,10 @@ using static Global.Functions;
 			// The moved contract gets the next rodcis1 under the new payer, or 0 if the payer has
 			// none; for example, if the highest is 3, it becomes 4.
 			cSql += ",rodcis1=(select case when max(rodcis1) is null then 0 else max(rodcis1)+1 end from " + (string)G_FORMAT[0] + " where rodcis=" + AllTrim(Str(rodcis)) + ")";
+			if (G_VERSION == "Velrifen" && __Usual.__InexactEquals(G_FORMAT_BEZ_ROK[0], "ODPADY"))
+			{
+				cSql += ",tmst='" + SqlText(vNovy) + "'";
+			}
 			// The tmst is read from Server again at this point, so the update targets the contract
 			// as it was before the transfer.
 			cSql += " where tmst='" + SqlText((string)IVarGet(__Usual.ToObject(Server), "tmst")) + "'";
