@@ -215,15 +215,15 @@ using Core = ObvaRo.Core.Functions;
                 {
                     if (RT.IVarGet(oVypln, "E_PocetMiest") == 2)
                     {
-                        cVyrazSQL = cVyrazSQL + "convert(int,((" + nPole + "/30.126)*100)+1)/100.00";
+                        cVyrazSQL = cVyrazSQL + "ceiling((" + nPole + "/30.126)*100)/100.00";
                     }
                     else if (RT.IVarGet(oVypln, "E_PocetMiest") == 3)
                     {
-                        cVyrazSQL = cVyrazSQL + "convert(int,((" + nPole + "/30.126)*1000)+1)/1000.00";
+                        cVyrazSQL = cVyrazSQL + "ceiling((" + nPole + "/30.126)*1000)/1000.00";
                     }
                     else if (RT.IVarGet(oVypln, "E_PocetMiest") == 4)
                     {
-                        cVyrazSQL = cVyrazSQL + "convert(int,((" + nPole + "/30.126)*10000)+1)/10000.00";
+                        cVyrazSQL = cVyrazSQL + "ceiling((" + nPole + "/30.126)*10000)/10000.00";
                     }
                 }
             }
