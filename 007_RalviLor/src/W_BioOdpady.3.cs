@@ -64,7 +64,7 @@ public partial class W_BioOdpady : VO.DataWindow
 		}
 		else if (RT.SubStr(Glob.PodmVypln, 1, 1) == "(")
 		{
-			value = RT.SubStr(Glob.PodmVypln, 2, checked(Core.At(")", Glob.PodmVypln) - 2u));
+			value = Core.At(")", Glob.PodmVypln) > 1 ? RT.SubStr(Glob.PodmVypln, 2, checked(Core.At(")", Glob.PodmVypln) - 2u)) : RT.SubStr(Glob.PodmVypln, 2);
 		}
 		else
 		{
