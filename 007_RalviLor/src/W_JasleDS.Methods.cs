@@ -15,7 +15,7 @@ public partial class W_JasleDS : DataWindow
             server = IVarGet(oAktBrowser, "server");
         object row = __Usual.ToObject(server);
         bool lZmena_dane = IVarGet(row, "p_dan") != ((Control)TotalTax).Value;
-        ap = "update " + Global.Functions.G_FORMAT[0] + " set rodcis=" + AllTrim((string)((TextControl)oDCRODCIS).CurrentText);
+        ap = "update " + Global.Functions.G_FORMAT[0] + " set rodcis='" + SqlText(AllTrim((string)((TextControl)oDCRODCIS).CurrentText)) + "'";
         ap += ",priezvisko='" + SqlText(AllTrim((string)((TextControl)oDCPRIEZVISKO).CurrentText));
         ap += "',ks='" + SqlText(AllTrim((string)((TextControl)oDCKS).CurrentText));
         ap += "',prav='" + ((bool)((Control)oDCPrav).Value ? ".T." : ".F.");
