@@ -65,7 +65,7 @@ public partial class W_JasleDS : VO.DataWindow
 		// therefore depends on the active date format matching that layout. They serve only as the
 		// whole-month span passed to VypocetPoctuDni.
 		pd1 = CToD("01.01." + G_ROK); kd1 = CToD("31.01." + G_ROK);
-		pd2 = CToD("01.02." + G_ROK); kd2 = CToD("28.02." + G_ROK);
+		pd2 = CToD("01.02." + G_ROK); kd2 = CToD("01.03." + G_ROK) - 1;
 		pd3 = CToD("01.03." + G_ROK); kd3 = CToD("31.03." + G_ROK);
 		pd4 = CToD("01.04." + G_ROK); kd4 = CToD("30.04." + G_ROK);
 		pd5 = CToD("01.05." + G_ROK); kd5 = CToD("31.05." + G_ROK);

@@ -184,6 +184,7 @@ namespace ObvaRo
         public bool IsEmpty => _d == null;
         public DateTime Value => _d ?? DateTime.MinValue;
         public static __Date operator +(__Date d, int days) => d.IsEmpty ? d : new __Date(d.Value.AddDays(days));
+        public static __Date operator -(__Date d, int days) => d + -days;
         public static int operator -(__Date a, __Date b) => (int)(a.Value - b.Value).TotalDays;
         public static bool operator <(__Date a, __Date b) => a.Value < b.Value;
         public static bool operator >(__Date a, __Date b) => a.Value > b.Value;
