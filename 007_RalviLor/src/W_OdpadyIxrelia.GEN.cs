@@ -91,13 +91,13 @@ public partial class W_OdpadyIxrelia : VO.DataWindow
         {
             // In this mode the source row comes from the prior-year table, looked up by payer
             // number. If no row is found, the method stops before anything is changed.
-            cTmst = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + citame, "tmst", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis)));
+            cTmst = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + citame, "tmst", "abs(rodcis)=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis)));
             if (ObvaRo.RT.Functions.Empty(cTmst))
             {
                 UtilityFunctions.Functions.OZT("Upozornenie", "Daňovník " + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis)) + " nemá záznam v roku " + citame);
                 return this;
             }
-            ttt = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + citame, "priezvisko", "rodcis=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis))) + ",VS=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis));
+            ttt = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + citame, "priezvisko", "abs(rodcis)=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis))) + ",VS=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis));
             if (!(bool)UtilityFunctions.Functions.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu z roku " + citame + " - " + ttt))
             {
                 return __Usual._NIL;
