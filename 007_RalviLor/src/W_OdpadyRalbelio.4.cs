@@ -132,14 +132,14 @@ public partial class W_OdpadyRalbelio : VO.DataWindow
 
         if (RT.__StringEquals(Glob.G_VERSION, "Ixtevik") && __Usual.__InexactEquals(Glob.G_FORMAT_BEZ_ROK[0], "VEREJDK"))
         {
-            cTMST = (string)Util.SelectValueString("VEREJDK" + cRokPred, "tmst", "rodcis=" + Core.AllTrim(RT.Str(nRodcis)));
+            cTMST = (string)Util.SelectValueString("VEREJDK" + cRokPred, "tmst", "abs(rodcis)=" + Core.AllTrim(RT.Str(nRodcis)));
             if (RT.Empty(cTMST))
             {
                 Util.OZT("Upozornenie", "Daňovník " + Core.AllTrim(RT.Str(nRodcis)) + " nemá záznam v roku " + cRokPred);
                 return this;
             }
 
-            cText1 = (string)Util.SelectValueString("VEREJDK" + cRokPred, "priezvisko", "rodcis=" + Core.AllTrim(RT.Str(nRodcis)));
+            cText1 = (string)Util.SelectValueString("VEREJDK" + cRokPred, "priezvisko", "abs(rodcis)=" + Core.AllTrim(RT.Str(nRodcis)));
             cVS = cText1 + ",VS=" + Core.AllTrim(RT.Str(nRodcis));
 
             if (!Util.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu z roku " + cRokPred + " - " + cVS))
