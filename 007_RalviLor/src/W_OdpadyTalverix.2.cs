@@ -382,7 +382,7 @@ public partial class W_OdpadyTalverix : DataWindow
                 OZT(ObvaRo.Core.Functions.Left((string)oDCdruh.Value, 1) + "/" + G_A_POPIS[(int)p_poz - 1], "Neexistuje v KOEF");
                 return __Usual._NIL;
             }
-            popluloz = (__Float)pocezt1 * param2;
+            popluloz = (__Usual.__InexactEquals(oDCdruh.Value, "a0") || __Usual.__InexactEquals(oDCdruh.Value, "a1")) ? (__Float)0 : (__Float)pocezt1 * param2;
         }
         poplatok = EuroOdsekni(poplatok);
         // The subtotal before relief is stored in poplnadoba when the fields are written.
