@@ -92,7 +92,9 @@ public partial class W_OdpadyTalverix : VO.DataWindow
         {
             if (RT.SubStr(Global.Functions.PodmVypln, 1, 1) == "(")
             {
-                cPodmVypln = RT.SubStr(Global.Functions.PodmVypln, 2, checked(Core.At(")", Global.Functions.PodmVypln) - 2u));
+                cPodmVypln = Core.At(")", Global.Functions.PodmVypln) >= 2u
+                    ? RT.SubStr(Global.Functions.PodmVypln, 2, checked(Core.At(")", Global.Functions.PodmVypln) - 2u))
+                    : RT.SubStr(Global.Functions.PodmVypln, 2);
             }
             else
             {
