@@ -391,6 +391,7 @@ public partial class W_Stocne : VO.DataWindow
 				if (!RT.Send(oShellOkno, "StmtExec", cSql))
 				{
 					RT.Send(oShellOkno, "Rollback");
+					return Usual._NIL;
 				}
 				else
 				{
