@@ -166,7 +166,7 @@ public partial class W_Stocne : VO.DataWindow {
                 }
             }
 
-            stavDo = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("bvs_excel_2023_2", "stavdo", "OdberneMiesto='" + SqlText(evidOm) + "' and idexcel=1557"));
+            stavDo = ObvaRo.Core.Functions.AllTrim((string)UtilityFunctions.Functions.SelectValueString("bvs_excel_2023_2", "stavdo", "OdberneMiesto='" + SqlText(evidOm) + "'"));
 
             // An empty result rolls back the shell window's transaction and anything else commits
             // it, so each payer is committed or rolled back separately.
