@@ -201,10 +201,11 @@ public partial class W_Stocne : VO.DataWindow
             return "";
         }
 
-        // Takes the highest rodcis1 already stored for this record number. When none exists the
-        // max reads as 0 and stays 0; otherwise the next value is used, e.g. 41 becomes 42.
+        // Takes the highest rodcis1 already stored for this record number. When no row exists the
+        // value stays 0; otherwise the next value is used, e.g. 41 becomes 42.
         int nStavBVS = (int)UtilityFunctions.Functions.SelectValueNumeric(NazovPola, "Max(rodcis1) as maxrodcis1", (ObvaRo.__Usual)("Rodcis=" + cRodcis));
-        if (nStavBVS != 0)
+        int nPocetBVS = (int)UtilityFunctions.Functions.SelectValueNumeric(NazovPola, "Count(*) as pocetbvs", (ObvaRo.__Usual)("Rodcis=" + cRodcis));
+        if (nPocetBVS != 0)
         {
             nStavBVS++;
         }
@@ -223,12 +224,12 @@ public partial class W_Stocne : VO.DataWindow
         string cBvs = "";
         string cOm = "";
 
-        // The amount is derived from the start reading minus the last reading from the spreadsheet
-        // row, times the coefficient, then rounded by EuroOdsekni. For example, a last reading of
-        // 100 gives -555 - 100 = -655, times 1 gives -655.
+        // The amount is derived from the last reading from the spreadsheet row minus the start
+        // reading, times the coefficient, then rounded by EuroOdsekni. For example, a last reading of
+        // 100 gives 100 - (-555) = 655, times 1 gives 655.
         ObvaRo.__Float nPoslednyStav = (ObvaRo.__Float)pPoslednyStavDo_excel;
         ObvaRo.__Float nPociatok = (ObvaRo.__Float)(-555);
-        ObvaRo.__Float nRozdiel = nPociatok - nPoslednyStav;
+        ObvaRo.__Float nRozdiel = nPoslednyStav - nPociatok;
         ObvaRo.__Float nKoeficient = (ObvaRo.__Float)1;
         ObvaRo.__Float nSuma = nRozdiel * nKoeficient;
         ObvaRo.__Float nP_DAN = (ObvaRo.__Float)UtilityFunctions.Functions.EuroOdsekni(nSuma);
