@@ -221,11 +221,13 @@ public partial class W_Stocne : VO.DataWindow
             updateStmt += ",pokuty=0";
             updateStmt += " where  rodcis=" + Core.AllTrim(RT.Str(rodcis));
 
-            // A failed update rolls back only this statement; the spreadsheet row is still marked
-            // OK and linked to the payer after it.
+            // A failed update rolls back only this statement; the spreadsheet row is then left
+            // unmarked and unlinked.
             if (!(bool)RT.Send(Global.Functions.oShellOkno, "StmtExec", updateStmt))
             {
                 RT.Send(Global.Functions.oShellOkno, "Rollback");
+                query.Skip();
+                continue;
             }
             else
             {
