@@ -102,13 +102,13 @@ public partial class W_BioOdpady : VO.DataWindow
 		cFORMAT_BEZ_ROK = Global.Functions.G_FORMAT_BEZ_ROK[0];
 		if (__StringEquals(Global.Functions.G_VERSION, "Vrakuňa") && __StringEquals(cFORMAT_BEZ_ROK, "VEREJDK"))	// preto paralelne
 		{
-			timst = UtilityFunctions.Functions.SelectValueString("VEREJDK" + cRok, "tmst", "rodcis=" + AllTrim(Str(rodcis)));
+			timst = UtilityFunctions.Functions.SelectValueString("VEREJDK" + cRok, "tmst", "abs(rodcis)=" + AllTrim(Str(rodcis)));
 			if (Empty(timst))
 			{
 				UtilityFunctions.Functions.OZT("Upozornenie", "Daňovník " + AllTrim(Str(rodcis)) + " nemá záznam v roku " + cRok);
 				return this;
 			}
-			oPriezvisko = UtilityFunctions.Functions.SelectValueString("VEREJDK" + cRok, "priezvisko", "rodcis=" + AllTrim(Str(rodcis)));
+			oPriezvisko = UtilityFunctions.Functions.SelectValueString("VEREJDK" + cRok, "priezvisko", "abs(rodcis)=" + AllTrim(Str(rodcis)));
 			cZaznam = oPriezvisko + ",VS=" + AllTrim(Str(rodcis));
 			if (!UtilityFunctions.Functions.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu z roku " + cRok + " - " + cZaznam))
 			{

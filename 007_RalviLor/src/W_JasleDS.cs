@@ -168,13 +168,13 @@ public partial class W_JasleDS : VO.DataWindow
         cText = PRIEZVISKO + ",VS=" + AllTrim(Str(RODCIS)) + ",VS1=" + AllTrim(Str(rodcis1));
         if (__StringEquals(Global.Functions.G_VERSION, "Ixtevik") && __Usual.__InexactEquals(Global.Functions.G_FORMAT_BEZ_ROK[0], "VEREJDK"))
         {
-            tmst = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + G_ROK_PREDCH, "tmst", "rodcis=" + AllTrim(Str(RODCIS)));
+            tmst = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + G_ROK_PREDCH, "tmst", "abs(rodcis)=" + AllTrim(Str(RODCIS)));
             if (Empty(tmst))
             {
                 UtilityFunctions.Functions.OZT("Upozornenie", "Daňovník " + AllTrim(Str(RODCIS)) + " nemá záznam v roku " + G_ROK_PREDCH);
                 return new __Usual(this);
             }
-            PRIEZVISKO = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + G_ROK_PREDCH, "priezvisko", "rodcis=" + AllTrim(Str(RODCIS)));
+            PRIEZVISKO = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + G_ROK_PREDCH, "priezvisko", "abs(rodcis)=" + AllTrim(Str(RODCIS)));
             cText = PRIEZVISKO + ",VS=" + AllTrim(Str(RODCIS));
             if (!(bool)UtilityFunctions.Functions.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu z roku " + G_ROK_PREDCH + " - " + cText))
             {

@@ -35,13 +35,13 @@ public partial class W_OdpadyJalvizo : VO.DataWindow
 
         if (IsPreviousYearTable())
         {
-            timestamp = (string)Util.SelectValueString("VEREJDK" + previousYear, "tmst", "rodcis=" + NumberText(taxpayerId));
+            timestamp = (string)Util.SelectValueString("VEREJDK" + previousYear, "tmst", "abs(rodcis)=" + NumberText(taxpayerId));
             if (RT.Empty(timestamp))
             {
                 Util.OZT("Upozornenie", "Daňovník " + NumberText(taxpayerId) + " nemá záznam v roku " + previousYear);
                 return new __Usual((object)this);
             }
-            surname = (string)Util.SelectValueString("VEREJDK" + previousYear, "priezvisko", "rodcis=" + NumberText(taxpayerId));
+            surname = (string)Util.SelectValueString("VEREJDK" + previousYear, "priezvisko", "abs(rodcis)=" + NumberText(taxpayerId));
             description = surname + ",VS=" + NumberText(taxpayerId);
             if (!(bool)Util.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu z roku " + previousYear + " - " + description))
             {

@@ -110,13 +110,13 @@ public partial class W_Stocne : VO.DataWindow
 
         if (RT.__StringEquals(Global.Functions.G_VERSION, "Ixtevik") && __Usual.__InexactEquals(Global.Functions.G_FORMAT_BEZ_ROK[0], "VEREJDK"))
         {
-            cTmst = (string)Util.SelectValueString("VEREJDK" + cProcRok, "tmst", "rodcis=" + Core.AllTrim(RT.Str(nVS)));
+            cTmst = (string)Util.SelectValueString("VEREJDK" + cProcRok, "tmst", "abs(rodcis)=" + Core.AllTrim(RT.Str(nVS)));
             if (RT.Empty(cTmst))
             {
                 Util.OZT("Upozornenie", "Daňovník " + Core.AllTrim(RT.Str(nVS)) + " nemá záznam v roku " + cProcRok);
                 return new __Usual((object)this);
             }
-            cPriezvisko = (string)Util.SelectValueString("VEREJDK" + cProcRok, "priezvisko", "rodcis=" + Core.AllTrim(RT.Str(nVS)));
+            cPriezvisko = (string)Util.SelectValueString("VEREJDK" + cProcRok, "priezvisko", "abs(rodcis)=" + Core.AllTrim(RT.Str(nVS)));
             cPriezvisko = cPriezvisko + ",VS=" + Core.AllTrim(RT.Str(nVS));
             if (!(bool)Util.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu z roku " + cProcRok + " - " + cPriezvisko))
             {

@@ -222,7 +222,7 @@ public partial class W_Verej : DataWindow
         if (lMinulyRok)
         {
             cZdroj = "VEREJDK" + cRokPredch;
-            var oMinuly = new SQLSelect("select tmst,priezvisko from " + cZdroj + " where rodcis=@p0", oSpojenie1, nVS);
+            var oMinuly = new SQLSelect("select tmst,priezvisko from " + cZdroj + " where abs(rodcis)=@p0", oSpojenie1, nVS);
             oMinuly.Execute();
             if (oMinuly.EoF)
             {
