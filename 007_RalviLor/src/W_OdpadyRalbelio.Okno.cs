@@ -264,7 +264,7 @@ public partial class W_OdpadyRalbelio : DataWindow
         oVypln.Show();
         if (Glob.VyplnBUTTON == "END") return __Usual._NIL;
         string c = Glob.PodmVypln, k = "1" + new string('0', oVypln.E_PocetMiest);
-        string cVyraz = c.StartsWith("&") ? (string)RT.Evaluate(c.Substring(1)) : c.StartsWith("(") ? c.Substring(1, c.IndexOf(')') - 1) : c;
+        string cVyraz = c.StartsWith("&") ? (string)RT.Evaluate(c.Substring(1)) : c.StartsWith("(") ? (c.IndexOf(')') > 0 ? c.Substring(1, c.IndexOf(')') - 1) : c.Substring(1)) : c;
         bool lEuro = c.StartsWith("Euro");
         if (new TextBox(Glob.oShellOkno, lEuro ? "Prepočet pola " + cPole + " na Euro" : "Vyplnenie poľa výrazom " + cVyraz, (lEuro ? "Zaokrúhlenie:"
             + oVypln.E_Zaokruhlenie + " Počet miest:" + oVypln.E_PocetMiest + " - " : "") + "Pokračovať ?", TextBox.BUTTONYESNO | TextBox.BOXICONQUESTIONMARK).Show() != TextBox.BOXREPLYYES)
@@ -272,7 +272,7 @@ public partial class W_OdpadyRalbelio : DataWindow
         // Euro: the crown amount / 30.126, rounded (M), cut (D) or raised (H) to the places asked.
         string cSql = "UPDATE " + ((SQLSelect)Server).Name + " set " + cPole + "=" + (!lEuro ? ((string)RT.Send(Server, "FIELDInfo", 2, cPole) == "C" ? "'" + cVyraz.Replace("'", "''") + "'" : cVyraz)
             : oVypln.E_Zaokruhlenie == "M" ? "round(" + cPole + "/30.126," + oVypln.E_PocetMiest + ")"
-            : "convert(int,(" + cPole + "/30.126)*" + k + (oVypln.E_Zaokruhlenie == "H" ? "+1" : "") + ")/" + k + ".00");
+            : (oVypln.E_Zaokruhlenie == "H" ? "ceiling(" : "convert(int,") + "(" + cPole + "/30.126)*" + k + ")/" + k + ".00");
         string cWhere = (string)RT.Send(Owner, "ZistiWhere", RT.IVarGet(Server, "SQLString"));
         if (cWhere.Length > 0) cSql += " where " + cWhere;
         if (!RalviLor.Functions.VykonajSQL(cSql))

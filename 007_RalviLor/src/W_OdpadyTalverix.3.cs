@@ -155,19 +155,19 @@ public partial class W_OdpadyTalverix : VO.DataWindow
                     {
                         if (__Usual.__InexactEquals(RT.IVarGet(oVyplnOkno, "E_PocetMiest"), 2))
                         {
-                            cSQLV += "convert(int,((" + cPOLEpom + "/30.126)*100)+1)/100.00";
+                            cSQLV += "ceiling((" + cPOLEpom + "/30.126)*100)/100.00";
                         }
                         else
                         {
                             if (__Usual.__InexactEquals(RT.IVarGet(oVyplnOkno, "E_PocetMiest"), 3))
                             {
-                                cSQLV += "convert(int,((" + cPOLEpom + "/30.126)*1000)+1)/1000.00";
+                                cSQLV += "ceiling((" + cPOLEpom + "/30.126)*1000)/1000.00";
                             }
                             else
                             {
                                 if (__Usual.__InexactEquals(RT.IVarGet(oVyplnOkno, "E_PocetMiest"), 4))
                                 {
-                                    cSQLV += "convert(int,((" + cPOLEpom + "/30.126)*10000)+1)/10000.00";
+                                    cSQLV += "ceiling((" + cPOLEpom + "/30.126)*10000)/10000.00";
                                 }
                             }
                         }

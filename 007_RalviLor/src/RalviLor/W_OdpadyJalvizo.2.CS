@@ -195,7 +195,9 @@ namespace RalviLor
             }
             else if (RT.SubStr(Global.Functions.PodmVypln, 1, 1) == "(")
             {
-                PokNieVysl = RT.SubStr(Global.Functions.PodmVypln, 2, checked(Core.At(")", Global.Functions.PodmVypln) - 2u));
+                PokNieVysl = Core.At(")", Global.Functions.PodmVypln) > 0
+                    ? RT.SubStr(Global.Functions.PodmVypln, 2, checked(Core.At(")", Global.Functions.PodmVypln) - 2u))
+                    : RT.SubStr(Global.Functions.PodmVypln, 2);
             }
             else
             {
@@ -244,15 +246,15 @@ namespace RalviLor
                 {
                     if ((int)RT.IVarGet(oVyplnOkno, "E_PocetMiest") == 2)
                     {
-                        Update += "convert(int,((" + POLE + "/30.126)*100)+1)/100.00";
+                        Update += "ceiling((" + POLE + "/30.126)*100)/100.00";
                     }
                     else if ((int)RT.IVarGet(oVyplnOkno, "E_PocetMiest") == 3)
                     {
-                        Update += "convert(int,((" + POLE + "/30.126)*1000)+1)/1000.00";
+                        Update += "ceiling((" + POLE + "/30.126)*1000)/1000.00";
                     }
                     else if ((int)RT.IVarGet(oVyplnOkno, "E_PocetMiest") == 4)
                     {
-                        Update += "convert(int,((" + POLE + "/30.126)*10000)+1)/10000.00";
+                        Update += "ceiling((" + POLE + "/30.126)*10000)/10000.00";
                     }
                 }
             }
