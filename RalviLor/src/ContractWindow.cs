@@ -201,7 +201,7 @@ public partial class ContractWindow : DataWindow
 		// caption stays as it was.
 		if (openPos == 0 || closePos == 0)
 		{
-			RT.Send(new __Usual((object)Global.Functions.oShellOkno), "WarningMessage", "StavRiadok", caption + "-caption nemá tvar [...]");
+			RT.Send(new __Usual(Global.Functions.oShellOkno), "WarningMessage", "StavRiadok", caption + "-caption nemá tvar [...]");
 			return __Usual._NIL;
 		}
 		// Keeps only the bracketed tag and drops whatever follows it, so calling this again
@@ -246,7 +246,7 @@ public partial class ContractWindow : DataWindow
 			return __Usual._NIL;
 		}
 		// The hourglass window is hidden again right after the skip, before the form is refilled.
-		RT.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Info", "     >>", " ");
+		RT.Send(new __Usual(Global.Functions.oHodinyOkno), "Info", "     >>", " ");
 		// Pending edits are saved before the skip, so they are handled while the server is still
 		// on the record they were made on.
 		if (BolaZmena)
@@ -257,7 +257,7 @@ public partial class ContractWindow : DataWindow
 		// Moves the server of the active browser one record forward. The form is refilled only
 		// after this, so it shows the new record.
 		RT.Send(RT.IVarGet(oAktBrowser, "server"), "skip");
-		RT.Send(new __Usual((object)Global.Functions.oHodinyOkno), "hide");
+		RT.Send(new __Usual(Global.Functions.oHodinyOkno), "hide");
 		FillContract();
 		// Passes the active browser explicitly, so its caption is refreshed with the new record
 		// number rather than this window's caption.

@@ -77,7 +77,7 @@ public partial class ContractWindow : VO.DataWindow
 	public virtual __Usual Rôzne_Obraz(params __Usual[] args)
 	{
 		ViewAs(FormSymbols._formview);
-		return new __Usual((object)this);
+		return new __Usual(this);
 	}
 
 	[ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -85,10 +85,10 @@ public partial class ContractWindow : VO.DataWindow
 	{
 		if (G_DANZNEHN)
 		{
-			Send(new __Usual((object)oInfoKataster), "hide");
+			Send(new __Usual(oInfoKataster), "hide");
 		}
 		ViewAs(FormSymbols._browseview);
-		return new __Usual((object)this);
+		return new __Usual(this);
 	}
 
 	[ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -106,7 +106,7 @@ public partial class ContractWindow : VO.DataWindow
 		{
 			Send(Browser, "SetFocus");
 		}
-		return new __Usual((object)this);
+		return new __Usual(this);
 	}
 
 	[ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -114,7 +114,7 @@ public partial class ContractWindow : VO.DataWindow
 	{
 		Send(Server, "GoTop");
 		StavRiadok();
-		return new __Usual((object)this);
+		return new __Usual(this);
 	}
 
 	[ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -122,7 +122,7 @@ public partial class ContractWindow : VO.DataWindow
 	{
 		Send(Server, "GoBottom");
 		StavRiadok();
-		return new __Usual((object)this);
+		return new __Usual(this);
 	}
 
 	[ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -140,17 +140,17 @@ public partial class ContractWindow : VO.DataWindow
 				Send(Browser, "SetFocus");
 			}
 		}
-		return new __Usual((object)this);
+		return new __Usual(this);
 	}
 
 	[ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Rôzne_Info(params __Usual[] args)
 	{
-		Util.InfoSQL(new __Usual((object)this), new __Usual((object)oShellOkno), __Usual._NIL,
+		Util.InfoSQL(new __Usual(this), new __Usual(oShellOkno), __Usual._NIL,
 			(__Symbol)CurrentView == FormSymbols._browseview
 				? IVarGet(__Usual.ToObject(IVarGet(__Usual.ToObject(Browser), "CurrentColumn")), "Name")
 				: (__Usual)pFokusMenoDBFPrem);
-		return new __Usual((object)this);
+		return new __Usual(this);
 	}
 
 	[ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -158,11 +158,11 @@ public partial class ContractWindow : VO.DataWindow
 	{
 		if (__StringEquals(CoreFunctions.Lower((string)IVarGet(__Usual.ToObject(Server), "name")), CoreFunctions.Lower(G_DBUHRADY)))
 		{
-			Send(new __Usual((object)oEvidOkno), "Rôzne_Žurnál_práce", IVarGet(__Usual.ToObject(Server), "id"));
+			Send(new __Usual(oEvidOkno), "Rôzne_Žurnál_práce", IVarGet(__Usual.ToObject(Server), "id"));
 		}
 		else
 		{
-			Send(new __Usual((object)oEvidOkno), "Rôzne_Žurnál_práce", IVarGet(__Usual.ToObject(Server), "tmst"));
+			Send(new __Usual(oEvidOkno), "Rôzne_Žurnál_práce", IVarGet(__Usual.ToObject(Server), "tmst"));
 		}
 		return __Usual._NIL;
 	}
@@ -198,7 +198,7 @@ public partial class ContractWindow : VO.DataWindow
 		}
 		typeField = Send(Server, "FIELDInfo", 2, pFieldName);
 
-		oVyplnOkno = new VyplnOkno(new __Usual((object)oShellOkno));
+		oVyplnOkno = new VyplnOkno(new __Usual(oShellOkno));
 		Send(new __Usual(oVyplnOkno), "SetText", pFieldName);
 		Send(new __Usual(oVyplnOkno), "show");
 		if (Global.Functions.VyplnBUTTON == "END")
@@ -222,12 +222,12 @@ public partial class ContractWindow : VO.DataWindow
 
 		if (__StringEquals(Global.Functions.PodmVypln, "Euro"))
 		{
-			oError = new __Usual((object)new VO.TextBox(new __Usual((object)oShellOkno), "Prepočet pola " + pFieldName + " na Euro",
+			oError = new __Usual(new VO.TextBox(new __Usual(oShellOkno), "Prepočet pola " + pFieldName + " na Euro",
 				"Zaokrúhlenie:" + IVarGet(oVyplnOkno, "E_Zaokruhlenie") + " Počet miest:" + CoreFunctions.AllTrim(Str(IVarGet(oVyplnOkno, "E_PocetMiest"))) + " - Pokračovať ?"));
 		}
 		else
 		{
-			oError = new __Usual((object)new VO.TextBox(new __Usual((object)oShellOkno), "Vyplnenie poľa výrazom " + pPodmienka,
+			oError = new __Usual(new VO.TextBox(new __Usual(oShellOkno), "Vyplnenie poľa výrazom " + pPodmienka,
 				"Pokračovať ?"));
 		}
 		IVarPut(__Usual.ToObject(oError), "Type", 36);
@@ -308,13 +308,13 @@ public partial class ContractWindow : VO.DataWindow
 			oInfoOkno.Hide();
 			if (!Empty(Util.JePomocna(cCaption)))
 			{
-				Send(Owner, "ReopenOkno", new __Usual((object)this), IVarGet(__Usual.ToObject(Server), "RODCIS"));
+				Send(Owner, "ReopenOkno", new __Usual(this), IVarGet(__Usual.ToObject(Server), "RODCIS"));
 				return __Usual._NIL;
 			}
 			else
 			{
 				EndWindow(true);
-				if (!(bool)Send(new __Usual((object)oShellOkno), "JeObjekt", CoreFunctions.Lower((string)G_FORMAT[0])))
+				if (!(bool)Send(new __Usual(oShellOkno), "JeObjekt", CoreFunctions.Lower((string)G_FORMAT[0])))
 				{
 					RalviLor.Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lBrowseView);
 				}
@@ -328,9 +328,9 @@ public partial class ContractWindow : VO.DataWindow
 	public virtual __Usual _Návrat(params __Usual[] args)
 	{
 		__Usual pPocet = args == null || args.Length < 1 ? __Usual._NIL : args[0];
-		Util.F_Návrat(pPocet, new __Usual((object)this));
+		Util.F_Návrat(pPocet, new __Usual(this));
 
-		return new __Usual((object)this);
+		return new __Usual(this);
 	}
 
 	[ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -348,8 +348,8 @@ public partial class ContractWindow : VO.DataWindow
 			}
 		}
 		Send(Browser, "SetFocus");
-		Util._Hladaj(new __Usual((object)this), Server);
+		Util._Hladaj(new __Usual(this), Server);
 
-		return new __Usual((object)this);
+		return new __Usual(this);
 	}
 }

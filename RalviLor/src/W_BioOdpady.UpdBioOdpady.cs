@@ -109,11 +109,11 @@ public partial class W_BioOdpady : VO.DataWindow
     {
         W_BioOdpady oBioWindow;
 
-        oBioWindow = new W_BioOdpady(this.Owner, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+        oBioWindow = new W_BioOdpady(this.Owner, __Usual._NIL, __Usual._NIL, new __Usual(this));
         RT.IVarPut(oBioWindow, "Size", new __Usual((object)Global.Functions.G_POPL_SIZE));
-        RT.IVarPut(oBioWindow, "Origin", new __Usual((object)new VO.Point(1, 1)));
-        RT.Send(new __Usual((object)oBioWindow), "CelkPrepocet", RT.IVarGet(__Usual.ToObject(Server), "SQLString"));
-        UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+        RT.IVarPut(oBioWindow, "Origin", new __Usual(new VO.Point(1, 1)));
+        RT.Send(new __Usual(oBioWindow), "CelkPrepocet", RT.IVarGet(__Usual.ToObject(Server), "SQLString"));
+        UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
         return __Usual._NIL;
     }
 
@@ -121,11 +121,11 @@ public partial class W_BioOdpady : VO.DataWindow
     {
         W_BioOdpady oBioWindow;
 
-        oBioWindow = new W_BioOdpady(this.Owner, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+        oBioWindow = new W_BioOdpady(this.Owner, __Usual._NIL, __Usual._NIL, new __Usual(this));
         RT.IVarPut(oBioWindow, "Size", new __Usual((object)Global.Functions.G_POPL_SIZE));
-        RT.IVarPut(oBioWindow, "Origin", new __Usual((object)new VO.Point(1, 1)));
-        RT.Send(new __Usual((object)oBioWindow), "CelkPrepocet", RT.IVarGet(__Usual.ToObject(Server), "SQLString"), true);
-        UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+        RT.IVarPut(oBioWindow, "Origin", new __Usual(new VO.Point(1, 1)));
+        RT.Send(new __Usual(oBioWindow), "CelkPrepocet", RT.IVarGet(__Usual.ToObject(Server), "SQLString"), true);
+        UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
         return __Usual._NIL;
     }
 }

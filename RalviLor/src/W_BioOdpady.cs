@@ -25,19 +25,19 @@ public partial class W_BioOdpady : VO.DataWindow
             return ObvaRo.__Usual._NIL;   // browse sa nehybe
         }
 
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oHodinyOkno), "Info", "     <<", " ");
+        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oHodinyOkno), "Info", "     <<", " ");
 
         // Pending edits are written and the save item disabled before the skip, so the change is
         // stored against the record it was made on.
         if (BolaZmena)
         {
             UpdBioOdpady();
-            ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Menu), "DisableItem", MN_SAVEBIODISPO);
+            ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Menu), "DisableItem", MN_SAVEBIODISPO);
         }
 
         ObvaRo.RT.Functions.Send(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server"), "skip", -1);
 
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oHodinyOkno), "hide");
+        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oHodinyOkno), "hide");
         // Reloads the lists and the status line for the record the skip moved to.
         NaplnBioOdpady();
         StavRiadok(new ObvaRo.__Usual(oAktBrowser));
@@ -103,7 +103,7 @@ public partial class W_BioOdpady : VO.DataWindow
         // Ordering by surname fixes the order of the preview text and of the inserted rows.
         storedSQL += " order by priezvisko";
 
-        VO.SQLSelect oSqlServer = new VO.SQLSelect(new ObvaRo.__Usual[] { storedSQL, new ObvaRo.__Usual((object)Global.Functions.oSpojenie1) });
+        VO.SQLSelect oSqlServer = new VO.SQLSelect(new ObvaRo.__Usual[] { storedSQL, new ObvaRo.__Usual(Global.Functions.oSpojenie1) });
         oSqlServer.Execute();
 
         // On a query error, the cursor is closed and the info window hidden before returning.
@@ -157,9 +157,9 @@ public partial class W_BioOdpady : VO.DataWindow
                 // and the inserts stand or fall together.
                 storedSQL = " delete from  odpady_zoznam" + Global.Functions.G_ROK + " where vla_tmst='" + SqlText(tmst) + "'";
 
-                if (!(bool)ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oShellOkno), "StmtExec", storedSQL))
+                if (!(bool)ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oShellOkno), "StmtExec", storedSQL))
                 {
-                    ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oShellOkno), "Rollback");
+                    ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oShellOkno), "Rollback");
                     return ObvaRo.__Usual._NIL;
                 }
                 for (int i = 0; i < aPriezv.Count; i++)
@@ -177,14 +177,14 @@ public partial class W_BioOdpady : VO.DataWindow
                     storedSQL += ",'" + SqlText(aUlica[i]) + " " + SqlText(aTrv[i]) +
                         "','','" + pdatod + "','" + pdatdo + "','A')";
 
-                    if (!(bool)ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oShellOkno), "StmtExec", storedSQL))
+                    if (!(bool)ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oShellOkno), "StmtExec", storedSQL))
                     {
-                        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oShellOkno), "Rollback");
+                        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oShellOkno), "Rollback");
                         return ObvaRo.__Usual._NIL;
                     }
                 }
                 // The commit is reached only after every insert has succeeded.
-                ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oShellOkno), "Commit");
+                ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oShellOkno), "Commit");
             }
             // The fee window is reopened on the saved record number, even when the user declined
             // the update, so the display is refreshed either way.
@@ -231,10 +231,10 @@ public partial class W_BioOdpady : VO.DataWindow
     {
         // The panel is kept in the global oMainWindow and gets the trimmed waste type. Its system
         // menu and minimize box are turned off before it is shown.
-        Global.Functions.oMainWindow = new CisKoefPnl(new ObvaRo.__Usual[] { new ObvaRo.__Usual((object)this), ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.Core.Functions.AllTrim((string)oDCtyp_odpad.Value) });
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oMainWindow), "EnableSystemMenu", false);
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oMainWindow), "EnableMinBox", false);
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oMainWindow), "show");
+        Global.Functions.oMainWindow = new CisKoefPnl(new ObvaRo.__Usual[] { new ObvaRo.__Usual(this), ObvaRo.__Usual._NIL, ObvaRo.__Usual._NIL, ObvaRo.Core.Functions.AllTrim((string)oDCtyp_odpad.Value) });
+        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oMainWindow), "EnableSystemMenu", false);
+        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oMainWindow), "EnableMinBox", false);
+        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oMainWindow), "show");
         return ObvaRo.__Usual._NIL;
     }
 
@@ -244,9 +244,9 @@ public partial class W_BioOdpady : VO.DataWindow
         // The listed edit fields are handed to the shared routine in this order, which it relies
         // on.
         RalviLor.Functions.btnNuluj(new ObvaRo.__Usual[] {
-            new ObvaRo.__Usual((object)Surname1Edit), new ObvaRo.__Usual((object)oDCmeno1), new ObvaRo.__Usual((object)oDCdatnar1),
-            new ObvaRo.__Usual((object)oDCulica1), new ObvaRo.__Usual((object)RcEdit), new ObvaRo.__Usual((object)oDCdatumod1),
-            new ObvaRo.__Usual((object)oDCdatumdo1), new ObvaRo.__Usual((object)oDCzapocitaj), new ObvaRo.__Usual((object)RemarkEdit) });
+            new ObvaRo.__Usual(Surname1Edit), new ObvaRo.__Usual(oDCmeno1), new ObvaRo.__Usual(oDCdatnar1),
+            new ObvaRo.__Usual(oDCulica1), new ObvaRo.__Usual(RcEdit), new ObvaRo.__Usual(oDCdatumod1),
+            new ObvaRo.__Usual(oDCdatumdo1), new ObvaRo.__Usual(oDCzapocitaj), new ObvaRo.__Usual(RemarkEdit) });
 
         return default(ObvaRo.__Usual);
     }
@@ -257,12 +257,12 @@ public partial class W_BioOdpady : VO.DataWindow
         // The argument order is positional: the list view, the edit fields, the id and timestamp,
         // then the buttons whose state the shared routine switches.
         RalviLor.Functions.btnOK(new ObvaRo.__Usual[] {
-            new ObvaRo.__Usual((object)ItemsListView), new ObvaRo.__Usual((object)Surname1Edit), new ObvaRo.__Usual((object)oDCmeno1),
-            new ObvaRo.__Usual((object)oDCdatnar1), new ObvaRo.__Usual((object)oDCulica1), new ObvaRo.__Usual((object)RcEdit),
-            new ObvaRo.__Usual((object)oDCdatumod1), new ObvaRo.__Usual((object)oDCdatumdo1), new ObvaRo.__Usual((object)oDCzapocitaj),
-            new ObvaRo.__Usual((object)RemarkEdit), new ObvaRo.__Usual((object)oDCidzoznam), new ObvaRo.__Usual((object)TimestampEdit),
-            new ObvaRo.__Usual((object)oCCbtnPridat), new ObvaRo.__Usual((object)oCCbtnVymazat), new ObvaRo.__Usual((object)oCCbtnUpravit),
-            new ObvaRo.__Usual((object)oCCbtnOK), new ObvaRo.__Usual((object)oCCbtnOpustit) });
+            new ObvaRo.__Usual(ItemsListView), new ObvaRo.__Usual(Surname1Edit), new ObvaRo.__Usual(oDCmeno1),
+            new ObvaRo.__Usual(oDCdatnar1), new ObvaRo.__Usual(oDCulica1), new ObvaRo.__Usual(RcEdit),
+            new ObvaRo.__Usual(oDCdatumod1), new ObvaRo.__Usual(oDCdatumdo1), new ObvaRo.__Usual(oDCzapocitaj),
+            new ObvaRo.__Usual(RemarkEdit), new ObvaRo.__Usual(oDCidzoznam), new ObvaRo.__Usual(TimestampEdit),
+            new ObvaRo.__Usual(oCCbtnPridat), new ObvaRo.__Usual(oCCbtnVymazat), new ObvaRo.__Usual(oCCbtnUpravit),
+            new ObvaRo.__Usual(oCCbtnOK), new ObvaRo.__Usual(oCCbtnOpustit) });
         return default(ObvaRo.__Usual);
     }
 
@@ -270,11 +270,11 @@ public partial class W_BioOdpady : VO.DataWindow
     public virtual ObvaRo.__Usual btnOpustit(params ObvaRo.__Usual[] x)
     {
         RalviLor.Functions.btnOpustit(new ObvaRo.__Usual[] {
-            new ObvaRo.__Usual((object)Surname1Edit), new ObvaRo.__Usual((object)oDCmeno1), new ObvaRo.__Usual((object)oDCdatnar1),
-            new ObvaRo.__Usual((object)oDCulica1), new ObvaRo.__Usual((object)RcEdit), new ObvaRo.__Usual((object)oDCdatumod1),
-            new ObvaRo.__Usual((object)oDCdatumdo1), new ObvaRo.__Usual((object)oDCzapocitaj), new ObvaRo.__Usual((object)RemarkEdit),
-            new ObvaRo.__Usual((object)oCCbtnPridat), new ObvaRo.__Usual((object)oCCbtnVymazat), new ObvaRo.__Usual((object)oCCbtnUpravit),
-            new ObvaRo.__Usual((object)oCCbtnOK), new ObvaRo.__Usual((object)oCCbtnOpustit) });
+            new ObvaRo.__Usual(Surname1Edit), new ObvaRo.__Usual(oDCmeno1), new ObvaRo.__Usual(oDCdatnar1),
+            new ObvaRo.__Usual(oDCulica1), new ObvaRo.__Usual(RcEdit), new ObvaRo.__Usual(oDCdatumod1),
+            new ObvaRo.__Usual(oDCdatumdo1), new ObvaRo.__Usual(oDCzapocitaj), new ObvaRo.__Usual(RemarkEdit),
+            new ObvaRo.__Usual(oCCbtnPridat), new ObvaRo.__Usual(oCCbtnVymazat), new ObvaRo.__Usual(oCCbtnUpravit),
+            new ObvaRo.__Usual(oCCbtnOK), new ObvaRo.__Usual(oCCbtnOpustit) });
         return default(ObvaRo.__Usual);
     }
 
@@ -282,10 +282,10 @@ public partial class W_BioOdpady : VO.DataWindow
     public virtual ObvaRo.__Usual btnPridat(params ObvaRo.__Usual[] x)
     {
         RalviLor.Functions.btnPridat(new ObvaRo.__Usual[] {
-            new ObvaRo.__Usual((object)ItemsListView), new ObvaRo.__Usual((object)Surname1Edit), new ObvaRo.__Usual((object)oDCmeno1),
-            new ObvaRo.__Usual((object)oDCdatnar1), new ObvaRo.__Usual((object)oDCulica1), new ObvaRo.__Usual((object)RcEdit),
-            new ObvaRo.__Usual((object)oDCdatumod1), new ObvaRo.__Usual((object)oDCdatumdo1), new ObvaRo.__Usual((object)oDCzapocitaj),
-            new ObvaRo.__Usual((object)RemarkEdit), new ObvaRo.__Usual((object)TimestampEdit) });
+            new ObvaRo.__Usual(ItemsListView), new ObvaRo.__Usual(Surname1Edit), new ObvaRo.__Usual(oDCmeno1),
+            new ObvaRo.__Usual(oDCdatnar1), new ObvaRo.__Usual(oDCulica1), new ObvaRo.__Usual(RcEdit),
+            new ObvaRo.__Usual(oDCdatumod1), new ObvaRo.__Usual(oDCdatumdo1), new ObvaRo.__Usual(oDCzapocitaj),
+            new ObvaRo.__Usual(RemarkEdit), new ObvaRo.__Usual(TimestampEdit) });
         return default(ObvaRo.__Usual);
     }
 
@@ -321,12 +321,12 @@ public partial class W_BioOdpady : VO.DataWindow
         // come after the count field), so it must follow what btnUpravit expects rather than the
         // other handlers.
         RalviLor.Functions.btnUpravit(new ObvaRo.__Usual[] {
-            new ObvaRo.__Usual((object)ItemsListView), new ObvaRo.__Usual((object)oDCidzoznam), new ObvaRo.__Usual((object)Surname1Edit),
-            new ObvaRo.__Usual((object)oDCmeno1), new ObvaRo.__Usual((object)RcEdit), new ObvaRo.__Usual((object)oDCdatumod1),
-            new ObvaRo.__Usual((object)oDCdatumdo1), new ObvaRo.__Usual((object)oDCzapocitaj), new ObvaRo.__Usual((object)oDCdatnar1),
-            new ObvaRo.__Usual((object)oDCulica1), new ObvaRo.__Usual((object)RemarkEdit), new ObvaRo.__Usual((object)oCCbtnPridat),
-            new ObvaRo.__Usual((object)oCCbtnVymazat), new ObvaRo.__Usual((object)oCCbtnUpravit), new ObvaRo.__Usual((object)oCCbtnOK),
-            new ObvaRo.__Usual((object)oCCbtnOpustit) });
+            new ObvaRo.__Usual(ItemsListView), new ObvaRo.__Usual(oDCidzoznam), new ObvaRo.__Usual(Surname1Edit),
+            new ObvaRo.__Usual(oDCmeno1), new ObvaRo.__Usual(RcEdit), new ObvaRo.__Usual(oDCdatumod1),
+            new ObvaRo.__Usual(oDCdatumdo1), new ObvaRo.__Usual(oDCzapocitaj), new ObvaRo.__Usual(oDCdatnar1),
+            new ObvaRo.__Usual(oDCulica1), new ObvaRo.__Usual(RemarkEdit), new ObvaRo.__Usual(oCCbtnPridat),
+            new ObvaRo.__Usual(oCCbtnVymazat), new ObvaRo.__Usual(oCCbtnUpravit), new ObvaRo.__Usual(oCCbtnOK),
+            new ObvaRo.__Usual(oCCbtnOpustit) });
         return default(ObvaRo.__Usual);
     }
 }

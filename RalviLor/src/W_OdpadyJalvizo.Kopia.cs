@@ -39,7 +39,7 @@ public partial class W_OdpadyJalvizo : VO.DataWindow
             if (RT.Empty(timestamp))
             {
                 Util.OZT("Upozornenie", "Daňovník " + NumberText(taxpayerId) + " nemá záznam v roku " + previousYear);
-                return new __Usual((object)this);
+                return new __Usual(this);
             }
             surname = (string)Util.SelectValueString("VEREJDK" + previousYear, "priezvisko", "abs(rodcis)=" + NumberText(taxpayerId));
             description = surname + ",VS=" + NumberText(taxpayerId);
@@ -150,8 +150,8 @@ public partial class W_OdpadyJalvizo : VO.DataWindow
 
         RT.Send(Owner, "commit");
         // Reopens the window on the new row by its fresh timestamp.
-        Util.SP4_ReOpenPoplatokOkno(__Usual._NIL, newTimestamp, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
-        return new __Usual((object)this);
+        Util.SP4_ReOpenPoplatokOkno(__Usual._NIL, newTimestamp, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
+        return new __Usual(this);
     }
 
     [ClipperCallingConvention(new string[] { "oMouseEvent" })]
@@ -166,7 +166,7 @@ public partial class W_OdpadyJalvizo : VO.DataWindow
             Rôzne_Riadok();
         }
 
-        return new __Usual((object)this);
+        return new __Usual(this);
     }
 
     private static bool IsPreviousYearTable()

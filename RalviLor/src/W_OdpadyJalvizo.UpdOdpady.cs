@@ -32,7 +32,7 @@ public partial class W_OdpadyJalvizo : DataWindow
 			return __Usual._NIL;
 		}
 
-		Send(new __Usual((object)oHodinyOkno), "Info", "odpady", "Vymazanie vety");
+		Send(new __Usual(oHodinyOkno), "Info", "odpady", "Vymazanie vety");
 		cTmst = (string)IVarGet(__Usual.ToObject(Server), "tmst");
 		// Before deleting, the tmst of the following record is captured so the reopened list can
 		// be positioned there. "EOF" is used when the current record is the last one.
@@ -72,14 +72,14 @@ public partial class W_OdpadyJalvizo : DataWindow
 		// _Návrat(-1).
 		if (uReccount == 0)
 		{
-			Send(new __Usual((object)oHodinyOkno), "hide");
+			Send(new __Usual(oHodinyOkno), "hide");
 			_Návrat(-1);
 			return __Usual._NIL;
 		}
 
-		Send(new __Usual((object)oHodinyOkno), "hide");
-		UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, cTmstp, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
-		return new __Usual((object)this);
+		Send(new __Usual(oHodinyOkno), "hide");
+		UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, cTmstp, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
+		return new __Usual(this);
 	}
 
 	public virtual __Usual UpdOdpady(params __Usual[] x)
@@ -187,22 +187,22 @@ public partial class W_OdpadyJalvizo : DataWindow
 
 	public virtual __Usual Užívateľ__1(params __Usual[] x)
 	{
-		object oWindow = new W_OdpadyJalvizo(Owner, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+		object oWindow = new W_OdpadyJalvizo(Owner, __Usual._NIL, __Usual._NIL, new __Usual(this));
 		IVarPut(oWindow, "Size", new __Usual((object)G_POPL_SIZE));
-		IVarPut(oWindow, "Origin", new __Usual((object)new Point(1, 1)));
+		IVarPut(oWindow, "Origin", new __Usual(new Point(1, 1)));
 		Send(new __Usual(oWindow), "CelkPrepocet", IVarGet(__Usual.ToObject(Server), "SQLString"));
-		UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+		UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
 		return __Usual._NIL;
 	}
 
 	public virtual __Usual Užívateľ__2(params __Usual[] x)
 	{
-		object oWindow = new W_OdpadyJalvizo(Owner, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+		object oWindow = new W_OdpadyJalvizo(Owner, __Usual._NIL, __Usual._NIL, new __Usual(this));
 		IVarPut(oWindow, "Size", new __Usual((object)G_POPL_SIZE));
-		IVarPut(oWindow, "Origin", new __Usual((object)new Point(1, 1)));
+		IVarPut(oWindow, "Origin", new __Usual(new Point(1, 1)));
 		// The only difference from Užívateľ__1 is the extra true argument passed to CelkPrepocet.
 		Send(new __Usual(oWindow), "CelkPrepocet", IVarGet(__Usual.ToObject(Server), "SQLString"), true);
-		UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+		UtilityFunctions.Functions.SP4_ReOpenPoplatokOkno(__Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
 		return __Usual._NIL;
 	}
 

@@ -6,7 +6,7 @@ public partial class W_OdpadyRalbelio : VO.DataWindow
 {
     public virtual __Usual btnVymazat(params __Usual[] args)
     {
-        RalviLor.Functions.btnVymazat(new __Usual((object)TimestampEdit), new __Usual((object)RecordListView));
+        RalviLor.Functions.btnVymazat(new __Usual(TimestampEdit), new __Usual(RecordListView));
         return __Usual._NIL;
     }
 
@@ -176,7 +176,7 @@ public partial class W_OdpadyRalbelio : VO.DataWindow
     public virtual __Usual FillRecordList(params __Usual[] args)
     {
         __Usual ptmst = args != null && args.Length >= 1 ? args[0] : __Usual._NIL;
-        RalviLor.Functions.NaplnZoznam(ptmst, new __Usual((object)RecordListView));
+        RalviLor.Functions.NaplnZoznam(ptmst, new __Usual(RecordListView));
         return true;
     }
 
@@ -185,12 +185,12 @@ public partial class W_OdpadyRalbelio : VO.DataWindow
         // The record number is read before saving and closing, because the overview is reopened
         // positioned on it after this window is gone.
         __Usual aktrecno = IVarGet(__Usual.ToObject(IVarGet(oAktBrowser, "server")), "RECNO");
-        __Usual hodiny = new __Usual((object)Global.Functions.oHodinyOkno);
+        __Usual hodiny = new __Usual(Global.Functions.oHodinyOkno);
         __InternalSend(hodiny, "Info", new __Usual[] { "OK", IVarGet(__Usual.ToObject(IVarGet(oAktBrowser, "server")), "Name") });
         UpdOdpady();
         // The wait window is hidden only after UpdOdpady returns; if the update throws, it stays
         // visible and the window stays open.
-        __InternalSend(new __Usual((object)Global.Functions.oHodinyOkno), "hide", new __Usual[0]);
+        __InternalSend(new __Usual(Global.Functions.oHodinyOkno), "hide", new __Usual[0]);
         // The change flag is cleared before the window ends so no leftover change state carries
         // into the reopened overview.
         BolaZmena = false;
@@ -257,8 +257,8 @@ public partial class W_OdpadyRalbelio : VO.DataWindow
             {
                 oCol.Alignment = AlignRight;
             }
-            __InternalSend(plist, "addColumn", new __Usual[] { new __Usual((object)oCol) });
-            result = new __Usual((object)this);
+            __InternalSend(plist, "addColumn", new __Usual[] { new __Usual(oCol) });
+            result = new __Usual(this);
         }
         finally
         {

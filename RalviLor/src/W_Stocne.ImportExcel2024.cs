@@ -62,13 +62,13 @@ public partial class W_Stocne : VO.DataWindow
 			if (!(RT.Val(Global.Functions.G_ROK) == (Usual)RT.Year(RT.Today())))
 			{
 				Util.OZT("Upozornenie", "Zápis excelu je povolený iba v aktuálnom roku");
-				return new Usual((object)this);
+				return new Usual(this);
 			}
 			cFormat = (string)Global.Functions.G_FORMAT[0];
 			if (!RT.__StringEquals(cFormat, string.Concat("STOCNE", Global.Functions.G_ROK)))
 			{
 				Util.OZT("Upozornenie", string.Concat("Zápis excelu je povolený iba pre STOCNE", Global.Functions.G_ROK));
-				return new Usual((object)this);
+				return new Usual(this);
 			}
 
 			cOdberneMiesto = Core.AllTrim((string)Util.SelectValueString("evidpopl", "ico_dph", "rodcis=" + ro));
@@ -271,9 +271,9 @@ public partial class W_Stocne : VO.DataWindow
 
 			cSelect = "Select * from bvs_excel_2024_1 where OdberneMiesto='" + SqlLiteral(cOdberneMiesto) + "'";
 			cSelect = cSelect + " order by idexcel";
-			oSel = new VO.SQLSelect(cSelect, new Usual((object)Global.Functions.oSpojenie1));
+			oSel = new VO.SQLSelect(cSelect, new Usual(Global.Functions.oSpojenie1));
 			oSel.Execute();
-			if (!Util.ShowSelError_xide(false, false, new Usual((object)oSel)))
+			if (!Util.ShowSelError_xide(false, false, new Usual(oSel)))
 			{
 				return Usual._NIL;
 			}
@@ -387,7 +387,7 @@ public partial class W_Stocne : VO.DataWindow
 				cSql = cSql + ",'" + SqlLiteral(cOdberneMiesto) + "'";
 				cSql = cSql + ")";
 
-				Usual oShellOkno = new Usual((object)Global.Functions.oShellOkno);
+				Usual oShellOkno = new Usual(Global.Functions.oShellOkno);
 				if (!RT.Send(oShellOkno, "StmtExec", cSql))
 				{
 					RT.Send(oShellOkno, "Rollback");
@@ -432,7 +432,7 @@ public partial class W_Stocne : VO.DataWindow
 			cErr = "--------------------------------";
 			cUpd = cUpd + (cErr + "\r\n");
 			Util.debugwrite(Usual._NIL, "DEBUG_CELKOVÝ_VÝMER", cErr);
-			return new Usual((object)this);
+			return new Usual(this);
 		}
 		finally
 		{

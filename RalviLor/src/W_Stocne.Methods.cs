@@ -24,7 +24,7 @@ public partial class W_Stocne : VO.DataWindow
         }
         // The browser gets focus before F_Index runs.
         RT.Send(Browser, "SetFocus");
-        if ((bool)Util.F_Index(this.Caption, new __Usual((object)this)))
+        if ((bool)Util.F_Index(this.Caption, new __Usual(this)))
         {
             RalviLor.Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, lTypBrowsu);
         }
@@ -34,8 +34,8 @@ public partial class W_Stocne : VO.DataWindow
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual _Pokračuj(params __Usual[] x)
     {
-        Util._Pokračuj(new __Usual((object)this));
-        return new __Usual((object)this);
+        Util._Pokračuj(new __Usual(this));
+        return new __Usual(this);
     }
 
     [ClipperCallingConvention(new string[] { })]
@@ -44,10 +44,10 @@ public partial class W_Stocne : VO.DataWindow
         // The flag is cleared before each print. The hourglass window stays up only while
         // OpenTlacSQL runs.
         Global.Functions.G_TLACOPRAVA = false;
-        RT.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Info", "Tlač", "");
-        TLAC.Functions.OpenTlacSQL(this.Caption, new __Usual((object)this));
-        RT.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Hide");
-        return new __Usual((object)this);
+        RT.Send(new __Usual(Global.Functions.oHodinyOkno), "Info", "Tlač", "");
+        TLAC.Functions.OpenTlacSQL(this.Caption, new __Usual(this));
+        RT.Send(new __Usual(Global.Functions.oHodinyOkno), "Hide");
+        return new __Usual(this);
     }
 
     [ClipperCallingConvention(new string[] { "pPocet" })]
@@ -55,8 +55,8 @@ public partial class W_Stocne : VO.DataWindow
     {
         __Usual pPocet = (x != null && x.Length >= 1) ? x[0] : __Usual._NIL;
 
-        Util.F_Návrat(pPocet, new __Usual((object)this));
-        return new __Usual((object)this);
+        Util.F_Návrat(pPocet, new __Usual(this));
+        return new __Usual(this);
     }
 
     [ClipperCallingConvention(new string[] { "oEditFocusChangeEvent" })]
@@ -114,7 +114,7 @@ public partial class W_Stocne : VO.DataWindow
             if (RT.Empty(cTmst))
             {
                 Util.OZT("Upozornenie", "Daňovník " + Core.AllTrim(RT.Str(nVS)) + " nemá záznam v roku " + cProcRok);
-                return new __Usual((object)this);
+                return new __Usual(this);
             }
             cPriezvisko = (string)Util.SelectValueString("VEREJDK" + cProcRok, "priezvisko", "abs(rodcis)=" + Core.AllTrim(RT.Str(nVS)));
             cPriezvisko = cPriezvisko + ",VS=" + Core.AllTrim(RT.Str(nVS));
@@ -237,9 +237,9 @@ public partial class W_Stocne : VO.DataWindow
         RT.Send(Owner, "commit");
 
         // The window reopens on the new copy, found by its timestamp.
-        Util.SP4_ReOpenPoplatokOkno(__Usual._NIL, cTmstNovy, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+        Util.SP4_ReOpenPoplatokOkno(__Usual._NIL, cTmstNovy, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
 
-        return new __Usual((object)this);
+        return new __Usual(this);
     }
 
     [ClipperCallingConvention(new string[] { "oMouseEvent" })]
@@ -255,7 +255,7 @@ public partial class W_Stocne : VO.DataWindow
         {
             Rôzne_Obraz();
         }
-        return new __Usual((object)this);
+        return new __Usual(this);
     }
 
     [ClipperCallingConvention(new string[] { })]
@@ -277,7 +277,7 @@ public partial class W_Stocne : VO.DataWindow
         {
             return __Usual._NIL;
         }
-        RT.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Info", "Stočné", "Vymazanie vety");
+        RT.Send(new __Usual(Global.Functions.oHodinyOkno), "Info", "Stočné", "Vymazanie vety");
         cTmst = (string)RT.IVarGet(__Usual.ToObject(Server), "tmst");
 
         // This finds the record after the deleted one, so the window can reopen there. On the last
@@ -313,13 +313,13 @@ public partial class W_Stocne : VO.DataWindow
         // set.
         if (__Usual.__InexactEquals(nReccount, 0))
         {
-            RT.Send(new __Usual((object)Global.Functions.oHodinyOkno), "hide");
+            RT.Send(new __Usual(Global.Functions.oHodinyOkno), "hide");
             this._Návrat(-1);
             return __Usual._NIL;
         }
-        RT.Send(new __Usual((object)Global.Functions.oHodinyOkno), "hide");
-        Util.SP4_ReOpenPoplatokOkno(__Usual._NIL, cTmstOpta, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual((object)this));
+        RT.Send(new __Usual(Global.Functions.oHodinyOkno), "hide");
+        Util.SP4_ReOpenPoplatokOkno(__Usual._NIL, cTmstOpta, __Usual._NIL, __Usual._NIL, __Usual._NIL, new __Usual(this));
 
-        return new __Usual((object)this);
+        return new __Usual(this);
     }
 }

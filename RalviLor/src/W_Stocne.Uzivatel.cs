@@ -4,7 +4,7 @@ public partial class W_Stocne : VO.DataWindow
     public virtual ObvaRo.__Usual Užívateľ__5(params ObvaRo.__Usual[] x)
     {
         this.Užívateľ__4(true);
-        return new ObvaRo.__Usual((object)this);
+        return new ObvaRo.__Usual(this);
     }
 
     [ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
@@ -47,7 +47,7 @@ public partial class W_Stocne : VO.DataWindow
         // apostrophes before being placed in the SQL text.
         cSelect = "select CONVERT(char(10),datumodpoctuod,104) as OD,CONVERT(char(10),datumodpoctudo,104) as DO,* from " + cPath + " where OdberneMiesto='" + cMiesto.Replace("'", "''") + "'";
         cSelect = cSelect + " order by idexcel";
-        oData1 = new VO.SQLSelect(cSelect, new ObvaRo.__Usual((object)Global.Functions.oSpojenie1));
+        oData1 = new VO.SQLSelect(cSelect, new ObvaRo.__Usual(Global.Functions.oSpojenie1));
         oData1.Execute();
 
         if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, new ObvaRo.__Usual((object)oData1))) { return ObvaRo.__Usual._NIL; }

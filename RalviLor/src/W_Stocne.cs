@@ -73,9 +73,9 @@ public partial class W_Stocne : VO.DataWindow
         object server = ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server"));
         ObvaRo.__Usual n_Recno = ObvaRo.RT.Functions.IVarGet(server, "RECNO");
 
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oHodinyOkno), "Info", "OK", ObvaRo.RT.Functions.IVarGet(server, "Name"));
+        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oHodinyOkno), "Info", "OK", ObvaRo.RT.Functions.IVarGet(server, "Name"));
         UpdSto();
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oHodinyOkno), "hide");
+        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oHodinyOkno), "hide");
         // The change flag is cleared before closing so that closing cannot ask about discarding
         // changes that were just saved.
         BolaZmena = false;
@@ -122,14 +122,14 @@ public partial class W_Stocne : VO.DataWindow
         if (ObvaRo.RT.Functions.IsNil(uExtra))
         {
             ObvaRo.RT.Functions.Send(Browser, "SetStandardStyle", 0);
-            this.Menu = new ObvaRo.__Usual((object)new Z_UPDATEMENU());
+            this.Menu = new ObvaRo.__Usual(new Z_UPDATEMENU());
         }
         else
         {
-            this.Background = new ObvaRo.__Usual((object)new VO.Brush(new ObvaRo.__Usual((object)new VO.Color(190, 190, 190))));
+            this.Background = new ObvaRo.__Usual(new VO.Brush(new ObvaRo.__Usual(new VO.Color(190, 190, 190))));
             oAktBrowser = ObvaRo.__Usual.ToObject(uExtra);
             this.ViewAs(ObvaRo.RT.Functions.String2Symbol("FORMVIEW"));
-            this.Menu = new ObvaRo.__Usual((object)new PaymentMenu());
+            this.Menu = new ObvaRo.__Usual(new PaymentMenu());
             this.Caption = "[Stočné-oprava]";
             NaplnSto();
         }
@@ -267,13 +267,13 @@ public partial class W_Stocne : VO.DataWindow
 
         // When the statement fails, an empty string is returned and no journal entry is written.
         // The caller can tell success by a non-empty timestamp.
-        if (!(bool)ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oShellOkno), "StmtExec", cQry))
+        if (!(bool)ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oShellOkno), "StmtExec", cQry))
         {
             return "";
         }
         // The journal entry is written only after a successful insert and is keyed by the same
         // timestamp as the new row.
-        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual((object)Global.Functions.oShellOkno), "P_Zurnal", dZoznamOd, (ObvaRo.__Usual)Global.Functions.CCODE, prodcis, "N", "M", "stocne", 0);
+        ObvaRo.RT.Functions.Send(new ObvaRo.__Usual(Global.Functions.oShellOkno), "P_Zurnal", dZoznamOd, (ObvaRo.__Usual)Global.Functions.CCODE, prodcis, "N", "M", "stocne", 0);
         return dZoznamOd;
     }
 

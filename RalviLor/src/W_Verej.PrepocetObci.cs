@@ -188,12 +188,12 @@ public partial class W_Verej : DataWindow
         // reported as true.
         if (!ObvaRo.RT.Functions.__InternalSend(new __Usual((object)Global.Functions.oShellOkno), "StmtExec", (__Usual)s))
         {
-            ObvaRo.RT.Functions.__InternalSend(new __Usual((object)Global.Functions.oShellOkno), "Rollback");
+            ObvaRo.RT.Functions.__InternalSend(new __Usual(Global.Functions.oShellOkno), "Rollback");
             return (__Usual)(false);
         }
         else
         {
-            ObvaRo.RT.Functions.__InternalSend(new __Usual((object)Global.Functions.oShellOkno), "commit");
+            ObvaRo.RT.Functions.__InternalSend(new __Usual(Global.Functions.oShellOkno), "commit");
             return (__Usual)(true);
         }
 

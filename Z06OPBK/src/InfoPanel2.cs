@@ -49,7 +49,7 @@ public partial class InfoPanel2 : VO.DialogWindow
 		E_OK2 = false;
 		E_Pokracuj = false;
 		EndDialog();
-		return __Usual.op_Implicit((object)this);
+		return __Usual.op_Implicit(this);
 	}
 
 	[ClipperCallingConvention(new string[] { })]
@@ -59,7 +59,7 @@ public partial class InfoPanel2 : VO.DialogWindow
 		E_OK2 = false;
 		E_Pokracuj = true;
 		EndDialog();
-		return __Usual.op_Implicit((object)this);
+		return __Usual.op_Implicit(this);
 	}
 
 	[ClipperCallingConvention(new string[] { })]
@@ -68,7 +68,7 @@ public partial class InfoPanel2 : VO.DialogWindow
 		E_OK1 = true;
 		E_OK2 = false;
 		EndDialog();
-		return __Usual.op_Implicit((object)this);
+		return __Usual.op_Implicit(this);
 	}
 
 	[ClipperCallingConvention(new string[] { })]
@@ -77,7 +77,7 @@ public partial class InfoPanel2 : VO.DialogWindow
 		E_OK1 = false;
 		E_OK2 = true;
 		EndDialog();
-		return __Usual.op_Implicit((object)this);
+		return __Usual.op_Implicit(this);
 	}
 
 	[ClipperCallingConvention(new string[] { "pCaption", "pMultiEdit1", "pMultiEdit2", "pMultiEdit3", "pMultiEdit4", "pMultiEdit5", "pMultiEdit6", "pMultiEdit7", "pMultiEdit8", "pnapln1", "pnapln2", "pnapln3", "pnapln4" })]
@@ -96,7 +96,7 @@ public partial class InfoPanel2 : VO.DialogWindow
 		this.oDCtxtRC_Evidpopl.Value = Arg(args, 10);
 		this.oDCtxtEdesk_podanie.Value = Arg(args, 11);
 		this.oDCtxtRC_podanie.Value = Arg(args, 12);
-		return __Usual.op_Implicit((object)this);
+		return __Usual.op_Implicit(this);
 	}
 
 	[ClipperCallingConvention(new string[] { "oParent", "uExtra" })]

@@ -25,7 +25,7 @@ namespace RalviLor
         public static __Usual LoadContractTypes(params __Usual[] args)
         {
             // Rows come ordered by popis, so G_NAZKU ends up sorted by description.
-            VO.SQLSelect an = new VO.SQLSelect("select * from ciszml order by popis", new __Usual((object)Global.Functions.oSpojenie1));
+            VO.SQLSelect an = new VO.SQLSelect("select * from ciszml order by popis", new __Usual(Global.Functions.oSpojenie1));
             an.Execute();
             bool failed = !(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, new __Usual((object)an));
             if (!failed)

@@ -56,7 +56,7 @@ namespace RalviLor
 				// opens the window again.
 				if (Global.Functions.oVymerOkno != null)
 					{
-					ObvaRo.RT.Functions.Send(new __Usual((object)Global.Functions.oVymerOkno), "EndWindow", true);
+					ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oVymerOkno), "EndWindow", true);
 					Global.Functions.oVymerOkno = null;
 				}
 				Functions.F_OpenPoplatokOkno(__Usual._NIL, __Usual._NIL, true, __Usual._NIL, _lBrowse);
@@ -101,10 +101,10 @@ namespace RalviLor
 				{
 				_sFm = _sFm + " where " + _sPodm;
 			}
-			ObvaRo.RT.Functions.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Info", "Suma", _cPodm);
-			oSQL = new VO.SQLSelect(_sFm, new __Usual((object)Global.Functions.oSpojenie1));
+			ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oHodinyOkno), "Info", "Suma", _cPodm);
+			oSQL = new VO.SQLSelect(_sFm, new __Usual(Global.Functions.oSpojenie1));
 			oSQL.Execute();
-			ObvaRo.RT.Functions.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Hide");
+			ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oHodinyOkno), "Hide");
 			if ((bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, new __Usual(oSQL)))
 				{
 				// SUM over zero matching rows comes back as NIL, so _s keeps its starting 0.
@@ -179,9 +179,9 @@ namespace RalviLor
 		{
 			// G_TLACOPRAVA is reset before every print.
 			Global.Functions.G_TLACOPRAVA = false;
-			ObvaRo.RT.Functions.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Info", "Tlač", "");
+			ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oHodinyOkno), "Info", "Tlač", "");
 			TLAC.Functions.OpenTlacSQL(this.Caption, new __Usual(this));
-			ObvaRo.RT.Functions.Send(new __Usual((object)Global.Functions.oHodinyOkno), "Hide");
+			ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oHodinyOkno), "Hide");
 			return new __Usual(this);
 		}
 
@@ -212,9 +212,9 @@ namespace RalviLor
 		{
 			string _cHlaska = "";
 			_cHlaska = (string)(Global.Functions.G_FORMAT[0] + "\r\n" + "\r\n");
-			Global.Functions.oInfoPanel = new InfoPanel(new __Usual((object)Global.Functions.oShellOkno));
-			ObvaRo.RT.Functions.Send(new __Usual((object)Global.Functions.oInfoPanel), "napln", "Help", _cHlaska);
-			ObvaRo.RT.Functions.Send(new __Usual((object)Global.Functions.oInfoPanel), "show");
+			Global.Functions.oInfoPanel = new InfoPanel(new __Usual(Global.Functions.oShellOkno));
+			ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oInfoPanel), "napln", "Help", _cHlaska);
+			ObvaRo.RT.Functions.Send(new __Usual(Global.Functions.oInfoPanel), "show");
 			// Always returns NIL.
 			__Usual _vrat = default(__Usual);
 			return _vrat;

@@ -26,7 +26,7 @@ namespace RalviLor
             Global.Functions.G_FLIMIT = new __Array();
             Global.Functions.G_SUMAKS = new __Array();
             SQLSelect oKoef;
-            oKoef = new SQLSelect("select * from koef where " + Global.Functions.G_RokPodmienka + " and skratka='SMK'", new __Usual((object)Global.Functions.oSpojenie1));
+            oKoef = new SQLSelect("select * from koef where " + Global.Functions.G_RokPodmienka + " and skratka='SMK'", new __Usual(Global.Functions.oSpojenie1));
             oKoef.Execute();
             if (!(bool)UtilityFunctions.Functions.ShowSelError_xide(false, false, new __Usual((object)oKoef)))
             {
@@ -65,17 +65,17 @@ namespace RalviLor
         public virtual __Usual Rôzne_Obraz(params __Usual[] x)
         {
             this.ViewAs(FormSymbols._formview);
-            return new __Usual((object)this);
+            return new __Usual(this);
         }
 
         public virtual __Usual Rôzne_Riadok(params __Usual[] x)
         {
             if (Global.Functions.G_DANZNEHN)
             {
-                RT.Send(new __Usual((object)Global.Functions.oInfoKataster), "hide");
+                RT.Send(new __Usual(Global.Functions.oInfoKataster), "hide");
             }
             this.ViewAs(FormSymbols._browseview);
-            return new __Usual((object)this);
+            return new __Usual(this);
         }
 
         public virtual __Usual Rôzne_Späť(params __Usual[] x)
@@ -92,28 +92,28 @@ namespace RalviLor
             {
                 RT.Send(Browser, "SetFocus");
             }
-            return new __Usual((object)this);
+            return new __Usual(this);
         }
 
         public virtual __Usual Rôzne_Začiatok_súboru(params __Usual[] x)
         {
             RT.Send(Server, "GoTop");
             StavRiadok();
-            return new __Usual((object)this);
+            return new __Usual(this);
         }
 
         public virtual __Usual Rôzne_Koniec_súboru(params __Usual[] x)
         {
             RT.Send(Server, "GoBottom");
             StavRiadok();
-            return new __Usual((object)this);
+            return new __Usual(this);
         }
 
         public virtual __Usual Rôzne_Dopredu(params __Usual[] x)
         {
             if (RT.IVarGet(__Usual.ToObject(Server), "recno") == RT.IVarGet(__Usual.ToObject(Server), "RECCOUNT"))
             {
-                return new __Usual((object)this);
+                return new __Usual(this);
             }
             RT.Send(Server, "Skip");
             StavRiadok();
@@ -121,27 +121,27 @@ namespace RalviLor
             {
                 RT.Send(Browser, "SetFocus");
             }
-            return new __Usual((object)this);
+            return new __Usual(this);
         }
 
         public virtual __Usual Rôzne_Info(params __Usual[] x)
         {
-            UtilityFunctions.Functions.InfoSQL(new __Usual((object)this), new __Usual((object)Global.Functions.oShellOkno), __Usual._NIL,
+            UtilityFunctions.Functions.InfoSQL(new __Usual(this), new __Usual(Global.Functions.oShellOkno), __Usual._NIL,
                 (__Symbol)CurrentView == FormSymbols._browseview
                     ? RT.IVarGet(__Usual.ToObject(RT.IVarGet(__Usual.ToObject(Browser), "CurrentColumn")), "Name")
                     : (__Usual)Global.Functions.pFokusMenoDBFPrem);
-            return new __Usual((object)this);
+            return new __Usual(this);
         }
 
         public virtual __Usual Rôzne_Žurnál_práce(params __Usual[] x)
         {
             if (Core.Lower((string)RT.IVarGet(__Usual.ToObject(Server), "name")) == Core.Lower(Global.Functions.G_DBUHRADY))
             {
-                RT.Send(new __Usual((object)Global.Functions.oEvidOkno), "Rôzne_Žurnál_práce", RT.IVarGet(__Usual.ToObject(Server), "id"));
+                RT.Send(new __Usual(Global.Functions.oEvidOkno), "Rôzne_Žurnál_práce", RT.IVarGet(__Usual.ToObject(Server), "id"));
             }
             else
             {
-                RT.Send(new __Usual((object)Global.Functions.oEvidOkno), "Rôzne_Žurnál_práce", RT.IVarGet(__Usual.ToObject(Server), "tmst"));
+                RT.Send(new __Usual(Global.Functions.oEvidOkno), "Rôzne_Žurnál_práce", RT.IVarGet(__Usual.ToObject(Server), "tmst"));
             }
             return __Usual._NIL;
         }
@@ -181,7 +181,7 @@ namespace RalviLor
             }
 
             uTyp = RT.Send(Server, "FIELDInfo", DBS_TYPE, POLE);
-            oVyplnOkno = new VyplnOkno(new __Usual((object)Global.Functions.oShellOkno));
+            oVyplnOkno = new VyplnOkno(new __Usual(Global.Functions.oShellOkno));
             RT.Send(new __Usual(oVyplnOkno), "SetText", POLE);
             RT.Send(new __Usual(oVyplnOkno), "show");
             if (Global.Functions.VyplnBUTTON == "END")
@@ -206,12 +206,12 @@ namespace RalviLor
 
             if (Global.Functions.PodmVypln == "Euro")
             {
-                MsgBox = new TextBox(new __Usual((object)Global.Functions.oShellOkno), "Prepočet pola " + POLE + " na Euro", "Zaokrúhlenie:" + (string)RT.IVarGet(oVyplnOkno, "E_Zaokruhlenie") +
+                MsgBox = new TextBox(new __Usual(Global.Functions.oShellOkno), "Prepočet pola " + POLE + " na Euro", "Zaokrúhlenie:" + (string)RT.IVarGet(oVyplnOkno, "E_Zaokruhlenie") +
                     " Počet miest:" + Core.AllTrim(RT.Str(RT.IVarGet(oVyplnOkno, "E_PocetMiest"))) + " - Pokračovať ?");
             }
             else
             {
-                MsgBox = new TextBox(new __Usual((object)Global.Functions.oShellOkno), "Vyplnenie poľa výrazom " + PokNieVysl, "Pokračovať ?");
+                MsgBox = new TextBox(new __Usual(Global.Functions.oShellOkno), "Vyplnenie poľa výrazom " + PokNieVysl, "Pokračovať ?");
             }
             MsgBox.Type = BUTTONYESNO + BOXICONQUESTIONMARK;
             if ((int)MsgBox.Show() != BOXREPLYYES)
@@ -293,12 +293,12 @@ namespace RalviLor
                 Global.Functions.oInfoOkno.Hide();
                 if (!RT.Empty(UtilityFunctions.Functions.JePomocna(POPISbrw)))
                 {
-                    RT.Send(this.Owner, "ReopenOkno", new __Usual((object)this), RT.IVarGet(__Usual.ToObject(Server), "RODCIS"));
+                    RT.Send(this.Owner, "ReopenOkno", new __Usual(this), RT.IVarGet(__Usual.ToObject(Server), "RODCIS"));
                     return __Usual._NIL;
                 }
 
                 this.EndWindow(true);
-                if ((bool)RT.Send(new __Usual((object)Global.Functions.oShellOkno), "JeObjekt", Core.Lower((string)Global.Functions.G_FORMAT[0])))
+                if ((bool)RT.Send(new __Usual(Global.Functions.oShellOkno), "JeObjekt", Core.Lower((string)Global.Functions.G_FORMAT[0])))
                 {
                 }
                 else

@@ -30,7 +30,7 @@ using Util = UtilityFunctions.Functions;
                 if (RT.Empty(povodnyTmst))
                 {
                     Util.OZT("Upozornenie", "Daňovník " + Cislo(vs) + " nemá záznam v roku " + rokPredch);
-                    return new __Usual((object)this);
+                    return new __Usual(this);
                 }
                 priezvisko = (string)Util.SelectValueString("VEREJDK" + rokPredch, "priezvisko", "rodcis=" + Cislo(vs));
                 popis = priezvisko + ",VS=" + Cislo(vs);
@@ -149,9 +149,9 @@ using Util = UtilityFunctions.Functions;
                 __Usual._NIL,
                 __Usual._NIL,
                 __Usual._NIL,
-                new __Usual((object)this)
+                new __Usual(this)
             );
-            return new __Usual((object)this);
+            return new __Usual(this);
         }
 
         private static bool JeVerejdk()
