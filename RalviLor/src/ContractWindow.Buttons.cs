@@ -7,8 +7,6 @@ using Core = ObvaRo.Core.Functions;
 public partial class ContractWindow : DataWindow
 {
     private const int DisabledMenuItemId = 14182;
-    private const int YesNoQuestionBox = 0x0004 | 0x0020;
-    private const int YesAnswer = 6;
 
     public virtual __Usual _Späť(params __Usual[] args)
     {
@@ -51,9 +49,9 @@ public partial class ContractWindow : DataWindow
         string cTable = AddendaTable();
         tmst = (string)Rt.IVarGet(__Usual.ToObject(oSFDodatky.Server), "tmst");
         TextBox box = new TextBox(this.Owner, "Vymazanie", "Skutocne chceš vymazať ?");
-        box.Type = YesNoQuestionBox;
+        box.Type = VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK;
         // Anything other than a Yes answer, including closing the box, cancels the delete.
-        if (__Usual.__InexactNotEquals(box.Show(), YesAnswer))
+        if (__Usual.__InexactNotEquals(box.Show(), VO.TextBox.BOXREPLYYES))
         {
             return __Usual._NIL;
         }

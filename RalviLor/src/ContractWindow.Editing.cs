@@ -9,8 +9,6 @@ using Contracts = RalviLor.Functions;
 
 public partial class ContractWindow : DataWindow
 {
-    private const int BoxYesNoQuestion = 36;
-    private const int IdYes = 6;
 
     [ClipperCallingConvention(new string[] { })]
     public virtual __Usual Opustiť(params __Usual[] args)
@@ -20,10 +18,10 @@ public partial class ContractWindow : DataWindow
         if (BolaZmena)
         {
             TextBox oMB = new TextBox(this.Owner, "Varovanie", "Chceš skutočne návrat bez zápisu ?");
-            oMB.Type = BoxYesNoQuestion;
+            oMB.Type = VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK;
             // Answering yes rolls back the pending changes; any other answer keeps the window
             // open.
-            if (oMB.Show() == IdYes)
+            if (oMB.Show() == VO.TextBox.BOXREPLYYES)
             {
                 RT.Send(this.Owner, "Rollback");
             }
@@ -285,8 +283,8 @@ public partial class ContractWindow : DataWindow
         __Usual nPoc = RT.IVarGet(__Usual.ToObject(this.Server), "reccount");
 
         oMB = new TextBox(this.Owner, "Vymazanie", "Skutocne chceš vymazať ?");
-        oMB.Type = BoxYesNoQuestion;
-        if (__Usual.__InexactNotEquals(oMB.Show(), IdYes))
+        oMB.Type = VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK;
+        if (__Usual.__InexactNotEquals(oMB.Show(), VO.TextBox.BOXREPLYYES))
         {
             return __Usual._NIL;
         }

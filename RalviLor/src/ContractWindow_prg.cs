@@ -230,8 +230,8 @@ public partial class ContractWindow : VO.DataWindow
 			oError = new __Usual(new VO.TextBox(new __Usual(oShellOkno), "Vyplnenie poľa výrazom " + pPodmienka,
 				"Pokračovať ?"));
 		}
-		IVarPut(__Usual.ToObject(oError), "Type", 36);
-		if (__Usual.__InexactNotEquals(Send(oError, "show"), 6))
+		IVarPut(__Usual.ToObject(oError), "Type", VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK);
+		if (__Usual.__InexactNotEquals(Send(oError, "show"), VO.TextBox.BOXREPLYYES))
 		{
 			return __Usual._NIL;
 		}

@@ -325,11 +325,6 @@ public partial class W_JasleDS : DataWindow
 	[ClipperCallingConvention(new string[] { })]
 	public virtual __Usual Rôzne_Vymaž_vetu(params __Usual[] args)
 	{
-		// 0x04 asks for Yes/No buttons and 0x20 adds the question icon. 6 is the value returned
-		// for Yes.
-		const int YesNoQuestion = 0x04 | 0x20;
-		const int AnswerYes = 6;
-
 		object server = __Usual.ToObject(Server);
 		__Usual lc_RECNO = ObvaRo.RT.Functions.IVarGet(server, "RECNO");
 		string SqlString = "";
@@ -346,8 +341,8 @@ public partial class W_JasleDS : DataWindow
 		lc_reckatzur = ObvaRo.RT.Functions.IVarGet(server, "reccount");
 
 		mb = new TextBox(Owner, "Vymazanie", "Skutocne chceš vymazať ?");
-		mb.Type = YesNoQuestion;
-		if (mb.Show() != AnswerYes)
+		mb.Type = VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK;
+		if (mb.Show() != VO.TextBox.BOXREPLYYES)
 		{
 			return __Usual._NIL;
 		}

@@ -11,8 +11,6 @@ public partial class W_OdpadyJalvizo : DataWindow
 {
 	public virtual __Usual Rôzne_Vymaž_vetu(params __Usual[] x)
 	{
-		const int BUTTONYESNO = 4;
-		const int BOXICONQUESTIONMARK = 32;
 		const int IDYES = 6;
 
 		__Usual cmp_id = IVarGet(__Usual.ToObject(Server), "RECNO");
@@ -26,7 +24,7 @@ public partial class W_OdpadyJalvizo : DataWindow
 
 		uReccount = IVarGet(__Usual.ToObject(Server), "reccount");
 		oMB = new TextBox(Owner, "Vymazanie", "Skutocne chceš vymazať ?");
-		oMB.Type = BUTTONYESNO + BOXICONQUESTIONMARK;
+		oMB.Type = VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK;
 		if (oMB.Show() != IDYES)
 		{
 			return __Usual._NIL;

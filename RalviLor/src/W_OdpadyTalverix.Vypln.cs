@@ -36,8 +36,6 @@ public partial class W_OdpadyTalverix : VO.DataWindow
     public virtual __Usual Rôzne_Vyplň(params __Usual[] args)
     {
         const int DBS_TYPE = 2;
-        const int YesNoQuestion = 36;
-        const int YesButton = 6;
 
         string cPOLEpom, cPodmVypln, cWHERE, cSQLV;
         __Usual cdTyp, cSQL1, cTabOK, oEuroVyplFrm;
@@ -111,8 +109,8 @@ public partial class W_OdpadyTalverix : VO.DataWindow
         {
             oEuroVyplFrm = new __Usual(new VO.TextBox(new __Usual(Global.Functions.oShellOkno), "Vyplnenie poľa výrazom " + cPodmVypln, "Pokračovať ?"));
         }
-        RT.IVarPut(__Usual.ToObject(oEuroVyplFrm), "Type", YesNoQuestion);
-        if (__Usual.__InexactNotEquals(RT.Send(oEuroVyplFrm, "show"), YesButton))
+        RT.IVarPut(__Usual.ToObject(oEuroVyplFrm), "Type", VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK);
+        if (__Usual.__InexactNotEquals(RT.Send(oEuroVyplFrm, "show"), VO.TextBox.BOXREPLYYES))
         {
             return __Usual._NIL;
         }

@@ -180,8 +180,6 @@ public partial class W_OdpadyTalverix : DataWindow
 
     public virtual __Usual Opustiť(params __Usual[] x)
     {
-        // The answer from TextBox.Show that counts as "yes".
-        const int answerYes = 6;
         // Capture the record number before the window closes, so the fee overview can be reopened
         // on the same record afterwards.
         __Usual nRecnoPoplatokObcan;
@@ -191,8 +189,8 @@ public partial class W_OdpadyTalverix : DataWindow
         if (BolaZmena)
         {
             TextBox oBox = new TextBox(Owner, "Varovanie", "Chceš skutočne návrat bez zápisu ?");
-            oBox.Type = 36;
-            if (oBox.Show() == answerYes)
+            oBox.Type = TextBox.BUTTONYESNO + TextBox.BOXICONQUESTIONMARK;
+            if (oBox.Show() == VO.TextBox.BOXREPLYYES)
             {
                 Rt.Send(Owner, "Rollback");
             }

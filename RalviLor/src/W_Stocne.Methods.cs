@@ -272,8 +272,8 @@ public partial class W_Stocne : VO.DataWindow
         __Usual nReccount = RT.IVarGet(__Usual.ToObject(Server), "reccount");
 
         oMB = new VO.TextBox(Owner, "Vymazanie", "Skutocne chceš vymazať?");
-        oMB.Type = 36;
-        if (__Usual.__InexactNotEquals(oMB.Show(), 6))
+        oMB.Type = VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK;
+        if (__Usual.__InexactNotEquals(oMB.Show(), VO.TextBox.BOXREPLYYES))
         {
             return __Usual._NIL;
         }

@@ -91,14 +91,12 @@ public partial class W_Stocne : VO.DataWindow
     /// </summary>
     public virtual ObvaRo.__Usual Opustiť(params ObvaRo.__Usual[] args)
     {
-        const int BoxReplyYes = 6;
         ObvaRo.__Usual n_Recno = ObvaRo.RT.Functions.IVarGet(ObvaRo.__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(oAktBrowser, "server")), "RECNO");
         if (BolaZmena)
         {
             VO.TextBox varochr = new VO.TextBox(this.Owner, "Varovanie", "Chceš skutočne návrat bez zápisu ?");
-            // 32 + 4 asks for a question icon with Yes and No buttons, so a reply of 6 means Yes.
-            varochr.Type = 32 + 4;
-            if (varochr.Show() == BoxReplyYes)
+            varochr.Type = VO.TextBox.BOXICONQUESTIONMARK + VO.TextBox.BUTTONYESNO;
+            if (varochr.Show() == VO.TextBox.BOXREPLYYES)
             {
                 ObvaRo.RT.Functions.Send(this.Owner, "Rollback");
             }

@@ -12,9 +12,6 @@ using Core = ObvaRo.Core.Functions;
 
 public partial class W_Verej : DataWindow
 {
-    private const int BUTTONYESNO = 4;
-    private const int BOXICONQUESTIONMARK = 32;
-    private const int BOXREPLYYES = 6;
 
     [ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
     public override __Usual OK(params __Usual[] args)
@@ -77,8 +74,8 @@ public partial class W_Verej : DataWindow
         if (BolaZmena)
         {
             oBox = new TextBox(this.Owner, "Varovanie", "Chceš skutočne návrat bez zápisu ?");
-            oBox.Type = BUTTONYESNO + BOXICONQUESTIONMARK;
-            if (oBox.Show() == BOXREPLYYES)
+            oBox.Type = VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK;
+            if (oBox.Show() == VO.TextBox.BOXREPLYYES)
             {
                 RT.Send(this.Owner, "Rollback");
             }

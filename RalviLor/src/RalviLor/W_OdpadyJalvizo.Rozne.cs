@@ -10,9 +10,6 @@ namespace RalviLor
     public partial class W_OdpadyJalvizo : DataWindow
     {
         private const int DBS_TYPE = 2;
-        private const int BUTTONYESNO = 4;
-        private const int BOXICONQUESTIONMARK = 32;
-        private const int BOXREPLYYES = 6;
 
         public virtual __Usual xxxNaplnKoef(params __Usual[] x)
         {
@@ -213,8 +210,8 @@ namespace RalviLor
             {
                 MsgBox = new TextBox(new __Usual(Global.Functions.oShellOkno), "Vyplnenie poľa výrazom " + PokNieVysl, "Pokračovať ?");
             }
-            MsgBox.Type = BUTTONYESNO + BOXICONQUESTIONMARK;
-            if ((int)MsgBox.Show() != BOXREPLYYES)
+            MsgBox.Type = VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK;
+            if ((int)MsgBox.Show() != VO.TextBox.BOXREPLYYES)
             {
                 return __Usual._NIL;
             }

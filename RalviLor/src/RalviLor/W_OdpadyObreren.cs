@@ -7,8 +7,6 @@ using Core = ObvaRo.Core.Functions;
     public partial class W_OdpadyObreren : VO.DataWindow
     {
         private const int FieldInfoType = 2;
-        private const int QuestionYesNoBox = 36;
-        private const int AnswerYes = 6;
 
         [ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
         public virtual __Usual Rôzne_Obraz(params __Usual[] x)
@@ -180,9 +178,9 @@ using Core = ObvaRo.Core.Functions;
                 cOkno = new __Usual(new VO.TextBox(new __Usual(Global.Functions.oShellOkno), "Vyplnenie poľa výrazom " + cVyrazVymer, "Pokračovať ?"));
             }
 
-            RT.IVarPut(__Usual.ToObject(cOkno), "Type", QuestionYesNoBox);
+            RT.IVarPut(__Usual.ToObject(cOkno), "Type", VO.TextBox.BUTTONYESNO + VO.TextBox.BOXICONQUESTIONMARK);
 
-            if (RT.Send(cOkno, "show") != AnswerYes)
+            if (RT.Send(cOkno, "show") != VO.TextBox.BOXREPLYYES)
             {
                 return __Usual._NIL;
             }
