@@ -70,7 +70,7 @@ public partial class W_OdpadyIxrelia : VO.DataWindow
     public virtual __Usual KopiaZaznamu(params __Usual[] x)
     {
         int nRodCis, nRodCis1, nMaxRodCis1, nPocet;
-        string cSql, cTimeStamp, cTmst, ttt, citame, citame_dodv;
+        string cSql, cTimeStamp, cTmst, cText, citame, citame_dodv;
 
         citame = Global.Functions.G_ROK_PREDCH;
         citame_dodv = Global.Functions.G_ROK_LAST;
@@ -86,7 +86,7 @@ public partial class W_OdpadyIxrelia : VO.DataWindow
         nRodCis = (int)ObvaRo.RT.Functions.Abs(ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "RODCIS"));
         nRodCis1 = (int)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "rodcis1");
         cTmst = (string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "tmst");
-        ttt = ObvaRo.Core.Functions.AllTrim((string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "priezvisko")) + ",VS=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis)) + ",VS1=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis1));
+        cText = ObvaRo.Core.Functions.AllTrim((string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(Server), "priezvisko")) + ",VS=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis)) + ",VS1=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis1));
         if (ObvaRo.RT.Functions.__StringEquals(Global.Functions.G_VERSION, "Ixtevik") && __Usual.__InexactEquals(Global.Functions.G_FORMAT_BEZ_ROK[0], "VEREJDK"))
         {
             // In this mode the source row comes from the prior-year table, looked up by payer
@@ -97,8 +97,8 @@ public partial class W_OdpadyIxrelia : VO.DataWindow
                 UtilityFunctions.Functions.OZT("Upozornenie", "Daňovník " + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis)) + " nemá záznam v roku " + citame);
                 return this;
             }
-            ttt = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + citame, "priezvisko", "abs(rodcis)=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis))) + ",VS=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis));
-            if (!(bool)UtilityFunctions.Functions.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu z roku " + citame + " - " + ttt))
+            cText = (string)UtilityFunctions.Functions.SelectValueString("VEREJDK" + citame, "priezvisko", "abs(rodcis)=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis))) + ",VS=" + ObvaRo.Core.Functions.AllTrim(ObvaRo.RT.Functions.Str(nRodCis));
+            if (!(bool)UtilityFunctions.Functions.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu z roku " + citame + " - " + cText))
             {
                 return __Usual._NIL;
             }
@@ -117,7 +117,7 @@ public partial class W_OdpadyIxrelia : VO.DataWindow
         }
         else
         {
-            if (!(bool)UtilityFunctions.Functions.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu " + ttt))
+            if (!(bool)UtilityFunctions.Functions.OznamOtazka("Kópia záznamu", "Chceš naozaj kópiu záznamu " + cText))
             {
                 return __Usual._NIL;
             }

@@ -410,20 +410,20 @@ public partial class W_Stocne : VO.DataWindow
 				cErr = (string)("rodcis=" + ro + "  bol insert IdExcel:" + Core.AllTrim(RT.Str(nMin)) + "-" + Core.AllTrim(RT.Str(nMax)));
 				cUpd = cUpd + (cErr + "\r\n");
 
-				int nvm = nStavDo - nVOd;
+				int nSpotrebaExcel = nStavDo - nVOd;
 				int nSpotreba = (int)Util.SelectValueNumeric(cFormat, "sum(mnozstvo)+sum(mnozstvo1) as spotreba", "rodcis=" + ro + " and p_dan1<>0");
 
-				if (RT.__StringEquals(RT.Str(nvm, 8, 1), RT.Str(nSpotreba, 8, 1)))
+				if (RT.__StringEquals(RT.Str(nSpotrebaExcel, 8, 1), RT.Str(nSpotreba, 8, 1)))
 				{
-					cErr = (string)(ro + "/" + cPriezvisko + " - OM " + cOdberneMiesto + "  porovnanie množstvo OK Excel:" + Core.AllTrim(RT.Str(nvm)) +
-						"- Stočné:" + Core.AllTrim(RT.Str(nSpotreba)) + "=" + Core.AllTrim(RT.Str(nvm - nSpotreba)));
+					cErr = (string)(ro + "/" + cPriezvisko + " - OM " + cOdberneMiesto + "  porovnanie množstvo OK Excel:" + Core.AllTrim(RT.Str(nSpotrebaExcel)) +
+						"- Stočné:" + Core.AllTrim(RT.Str(nSpotreba)) + "=" + Core.AllTrim(RT.Str(nSpotrebaExcel - nSpotreba)));
 					cUpd = cUpd + (cErr + "\r\n");
 					Util.UpdateTable(cFormat, "Obdobie='OK'", "rodcis=" + ro + " and rodcis1=2", true);
 				}
 				else
 				{
-					cErr = (string)(ro + "/" + cPriezvisko + " - OM " + cOdberneMiesto + "  porovnanie BAD " + cVyber + " Excel:" + Core.AllTrim(RT.Str(nvm)) +
-						"- Stočné:" + Core.AllTrim(RT.Str(nSpotreba)) + "<>" + Core.AllTrim(RT.Str(nvm - nSpotreba)));
+					cErr = (string)(ro + "/" + cPriezvisko + " - OM " + cOdberneMiesto + "  porovnanie BAD " + cVyber + " Excel:" + Core.AllTrim(RT.Str(nSpotrebaExcel)) +
+						"- Stočné:" + Core.AllTrim(RT.Str(nSpotreba)) + "<>" + Core.AllTrim(RT.Str(nSpotrebaExcel - nSpotreba)));
 					cUpd = cUpd + (cErr + "\r\n");
 					Util.UpdateTable(cFormat, "Obdobie='BAD'", "rodcis=" + ro + " and rodcis1=2", true);
 				}

@@ -120,7 +120,7 @@ public partial class W_Verej : DataWindow
     [ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
     public virtual __Usual PrepocetDane(params __Usual[] args)
     {
-        __Float pom = default;
+        __Float nDan = default;
         int tnPoz;
 
         // A changed druh looks up its popis. Otherwise a changed popis looks up its druh, and if
@@ -163,31 +163,31 @@ public partial class W_Verej : DataWindow
         // The municipality's rules are chosen by name. Váhovce uses the Šoporňa calculation. An
         // unlisted name only shows a message, and the result stays at its default.
         if (RT.__StringEquals(Global.Functions.G_VERSION, "Obreren"))
-            pom = (__Float)this.ObrerenPrepocetDane(tnPoz);
+            nDan = (__Float)this.ObrerenPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Jakubov"))
-            pom = (__Float)this.JakubovPrepocetDane(tnPoz);
+            nDan = (__Float)this.JakubovPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Stupava"))
-            pom = (__Float)this.StupavaPrepocetDane(tnPoz);
+            nDan = (__Float)this.StupavaPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Rohožník"))
-            pom = (__Float)this.RohoznikPrepocetDane(tnPoz);
+            nDan = (__Float)this.RohoznikPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Sylanix"))
-            pom = (__Float)this.SylanixPrepocetDane(tnPoz);
+            nDan = (__Float)this.SylanixPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Senec"))
-            pom = (__Float)this.SenecPrepocetDane(tnPoz);
+            nDan = (__Float)this.SenecPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Dunajská Streda"))
-            pom = (__Float)this.DSPrepocetDane(tnPoz);
+            nDan = (__Float)this.DSPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Šoporňa"))
-            pom = (__Float)this.SopornaPrepocetDane(tnPoz);
+            nDan = (__Float)this.SopornaPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Váhovce"))
-            pom = (__Float)this.SopornaPrepocetDane(tnPoz);
+            nDan = (__Float)this.SopornaPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Nová Dedinka"))
-            pom = (__Float)this.NovaDedinkaPrepocetDane(tnPoz);
+            nDan = (__Float)this.NovaDedinkaPrepocetDane(tnPoz);
         else if (RT.__StringEquals(Global.Functions.G_VERSION, "Častá"))
-            pom = (__Float)this.TalverixPrepocetDane(tnPoz);
+            nDan = (__Float)this.TalverixPrepocetDane(tnPoz);
         else
             UtilityFunctions.Functions.OZT(Global.Functions.G_VERSION, "Vezia nebola zaradená do PrepocetDane a Kontrola");
 
-        return pom;
+        return nDan;
     }
 
     [ObvaRo.Internal.ClipperCallingConvention(new string[] { })]
