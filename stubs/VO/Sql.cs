@@ -21,7 +21,6 @@ namespace VO
             Connection.Open();
         }
 
-
         /// <summary>Runs sql with values bound to @p0, @p1, ...; inside a transaction a failed
         /// statement is undone alone (savepoint), as SQL Server leaves the transaction open.</summary>
         internal T Run<T>(string sql, IList<object> values, Func<NpgsqlCommand, T> f)
