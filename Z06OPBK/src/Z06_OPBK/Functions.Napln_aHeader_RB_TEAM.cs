@@ -91,15 +91,15 @@ namespace Z06_OPBK
 
                 cFilepath_attch = (string)ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(ObvaRo.RT.Functions.IVarGet(__Usual.ToObject(result), "HEADER")), "messageinfo")), "MessageID");
                 cMsgID = (int)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evc_zaznam_rok", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
-                cDatum = (string)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
-                cTimeVyhotovUpozor = (string)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna_cas", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                cDatum = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                cTimeVyhotovUpozor = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "evidovane_dna_cas", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
                 if (Global.Functions.G_ROK != ObvaRo.Core.Functions.Right(cDatum, 4u))
                 {
                     return false;
                 }
 
                 UtilityFunctions.Functions.debugwrite(__Usual._NIL, "DEBUG_GET_FORMULAR", "Napln_aHeader_RB_TEAM - za WS_R2_RB_TEAM (iba podania", "Call from " + Global.Functions.G_TLAC_MIESTO, "ID=" + pid + "  Typ formulára=" + ceoj + " Sender=" + cSender + " subject=" + subject);
-                cUSERNAME = (string)UtilityFunctions.Functions.SelectValueNumeric(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
+                cUSERNAME = (string)UtilityFunctions.Functions.SelectValueString(Global.Functions.G_POSTA_DATABAZA + ".dbo.r_zaznam", "pridelene_komu", "ID_EX_POSTA='" + SqlText(cFilepath_attch) + "'");
                 pos = ObvaRo.Core.Functions.At(",", cUSERNAME);
                 if (pos != 0)
                 {
