@@ -311,9 +311,6 @@ public partial class ContractWindow : DataWindow
         cWhere = "delete from zml_dodatky" + (Glob.G_ROK == "2011" ? "" : Glob.G_ROK) + " where evc = " + RT.NTrim(RT.Val((string)oDCRODCIS.CurrentText));
         cWhere += " and rodcis1 = " + RT.NTrim(RT.Val((string)oDCRODCIS1.CurrentText));
         lOk = (bool)RT.Send(this.Owner, "StmtExec", cWhere);
-        // This commit comes before the result is checked, so a failed amendment delete is
-        // committed anyway and the later rollback has nothing left to undo.
-        RT.Send(this.Owner, "Commit");
         if (!lOk)
         {
             RT.Send(this.Owner, "Rollback");
@@ -331,8 +328,8 @@ public partial class ContractWindow : DataWindow
         }
 
         nPoc = nPoc - 1;
-        // The journal entry is written before the final commit, so it is committed together with
-        // the contract delete.
+        // The journal entry is written before the one commit, so it is committed together with
+        // the addenda and contract deletes.
         RT.Send(this.Owner, "P_Zurnal", cTmst, Glob.CCODE, cN, "V", "M", "zmluvy", 0, __Usual._NIL, nDanSpolu);
         RT.Send(this.Owner, "Commit");
 
