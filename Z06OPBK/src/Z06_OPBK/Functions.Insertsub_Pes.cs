@@ -164,6 +164,7 @@ namespace Z06_OPBK
 							if (nID_UPVSzihs > 1)
 							{
 								UtilityFunctions.Functions.OZT("Chyba", "Známka " + cEvidencneCislo + " existuje v PES " + CoreFn.AllTrim(RtFn.Str(nID_UPVSzihs)) + "x");
+								RtFn.Send(oShellOkno, "Rollback");
 								return false;
 							}
 							if (nID_UPVSzihs == 1)
