@@ -99,11 +99,16 @@ namespace DANZNEH.Tests
         [Fact]
         public void ACorrectiveDeclarationStampsEachOfItsDogsFoundByTag()
         {
-            Vloz("016", DanZaPsa("opravné priznanie", Rok, "<Pes><EvidencneCislo>T16A</EvidencneCislo></Pes><Pes><EvidencneCislo>T16X</EvidencneCislo></Pes><Pes><EvidencneCislo>T16C</EvidencneCislo></Pes>"),
+            Vloz("016", DanZaPsa("opravné priznanie", Rok, "<Pes><EvidencneCislo>T16A</EvidencneCislo><Plemeno>bígl</Plemeno><DatumZaciatkuChovu>2024-03-01</DatumZaciatkuChovu></Pes>"
+                + "<Pes><EvidencneCislo>T16X</EvidencneCislo><Plemeno>kólia</Plemeno></Pes><Pes><EvidencneCislo>T16C</EvidencneCislo><Meno>D'Artagnan</Meno></Pes>"),
                 "T16A", "T16C", "T16D");
-            Spusti(() => Assert.Equal(916001.0, (double)Nacitaj()), RbTeam);
-            Assert.Equal("T16 016", Pes("id_upvs,typ_ws", "T16A"));
-            Assert.Equal("T16", Pes("id_upvs", "T16C"));
+            Spusti(() =>
+            {
+                Assert.Equal(916001.0, (double)Nacitaj());
+                Assert.Contains(VO.TextBox.Shown, t => t.Contains("Známka T16X v PES neexistuje"));
+            }, RbTeam);
+            Assert.Equal("T16 016 bígl 01.03.2024", Pes("id_upvs,typ_ws,druh,drzanie_od", "T16A"));
+            Assert.Equal("T16 D'Artagnan", Pes("id_upvs,meno_psa", "T16C"));
             Assert.Equal("", Pes("id_upvs", "T16D"));
             Assert.Equal(0L, Hodnota($"select count(*) from dbo.pes{Rok} where rodcis=916001"));
         }

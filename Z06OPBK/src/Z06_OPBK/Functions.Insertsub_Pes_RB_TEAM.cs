@@ -189,6 +189,21 @@ namespace Z06_OPBK
                     {
                         npor = (int)SelectValueNumeric("sub_pes" + G_ROK, "id", "rodcis=" + AllTrim(Str(prodcis)) + " and znamka='" + EscapeSql(cznmk) + "'");
                     }
+                    else
+                    {
+                        OZT("Upozornenie", "Známka " + cznmk + " v PES neexistuje");
+                        npor = 0;
+                    }
+                    object pes = (object)Send(IVarGet(IVarGet(IVarGet(server, "Podanie"), "Data"), "DanZaPsa"), "Get", nzapis - 1);
+                    cadr = (string)IVarGet(pes, "UlicaACislo");
+                    cvek = (string)IVarGet(pes, "Vek");
+                    cplm = (string)IVarGet(pes, "Plemeno");
+                    cucel = (string)IVarGet(pes, "UcelDrzania");
+                    cdrzod = (string)IVarGet(pes, "DatumZaciatkuChovu");
+                    csex = (string)IVarGet(pes, "Pohlavie");
+                    cfrb = (string)IVarGet(pes, "Farba");
+                    cmeno = (string)IVarGet(pes, "Meno");
+                    cdatnar = (string)IVarGet(pes, "DatumNarodenia");
                     cSQL = "update sub_PES" + G_ROK + " set DatumPodania='" + EscapeSql(cOKRES) + "',CasPodania='" + EscapeSql(cteam) + "'";
                     cSQL = cSQL + ",FormaVystupu='" + EscapeSql(creb) + "'";
                     cSQL = (string)(cSQL + ",popis_ws='" + PopisSluzby(ptyp) + "'");
@@ -197,15 +212,15 @@ namespace Z06_OPBK
                     cSQL = cSQL + ",DatumPrevzatia='" + cdatum + "'" + ",DatumNotifikacie='" + cPREV + "'";
                     if (!Empty(cadr))
                     {
-                        cSQL = cSQL + " ,chovpr='" + cadr + "'";
+                        cSQL = cSQL + " ,chovpr='" + EscapeSql(cadr) + "'";
                     }
                     if (!Empty(cvek))
                     {
-                        cSQL = cSQL + " ,vek='" + cvek + "'";
+                        cSQL = cSQL + " ,vek='" + EscapeSql(cvek) + "'";
                     }
                     if (!Empty(cplm))
                     {
-                        cSQL = cSQL + " ,druh='" + cplm + "'";
+                        cSQL = cSQL + " ,druh='" + EscapeSql(cplm) + "'";
                     }
                     if (!Empty(cmiest))
                     {
@@ -213,7 +228,7 @@ namespace Z06_OPBK
                     }
                     if (!Empty(cucel))
                     {
-                        cSQL = cSQL + " ,typ_majit='" + cucel + "'";
+                        cSQL = cSQL + " ,typ_majit='" + EscapeSql(cucel) + "'";
                     }
                     if (!Empty(cdat))
                     {
@@ -225,15 +240,15 @@ namespace Z06_OPBK
                     }
                     if (!Empty(csex))
                     {
-                        cSQL = cSQL + " ,pohlavie='" + csex + "'";
+                        cSQL = cSQL + " ,pohlavie='" + EscapeSql(csex) + "'";
                     }
                     if (!Empty(cmeno))
                     {
-                        cSQL = cSQL + " ,meno_psa='" + cmeno + "'";
+                        cSQL = cSQL + " ,meno_psa='" + EscapeSql(cmeno) + "'";
                     }
                     if (!Empty(cfrb))
                     {
-                        cSQL = cSQL + " ,farba='" + cfrb + "'";
+                        cSQL = cSQL + " ,farba='" + EscapeSql(cfrb) + "'";
                     }
                     if (!Empty(ccip))
                     {
@@ -241,11 +256,11 @@ namespace Z06_OPBK
                     }
                     if (!Empty(cdrzod))
                     {
-                        cSQL = cSQL + " ,drzanie_od='" + cdrzod + "'";
+                        cSQL = cSQL + " ,drzanie_od='" + EscapeSql(cdrzod) + "'";
                     }
                     if (!Empty(cdatnar))
                     {
-                        cSQL = cSQL + " ,dat_narpsa='" + cdatnar + "'";
+                        cSQL = cSQL + " ,dat_narpsa='" + EscapeSql(cdatnar) + "'";
                     }
                     cSQL = cSQL + " where id=" + AllTrim(Str(npor));
                     if (!(bool)Send(oShellOkno, "StmtExec", cSQL))
