@@ -239,9 +239,7 @@ namespace Z06_OPBK
                 }
                 else
                 {
-                    // This branch is the same query as the rcico branch, so legal-entity numbers
-                    // go through Crypt whether or not the option is set.
-                    sqlselect = "select Min(convert(INT,[" + Global.Functions.GCryptZdroj + "].[dbo].[Crypt](RTrim(rc),31))) as maxrc from evidpopl where prav='.T.' and substring([" + Global.Functions.GCryptZdroj + "].[dbo].[Crypt](RTrim(rc),31),1,1)='-'";
+                    sqlselect = "select Min(convert(INT,RTrim(rc))) as maxrc from evidpopl where prav='.T.' and substring(rc,1,1)='-'";
                 }
                 oServer = new VO.SQLSelect(sqlselect, Global.Functions.oSpojenie1);
                 oServer.Execute();
